@@ -1,0 +1,29 @@
+using System.Collections.Generic;
+
+namespace Torrador.CaldaVex.Elveria.Lib.API.v6
+{
+    using System = global::System;
+
+    [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "10.4.4.0 (Newtonsoft.Json v12.0.0.0)")]
+    public class OrganisationSearchResponse 
+    {
+        [Newtonsoft.Json.JsonProperty("id", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
+        public string? Id { get; set; } = default!;
+
+        [Newtonsoft.Json.JsonProperty("organisationsDatenListe", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
+        public System.Collections.Generic.ICollection<OrganisationLeDataDTO>? OrganisationsDatenListe { get; set; } = default!;
+
+        [Newtonsoft.Json.JsonProperty("pageInformation", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
+        public PagingDTO? PageInformation { get; set; } = default!;
+
+        public string ToJson()
+        {
+            return Newtonsoft.Json.JsonConvert.SerializeObject(this, new Newtonsoft.Json.JsonSerializerSettings());
+        }
+        
+        public static OrganisationSearchResponse? FromJson(string data)
+        {
+            return Newtonsoft.Json.JsonConvert.DeserializeObject<OrganisationSearchResponse>(data, new Newtonsoft.Json.JsonSerializerSettings());
+        }
+    }
+}

@@ -1,0 +1,42 @@
+using System;
+using System.Text.Json.Serialization;
+
+namespace Torrador.CaldaVex.Elveria.Models
+{
+    /// <summary>
+    /// Same Termin fields as AntwortUpdateRequest but without MandantOrganisationId and
+    /// TeilnehmerOrganisationId. Copying from the update type drops those two ids.
+    /// </summary>
+    public class CreateAntwortRequest
+    {
+        public string? Ablehnungsgrund { get; set; }
+
+        public string? AntwortTerminDreiBegruendung { get; set; }
+
+        public DateTimeOffset? AntwortTerminDreiDat { get; set; }
+
+        public string? AntwortTerminEinsBegruendung { get; set; }
+
+        public DateTimeOffset? AntwortTerminEinsDat { get; set; }
+
+        public string? AntwortTerminZweiBegruendung { get; set; }
+
+        public DateTimeOffset? AntwortTerminZweiDat { get; set; }
+
+        public bool? ErgebnisTerminDrei { get; set; }
+
+        public bool? ErgebnisTerminEins { get; set; }
+
+        public bool? ErgebnisTerminZwei { get; set; }
+
+        public string? Id { get; set; }
+
+        public DateTimeOffset? TerminDreiDat { get; set; }
+
+        public DateTimeOffset? TerminEinsDat { get; set; }
+
+        public DateTimeOffset? TerminZweiDat { get; set; }
+
+        public string VorgangsId { get; set; }
+    }
+}

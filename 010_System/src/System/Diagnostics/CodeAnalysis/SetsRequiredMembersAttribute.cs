@@ -1,0 +1,15 @@
+using System.Diagnostics.CodeAnalysis;
+using System.Runtime.CompilerServices;
+
+namespace System.Diagnostics.CodeAnalysis
+{
+    /// <summary>
+    ///     Specifies that this constructor sets all required members for the current type, and callers
+    ///     do not need to set any required members themselves.
+    /// </summary>
+    [ExcludeFromCodeCoverage]
+    [ AttributeUsage( AttributeTargets.Constructor, AllowMultiple = false, Inherited = false ) ]
+    internal sealed class SetsRequiredMembersAttribute : Attribute
+    {
+    }
+}

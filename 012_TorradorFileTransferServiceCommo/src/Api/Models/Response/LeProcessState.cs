@@ -1,0 +1,7 @@
+namespace Torrador.FileTransfer.Service.Common.Api.Models.Response;
+
+public class LeProcessState : BaseResponse{
+    public ProcessState? ProcessState { get; set; }
+    public string ProcessId { get; set; }
+    public string Editor { get; set; }
+}

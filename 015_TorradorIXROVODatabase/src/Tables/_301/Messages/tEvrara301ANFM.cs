@@ -1,0 +1,36 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+using Torrador.IXROVO.Database.Tables._301.Segments;
+
+namespace Torrador.IXROVO.Database.Tables._301.Messages;
+/// <summary>
+/// The FKT, INV and NAD header is required, as in the other message types. The TXT rows link back
+/// through AnfmMessageId.
+/// </summary>
+public class tEvrara301ANFM : tEvrara301AbstractMessageTable
+{
+
+    #region Required
+
+    [ForeignKey("FKT")]
+    [Required]
+    public Guid FktSegmentId { get; set; }
+    public virtual tEvrara301SegmentFKT FKT { get; set; }
+
+    [ForeignKey("INV")]
+    [Required]
+    public Guid InvSegmentId { get; set; }
+    public virtual tEvrara301SegmentINV INV { get; set; }
+
+    [ForeignKey("NAD")]
+    [Required]
+    public Guid NadSegmentId { get; set; }
+    public virtual tEvrara301SegmentNAD NAD { get; set; }
+    #endregion Required
+
+    public virtual List<tEvrara301SegmentTXT> TXTs { get; set; }
+
+    public virtual List<tEvrara301SegmentFHL> FHLs { get; set; }
+}

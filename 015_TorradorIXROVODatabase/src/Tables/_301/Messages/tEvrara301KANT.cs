@@ -1,0 +1,37 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+using Torrador.IXROVO.Database.Tables._301.Segments;
+
+namespace Torrador.IXROVO.Database.Tables._301.Messages;
+
+/// <summary>
+/// This has the same three required header segments as ANFM, INKA and KAIN, and adds the IFA and
+/// FHL collections.
+/// </summary>
+public class tEvrara301KANT : tEvrara301AbstractMessageTable
+{
+
+    #region Required
+
+    [ForeignKey("FKT")]
+    [Required]
+    public Guid FktSegmentId { get; set; }
+    public virtual tEvrara301SegmentFKT FKT { get; set; }
+
+    [ForeignKey("INV")]
+    [Required]
+    public Guid InvSegmentId { get; set; }
+    public virtual tEvrara301SegmentINV INV { get; set; }
+
+    [ForeignKey("NAD")]
+    [Required]
+    public Guid NadSegmentId { get; set; }
+    public virtual tEvrara301SegmentNAD NAD { get; set; }
+    #endregion Required
+
+    public virtual List<tEvrara301SegmentIFA> IFAs { get; set; }
+
+    public virtual List<tEvrara301SegmentFHL> FHLs { get; set; }
+}

@@ -1,0 +1,27 @@
+namespace Torrador.FileTransfer.Service.EdiFact.Interfaces;
+
+public interface ISuccessOrErrors<T> : ISuccessOrErrors
+{
+    T Result { get; }
+    ISuccessOrErrors<T> SetSuccessWithResult(
+        T result,
+        string successFormat,
+        params object[] args);
+
+    ISuccessOrErrors<T> UpdateSuccessMessage(
+        string successFormat,
+        params object[] args);
+
+    ISuccessOrErrors<T> SetErrors(IEnumerable<string> errors);
+    ISuccessOrErrors<T> AddSingleError(string errorFormat, params object[] args);
+    ISuccessOrErrors<T> AddNamedParameterError(
+        string parameterName,
+        string errorformat,
+        params object[] args);
+
+    /// <summary>
+    /// dynamic lets statuses of any result type be merged; binding to their members happens at
+    /// runtime.
+    /// </summary>
+    ISuccessOrErrors<T> Combine(dynamic status);
+}

@@ -1,0 +1,33 @@
+namespace Torrador.IXROVO.DRG.Reimbursement;
+
+internal class ReimbursementModul2020 : ReimbursementModul
+{
+	public ReimbursementModul2020(string reimbursementCatalog)
+		: base(reimbursementCatalog)
+	{
+	}
+
+	protected override string GetReimbursementCatalogDefault()
+	{
+		return "DRG2020.zip";
+	}
+
+	protected override void HandleCooperation(IReimbursementContext context)
+	{
+		// ToUpper follows the current culture when matching "K".
+		if (context.AufnAnlass != null && context.AufnAnlass.ToUpper() == "K")
+		{
+			((ReimbursementContext)context).AufnAnlass = "V";
+		}
+	}
+
+	protected override bool ShortLayerAllowed(IReimbursementContext context)
+	{
+		// Transfers get the short-stay deduction only as discharge transfers under a transfer DRG.
+		if (!context.IsVerlegungsfall || (context.IsVerlegungEntlassung && context.IsVerlegungsDrg))
+		{
+			return true;
+		}
+		return false;
+	}
+}
