@@ -504,6 +504,11 @@ namespace Torrador.IXROVO.Common.Utils
             Error(GetExceptionDetails(ex));
         }
 
+        public void Entry(Exception exception)
+        {
+            Error(exception);
+        }
+
         public void Error(Exception exception, string message)
         {
             // Two separate events are logged, the message and then the exception details. A null

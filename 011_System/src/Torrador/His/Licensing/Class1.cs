@@ -639,6 +639,14 @@ namespace Torrador.His.Licensing
 	public class ParamCrypter
 	{
 		/// <summary>
+		/// windows-1252 needs the code page provider on .NET Core.
+		/// </summary>
+		static ParamCrypter()
+		{
+			Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
+		}
+
+		/// <summary>
 		/// Decrypts the given encrypted string by using an encryption algorithm and reverses the result.
 		/// </summary>
 		/// <param name="value">The value to be decrypted.</param>
