@@ -69,7 +69,7 @@ namespace Torrador.IXROVO.DRG.Reimbursement
                 if (admDate != null)
                 {
                     var version = GDRGVersionManager.GetVersionByAdmissionDate((DateTime)admDate);
-                    var rm = ReimbursementModul.CreateReimbursementModulVersion(version);
+                    var rm = ReimbursementModul.CreateReimbursementModulVersion(version, null);
                     var context = (ReimbursementContext)rm.CreateContext();
                     // A null drg or deptType throws here and ends in the catch, which returns 0.
                     context.Drg = drg.Trim();
@@ -105,7 +105,7 @@ namespace Torrador.IXROVO.DRG.Reimbursement
                     context.AufnAnlass = entry;
                     context.Vwd = (int)los;
                     context.Entlassungsgrund = sepMode;
-                    rm.CalculateReimbursement(context);
+                    rm.CalculateReimbursement(context, false);
                     return context.EffGewicht;
                 }
             }

@@ -51,7 +51,7 @@ namespace Torrador.IXROVO.DRG.Reimbursement
         public IDrgEntgelt GetMergedDrgReimbursement(int drgVersion, string extCatalog, string drg)
         {
             int targetYear = GDRGVersionManager.Instance.ToTargetYear(drgVersion);
-            string basicFileName = $"DRG{targetYear}.txt";
+            string basicFileName = $"DRG{targetYear}.zip";
             // The cache key combines the base resource and the external path, so each pairing is
             // merged only once.
             string fileName = "merged_" + basicFileName + "_" + extCatalog;

@@ -1,6 +1,4 @@
 using System;
-using Torrador.IXROVO.Interfaces.Reimbursement;
-using Torrador.IXROVO.Interfaces.Domain.Cases;
 using Rg = Torrador.IXROVO.DRG.Reimbursement.IReimbursementContext_Constants;
 
 namespace Torrador.IXROVO.DRG.Reimbursement
