@@ -92,11 +92,11 @@ namespace Torrador.QUAMERA.Lib
                     return false;
                 }
 
-                // The upload response supplies NLFD, which links this metadata to the stored file;
-                // the patNr argument is never copied into the metadata.
+                // The upload response supplies NLFD, which links this metadata to the stored file.
                 var metadata = new DocumentMetadataModel()
                 {
                     NLFD = res.NLFD,
+                    PAT_NR = patNr,
                     AUFN_NR = aufnNr,
                     ABT = abt,
                     DNUMMER = dnummer,
