@@ -1,4 +1,16 @@
+using System.ComponentModel.DataAnnotations;
+
 namespace Torrador.FileTransfer.Service.EdiFact.Interfaces;
+
+/// <summary>
+/// Outcome of a mapping step: a success message, or the errors that were found.
+/// </summary>
+public interface ISuccessOrErrors
+{
+    bool HasErrors { get; }
+    IReadOnlyList<ValidationResult> Errors { get; }
+    string SuccessMessage { get; }
+}
 
 public interface ISuccessOrErrors<T> : ISuccessOrErrors
 {
