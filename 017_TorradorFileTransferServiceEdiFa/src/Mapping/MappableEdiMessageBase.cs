@@ -151,6 +151,33 @@ namespace Torrador.FileTransfer.Service.EdiFact.Mapping
          }
 
         /// <summary>
+        /// The stored row of this message: same source file hash and same UNH reference number
+        /// </summary>
+        public virtual TEntity FindItemUntracked(TDbContext context, ResolutionContext ctx)
+        {
+            return FindItem(context.Set<TEntity>().AsNoTracking());
+        }
+
+        /// <summary>
+        /// As <see cref="FindItemUntracked"/>, tracked so the mapping updates it
+        /// </summary>
+        public virtual TEntity FindItemTrackedForUpdate(DbContext context, ResolutionContext ctx)
+        {
+            return FindItem(context.Set<TEntity>());
+        }
+
+        private TEntity FindItem(IQueryable<TEntity> table)
+        {
+            if (ImportFileHash == null || UNH?.MessageReferenceNumber_01 == null)
+            {
+                return null;
+            }
+
+            var reference = UNH.MessageReferenceNumber_01;
+            return table.FirstOrDefault(e => e.ImportFileHash == ImportFileHash && e.Unh_Nachrichtenreferenznummer_01 == reference);
+        }
+
+        /// <summary>
         /// Populates all derived types TEntity,TEntityRef and properties and if their children requires loading from database the context,
         /// is used to load it in the child SetupRestOfEntity...this was we don't duplicate
         /// </summary>

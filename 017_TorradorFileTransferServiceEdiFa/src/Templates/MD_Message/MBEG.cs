@@ -3,7 +3,6 @@ using EdiFabric.Core.Annotations.Validation;
 using EdiFabric.Core.Model.Edi;
 using EdiFabric.Core.Model.Edi.Edifact;
 using Torrador.FileTransfer.Service.EdiFact.Interfaces;
-using Torrador.FileTransfer.Service.EdiFact.Templates.MD_Message.Base;
 using Torrador.FileTransfer.Service.EdiFact.Templates.MD_Segment;
 using Torrador.IXROVO.Database.Tables._301.Messages;
 using System;

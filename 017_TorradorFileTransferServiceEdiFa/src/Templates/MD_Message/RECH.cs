@@ -2,7 +2,6 @@ using AutoMapper;
 using EdiFabric.Core.Annotations.Edi;
 using EdiFabric.Core.Annotations.Validation;
 using EdiFabric.Core.Model.Edi.Edifact;
-using Torrador.FileTransfer.Service.EdiFact.Templates.MD_Message.Base;
 using Torrador.FileTransfer.Service.EdiFact.Templates.MD_Segment;
 using Torrador.IXROVO.Database;
 using Torrador.IXROVO.Database.Tables._301.Messages;

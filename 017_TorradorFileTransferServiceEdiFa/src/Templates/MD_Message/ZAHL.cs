@@ -1,6 +1,5 @@
 using EdiFabric.Core.Annotations.Edi;
 using EdiFabric.Core.Annotations.Validation;
-using Torrador.FileTransfer.Service.EdiFact.Segment;
 using Torrador.IXROVO.Database.Tables._301.Messages;
 using System;
 using System.Collections.Generic;

@@ -39,7 +39,7 @@ public class BDG : EdiSegmentBaseSegment<BDG, tEvrara301SegmentBDG>, IEquatable<
             _behandlungsdiagnose01 = value;
             // There is no null check here because the field is Required; assigning null throws a
             // NullReferenceException.
-            _behandlungsdiagnose01.DiagnoseType = tEvrara301DiagnoseType.Behandlungsdiagnose;
+            _behandlungsdiagnose01.DiagnoseType = tEvrara301DiagnoseType.BDG_Behandlungsdiagnose_01;
         }
     }
 
@@ -58,7 +58,7 @@ public class BDG : EdiSegmentBaseSegment<BDG, tEvrara301SegmentBDG>, IEquatable<
             _sekundaerDiagnose02 = value;
             if (_sekundaerDiagnose02 is not null)
             {
-                _sekundaerDiagnose02.DiagnoseType = tEvrara301DiagnoseType.Sekundaerdiagnose;
+                _sekundaerDiagnose02.DiagnoseType = tEvrara301DiagnoseType.BDG_SekundaerDiagnose_02;
             }
         }
     }

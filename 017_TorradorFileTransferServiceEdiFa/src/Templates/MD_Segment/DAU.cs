@@ -57,7 +57,7 @@ public class DAU : EdiSegmentBaseSegment<DAU, tEvrara301SegmentDAU>
             _nachfolgediagnose_03 = value;
             if (_nachfolgediagnose_03 is not null)
             {
-                _nachfolgediagnose_03.DiagnoseType = tEvrara301DiagnoseType.Nachfolgendiagnose;
+                _nachfolgediagnose_03.DiagnoseType = tEvrara301DiagnoseType.DAU_Nachfolgediagnose_03;
             }
         }
     }
@@ -80,7 +80,7 @@ public class DAU : EdiSegmentBaseSegment<DAU, tEvrara301SegmentDAU>
             _sekundaerDiagnoseArbeitsunfaehigkeit_04 = value;
             if (_sekundaerDiagnoseArbeitsunfaehigkeit_04 is not null)
             {
-                _sekundaerDiagnoseArbeitsunfaehigkeit_04.DiagnoseType = tEvrara301DiagnoseType.SekundaerdiagnoseArbeitsunfaehigkeit;
+                _sekundaerDiagnoseArbeitsunfaehigkeit_04.DiagnoseType = tEvrara301DiagnoseType.DAU_SekundaerDiagnoseArbeitsunfaehigkeit_04;
             }
         }
     }

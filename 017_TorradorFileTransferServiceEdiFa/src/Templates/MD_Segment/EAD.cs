@@ -1,10 +1,8 @@
 using AutoMapper;
 using EdiFabric.Core.Annotations.Edi;
 using EdiFabric.Core.Annotations.Validation;
-using EdiFabric.Core.Model.Edi.ErrorContext;
 using Torrador.IXROVO.Database;
 using Torrador.IXROVO.Database.Tables._301.Segments;
-using Torrador.FileTransfer.Service.EdiFact.Exceptions;
 using Torrador.FileTransfer.Service.EdiFact.Interfaces;
 using Torrador.FileTransfer.Service.EdiFact.Mapping;
 using System;
@@ -55,7 +53,7 @@ namespace Torrador.FileTransfer.Service.EdiFact.Templates.MD_Segment
                 // Assigning null clears the slot without touching any previously assigned DIAG.
                 if (value != null)
                 {
-                    value.DiagnoseType = tEvrara301DiagnoseType.Aufnahme;
+                    value.DiagnoseType = tEvrara301DiagnoseType.EAD_Aufnahmediagnose_01;
                 }
             }
         }
@@ -76,7 +74,7 @@ namespace Torrador.FileTransfer.Service.EdiFact.Templates.MD_Segment
 
                 if (value != null)
                 {
-                    value.DiagnoseType = tEvrara301DiagnoseType.SekundaerDiagnoseAufnahme;
+                    value.DiagnoseType = tEvrara301DiagnoseType.EAD_SekundaerDiagnoseAufnahme_02;
                 }
             }
         }
@@ -97,7 +95,7 @@ namespace Torrador.FileTransfer.Service.EdiFact.Templates.MD_Segment
 
                 if (value != null)
                 {
-                    value.DiagnoseType = tEvrara301DiagnoseType.Einweisung;
+                    value.DiagnoseType = tEvrara301DiagnoseType.EAD_Einweisungsdiagnose_03;
                 }
             }
         }
@@ -118,7 +116,7 @@ namespace Torrador.FileTransfer.Service.EdiFact.Templates.MD_Segment
 
                 if (value != null)
                 {
-                    value.DiagnoseType = tEvrara301DiagnoseType.SekundaerDiagnoseEinweisung;
+                    value.DiagnoseType = tEvrara301DiagnoseType.EAD_SekundaerDiagnoseEinweisung_04;
                 }
             }
         }

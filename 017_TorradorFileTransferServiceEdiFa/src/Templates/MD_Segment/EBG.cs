@@ -1,10 +1,8 @@
 using AutoMapper;
 using EdiFabric.Core.Annotations.Edi;
 using EdiFabric.Core.Annotations.Validation;
-using EdiFabric.Core.Model.Edi.ErrorContext;
 using Torrador.IXROVO.Database;
 using Torrador.IXROVO.Database.Tables._301.Segments;
-using Torrador.FileTransfer.Service.EdiFact.Exceptions;
 using Torrador.FileTransfer.Service.EdiFact.Interfaces;
 using Torrador.FileTransfer.Service.EdiFact.Mapping;
 using System;

@@ -74,7 +74,7 @@ namespace Torrador.FileTransfer.Service.EdiFact.Templates.MD_Segment
             set
             {
                 _hauptdiagnose05 = value;
-                _hauptdiagnose05.DiagnoseType = tEvrara301DiagnoseType._8_ETL05;
+                _hauptdiagnose05.DiagnoseType = tEvrara301DiagnoseType.ETL_Hauptdiagnose_05;
             }
         }
         DIAG _hauptdiagnose05;
@@ -93,7 +93,7 @@ namespace Torrador.FileTransfer.Service.EdiFact.Templates.MD_Segment
             {
                 _sekundaerDiagnose06 = value; 
                 if (_sekundaerDiagnose06 != null)
-                    _sekundaerDiagnose06.DiagnoseType = tEvrara301DiagnoseType._9_ETL06;
+                    _sekundaerDiagnose06.DiagnoseType = tEvrara301DiagnoseType.ETL_SekundaerDiagnose_06;
             }
         }
         DIAG _sekundaerDiagnose06;

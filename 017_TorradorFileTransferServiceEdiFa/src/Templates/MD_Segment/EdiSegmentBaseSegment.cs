@@ -1,12 +1,10 @@
 using AutoMapper;
-using EdiFabric.Core.ErrorHandling;
+using Microsoft.EntityFrameworkCore;
 using EdiFabric.Core.Model.Edi;
-using EdiFabric.Core.Model.Edi.ErrorContext;
 using EdiFabric.Framework;
 using Microsoft.Extensions.Logging;
 using Torrador.IXROVO.Database;
 using Torrador.IXROVO.Database.Tables;
-using Torrador.FileTransfer.Service.EdiFact.Exceptions;
 using Torrador.FileTransfer.Service.EdiFact.Interfaces;
 using Torrador.FileTransfer.Service.EdiFact.Mapping;
 using System;
@@ -37,5 +35,15 @@ namespace Torrador.FileTransfer.Service.EdiFact.Templates.MD_Segment
         [NotMapped]
         [IgnoreWritingFor(ActionFlags.All)]
         public Guid Id { get; set; }
+
+        public override TEntity FindItemUntracked(IXROVOAppDbContext context, ResolutionContext ctx)
+        {
+            return Id == Guid.Empty ? null : context.Set<TEntity>().AsNoTracking().FirstOrDefault(e => e.Id == Id);
+        }
+
+        public override TEntity FindItemTrackedForUpdate(DbContext context, ResolutionContext ctx)
+        {
+            return Id == Guid.Empty ? null : context.Set<TEntity>().Find(Id);
+        }
     }
 }

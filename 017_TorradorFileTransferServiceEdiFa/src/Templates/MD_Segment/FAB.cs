@@ -43,7 +43,7 @@ public class FAB : EdiSegmentBaseSegment<FAB, tEvrara301SegmentFAB>, IEquatable<
             // slot's role.
             if (_diagnose02 != null)
             {
-                _diagnose02.DiagnoseType = tEvrara301DiagnoseType.Diagnose;
+                _diagnose02.DiagnoseType = tEvrara301DiagnoseType.FAB_Diagnose_02;
             }
         }
     }
@@ -63,7 +63,7 @@ public class FAB : EdiSegmentBaseSegment<FAB, tEvrara301SegmentFAB>, IEquatable<
             // slot.
             if (_sekundaerDiagnose03 != null)
             {
-                _sekundaerDiagnose03.DiagnoseType = tEvrara301DiagnoseType.SekundaerDiagnose;
+                _sekundaerDiagnose03.DiagnoseType = tEvrara301DiagnoseType.FAB_SekundaerDiagnose_03;
             }
         }
     }
@@ -81,7 +81,7 @@ public class FAB : EdiSegmentBaseSegment<FAB, tEvrara301SegmentFAB>, IEquatable<
             _zusatzschluesselDiagnose04 = value;
             if (_zusatzschluesselDiagnose04 != null)
             {
-                _zusatzschluesselDiagnose04.DiagnoseType = tEvrara301DiagnoseType.ZusatzschluesselDiagnose;
+                _zusatzschluesselDiagnose04.DiagnoseType = tEvrara301DiagnoseType.FAB_ZusatzschluesselDiagnose_04;
             }
         }
     }
@@ -99,7 +99,7 @@ public class FAB : EdiSegmentBaseSegment<FAB, tEvrara301SegmentFAB>, IEquatable<
             _sekundaerDiagnoseZusatzschluessel05 = value;
             if (_sekundaerDiagnoseZusatzschluessel05 != null)
             {
-                _sekundaerDiagnoseZusatzschluessel05.DiagnoseType = tEvrara301DiagnoseType.SekundaerDiagnoseZusatzschluessel;
+                _sekundaerDiagnoseZusatzschluessel05.DiagnoseType = tEvrara301DiagnoseType.FAB_SekundaerDiagnoseZusatzschluessel_05;
             }
         }
     }
@@ -128,7 +128,7 @@ public class FAB : EdiSegmentBaseSegment<FAB, tEvrara301SegmentFAB>, IEquatable<
             // OPERATION was last assigned to.
             if (_operation07 != null)
             {
-                _operation07.OperationType = tEvrara301OperationType.Operation;
+                _operation07.OperationType = tEvrara301OperationType.FAB_Operation_07;
             }
         }
     }
@@ -146,7 +146,7 @@ public class FAB : EdiSegmentBaseSegment<FAB, tEvrara301SegmentFAB>, IEquatable<
             _zusatzschluessel1Operation08 = value;
             if (_zusatzschluessel1Operation08 != null)
             {
-                _zusatzschluessel1Operation08.OperationType = tEvrara301OperationType.Zusatzschluessel1;
+                _zusatzschluessel1Operation08.OperationType = tEvrara301OperationType.FAB_Zusatzschluessel1Operation_08;
             }
         }
     }
@@ -164,7 +164,7 @@ public class FAB : EdiSegmentBaseSegment<FAB, tEvrara301SegmentFAB>, IEquatable<
             _zusatzschluessel2Operation09 = value;
             if (_zusatzschluessel2Operation09 != null)
             {
-                _zusatzschluessel2Operation09.OperationType = tEvrara301OperationType.Zusatzschluessel2;
+                _zusatzschluessel2Operation09.OperationType = tEvrara301OperationType.FAB_Zusatzschluessel2Operation_09;
             }
         }
     }

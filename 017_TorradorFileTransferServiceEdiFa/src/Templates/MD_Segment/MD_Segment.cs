@@ -262,7 +262,7 @@ namespace Torrador.FileTransfer.Service.EdiFact.Templates.MD_Segment {
 		/// satisfy the numeric element rules.
 		/// </summary>
 		[EdiFabric.Core.Annotations.Edi.Pos(2)]
-		[DataElement("1011",Type=typeof(Torrador.FileTransfer.Service.EdiFact.Templates.D96A.EDIFACT_N))]
+		[DataElement("1011",Type=typeof(EDIFACT_N))]
 		[StringLength(1)]
 		public string Versichertenart_02 {get;set;}
 

@@ -1,17 +1,11 @@
 using System;
 using EdiFabric.Core.Annotations.Edi;
 using EdiFabric.Core.Annotations.Validation;
-using EdiFabric.Core.ModelBase;
-using Torrador.FileTransfer.Service.EdiFact.Repository.GenericRepository;
 using Torrador.FileTransfer.Service.EdiFact.Interfaces;
-using Torrador.FileTransfer.Service.EdiFact.Templates.Enum;
 using AutoMapper;
 using Torrador.IXROVO.Database;
 using Torrador.IXROVO.Database.Tables;
-using Torrador.IXROVO.Database.Tables._203.Segments;
 using Torrador.IXROVO.Database.Tables._301.Segments;
-using Torrador.IXROVO.Database.Tables._303.Segments;
-using Torrador.IXROVO.Database.Tables._304.Segments;
 using System.Collections.Concurrent;
 using Torrador.FileTransfer.Service.EdiFact.Templates.D96A;
 

@@ -2,17 +2,11 @@ using System;
 using EdiFabric.Core.Annotations.Edi;
 using EdiFabric.Core.Annotations.Validation;
 using EdiFabric.Core.Model.Edi.Edifact;
-using EdiFabric.Core.ModelBase;
-using Torrador.FileTransfer.Service.EdiFact.Repository.GenericRepository;
 using Torrador.FileTransfer.Service.EdiFact.Interfaces;
-using Torrador.FileTransfer.Service.EdiFact.Templates.Enum;
 using AutoMapper;
 using Torrador.IXROVO.Database;
 using Torrador.IXROVO.Database.Tables;
-using Torrador.IXROVO.Database.Tables._203.Segments;
 using Torrador.IXROVO.Database.Tables._301.Segments;
-using Torrador.IXROVO.Database.Tables._303.Segments;
-using Torrador.IXROVO.Database.Tables._304.Segments;
 using System.Collections.Concurrent;
 
 namespace Torrador.FileTransfer.Service.EdiFact.Templates.MD_Segment
@@ -40,7 +34,7 @@ namespace Torrador.FileTransfer.Service.EdiFact.Templates.MD_Segment
                 // Assigning a DIAG also sets its DiagnoseType to Nebendiagnose, overwriting any
                 // type it had before.
                 _nebendiagnose01 = value;
-                _nebendiagnose01.DiagnoseType = tEvrara301DiagnoseType.Nebendiagnose;
+                _nebendiagnose01.DiagnoseType = tEvrara301DiagnoseType.NDG_Nebendiagnose_01;
             }
         }
         private DIAG _nebendiagnose01;
@@ -59,7 +53,7 @@ namespace Torrador.FileTransfer.Service.EdiFact.Templates.MD_Segment
                 _sekundaerDiagnose02 = value;
                 if (_sekundaerDiagnose02 != null)
                 {
-                    _sekundaerDiagnose02.DiagnoseType = tEvrara301DiagnoseType.Sekundaerdiagnose;
+                    _sekundaerDiagnose02.DiagnoseType = tEvrara301DiagnoseType.NDG_SekundaerDiagnose_02;
                 }
             }
         }

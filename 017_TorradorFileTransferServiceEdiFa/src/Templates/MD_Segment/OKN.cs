@@ -2,10 +2,7 @@ using System;
 using EdiFabric.Core.Annotations.Edi;
 using EdiFabric.Core.Annotations.Validation;
 using EdiFabric.Core.Model.Edi.Edifact;
-using EdiFabric.Core.ModelBase;
-using Torrador.FileTransfer.Service.EdiFact.Repository.GenericRepository;
 using Torrador.FileTransfer.Service.EdiFact.Interfaces;
-using Torrador.FileTransfer.Service.EdiFact.Templates.Enum;
 using Torrador.IXROVO.Database.Tables._301.Segments;
 
 namespace Torrador.FileTransfer.Service.EdiFact.Templates.MD_Segment

@@ -2,10 +2,7 @@ using System;
 using EdiFabric.Core.Annotations.Edi;
 using EdiFabric.Core.Annotations.Validation;
 using EdiFabric.Core.Model.Edi.Edifact;
-using EdiFabric.Core.ModelBase;
-using Torrador.FileTransfer.Service.EdiFact.Repository.GenericRepository;
 using Torrador.FileTransfer.Service.EdiFact.Interfaces;
-using Torrador.FileTransfer.Service.EdiFact.Templates.Enum;
 using Torrador.IXROVO.Database.Tables;
 using Torrador.IXROVO.Database.Tables._301.Segments;
 using AutoMapper;
@@ -33,7 +30,7 @@ namespace Torrador.FileTransfer.Service.EdiFact.Templates.MD_Segment
             // OperationType.
             set { _prozedur01 = value; 
                 if (_prozedur01 != null)
-                    _prozedur01.OperationType = tEvrara301OperationType.TherapieLeistung; 
+                    _prozedur01.OperationType = tEvrara301OperationType.PRZ_Prozedur_01; 
             } 
         }
         private OPERATION _prozedur01;

@@ -40,7 +40,7 @@ namespace Torrador.FileTransfer.Service.EdiFact.Templates.MD_Segment
 				_hauptdiagnose02 = value;
 				// A null assignment just clears the slot; there is no diagnosis to stamp.
 				if (_hauptdiagnose02 is not null)
-					_hauptdiagnose02.DiagnoseType = tEvrara301DiagnoseType.Hauptdiagnose_02;
+					_hauptdiagnose02.DiagnoseType = tEvrara301DiagnoseType.PVT_Hauptdiagnose_02;
 			}
 		}
 		private DIAG _sekundaerdiagnose03;
@@ -50,7 +50,7 @@ namespace Torrador.FileTransfer.Service.EdiFact.Templates.MD_Segment
 			{
 				_sekundaerdiagnose03 = value;
 				if (_sekundaerdiagnose03 is not null)
-					_sekundaerdiagnose03.DiagnoseType = tEvrara301DiagnoseType.Sekundaerdiagnose_03;
+					_sekundaerdiagnose03.DiagnoseType = tEvrara301DiagnoseType.PVT_Sekundaerdiagnose_03;
 			}
 		}
 		private DIAG _nebendiagnose04;
@@ -60,7 +60,7 @@ namespace Torrador.FileTransfer.Service.EdiFact.Templates.MD_Segment
 			{
 				_nebendiagnose04 = value;
 				if (_nebendiagnose04 is not null)
-					_nebendiagnose04.DiagnoseType = tEvrara301DiagnoseType.Nebendiagnose_04;
+					_nebendiagnose04.DiagnoseType = tEvrara301DiagnoseType.PVT_Nebendiagnose_04;
 			}
 		}
 		private DIAG _nSekundaerdiagnose_025;
@@ -70,7 +70,7 @@ namespace Torrador.FileTransfer.Service.EdiFact.Templates.MD_Segment
 			{
 				_nSekundaerdiagnose_025 = value;
 				if (_nSekundaerdiagnose_025 is not null)
-					_nSekundaerdiagnose_025.DiagnoseType = tEvrara301DiagnoseType.NSekundaerdiagnose_025;
+					_nSekundaerdiagnose_025.DiagnoseType = tEvrara301DiagnoseType.PVT_NSekundaerdiagnose_025;
 			}
 		}
 

@@ -2,7 +2,6 @@ using Torrador.FileTransfer.Service.EdiFact.Interfaces;
 using Torrador.IXROVO.Database;
 using Torrador.IXROVO.Database.Tables;
 using Torrador.IXROVO.Database.Tables._301.Segments;
-using Torrador.IXROVO.Database.Tables._301.Segments.EdiDataElements;
 using System;
 using AutoMapper;
 using EdiFabric.Core.Annotations.Edi;

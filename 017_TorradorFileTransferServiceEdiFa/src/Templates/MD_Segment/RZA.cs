@@ -73,7 +73,7 @@ namespace Torrador.FileTransfer.Service.EdiFact.Templates.MD_Segment
                 // Null clears the slot without stamping anything.
                 if (_ueberweisungsdiagnose05 != null)
                 {
-                    _ueberweisungsdiagnose05.DiagnoseType = tEvrara301DiagnoseType.Ueberweisungsdiagnose; // "20"
+                    _ueberweisungsdiagnose05.DiagnoseType = tEvrara301DiagnoseType.RZA_Ueberweisungsdiagnose_05; // "20"
                 }
             }
         }
@@ -101,7 +101,7 @@ namespace Torrador.FileTransfer.Service.EdiFact.Templates.MD_Segment
                 _sekundaerDiagnose06 = value;
                 if (_sekundaerDiagnose06 != null)
                 {
-                    _sekundaerDiagnose06.DiagnoseType = tEvrara301DiagnoseType.Sekundaerdiagnose; //"21"
+                    _sekundaerDiagnose06.DiagnoseType = tEvrara301DiagnoseType.RZA_SekundaerDiagnose_06; //"21"
                 }
             }
         }
