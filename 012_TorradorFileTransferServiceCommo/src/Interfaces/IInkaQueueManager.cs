@@ -11,7 +11,7 @@ namespace Torrador.FileTransfer.Service.Common.Interfaces
         /// Queues an INKA message for sending. The tuple gives success plus a text. Output folder,
         /// file name and logger are optional.
         /// </summary>
-        Task<(bool, string)> EnqueueMessage( 
+        Task<(bool success, string message)> EnqueueMessage( 
             string dbTenant, string url, string tenant, string institution, string username, string password,
             INKA inka, int storedInkaMessageNr, int enqueuedUserId,
             string outputFolder = null, string fileName = null, ILogger logger = null);

@@ -12,7 +12,7 @@ namespace Torrador.FileTransfer.Service.Common.Interfaces
     /// </summary>
     public interface IMbegQueueManager
     {
-        Task<(bool, string)> EnqueueMessage(
+        Task<(bool success, string message)> EnqueueMessage(
             string dbTenant, string url, string tenant, string institution, string username, string password,
             MBEG mbeg, int storedMbegMessageId, int enqueuedUserId,
             string outputFolder = null, string fileName = null, ILogger logger = null);

@@ -57,7 +57,7 @@ public class InkaQueueManager : IInkaQueueManager
     /// back to the same row. On failure, the KAIN_INKA_Kopf row with NachrNr equal to
     /// storedInkaMessageNr is moved to an error state. The errorMessage is empty only on success.
     /// </summary>
-    public async Task<(bool success, string errorMessage)> EnqueueMessage(string dbTenant, string url, string tenant, string institution, string username,
+    public async Task<(bool success, string message)> EnqueueMessage(string dbTenant, string url, string tenant, string institution, string username,
         string password,
         INKA inka, int storedInkaMessageNr, int enqueuedUserId, string? outputFolder = null, string? fileName = null, ILogger? logger = null)
     {

@@ -45,7 +45,7 @@ public class MbegQueueManager : IMbegQueueManager
         // looks up connections from it.
         ConfigManager.ReadConfigFile();
     }
-    public async Task<(bool Success, string Message)> EnqueueMessage(string dbTenant, string url, string tenant,
+    public async Task<(bool success, string message)> EnqueueMessage(string dbTenant, string url, string tenant,
         string institution, string username, string password, MBEG mbeg, int storedMbegMessageId, int enqueuedUserId,
         string? outputFolder = null, string? fileName = null,
         ILogger? logger = null)
