@@ -107,7 +107,8 @@ namespace Torrador.CaldaVex.Elveria.Lib
                     this._authUrl,
                     this._clientId,
                     this._clientSecret,
-                    this._logger)
+                    this._logger,
+                    refresh: true)
                 .ConfigureAwait(false);
 
             if (token == null)

@@ -7,7 +7,7 @@ namespace Torrador.CaldaVex.Elveria.Models
     /// Holds three appointment slots, Eins, Zwei and Drei, each with TerminDat, AntwortTerminDat,
     /// ErgebnisTermin and AntwortTerminBegruendung values.
     /// </summary>
-    public class AntwortResponse
+    public partial class AntwortResponse
     {
         public string Ablehnungsgrund { get; set; }
         public string AntwortTerminDreiBegruendung { get; set; }

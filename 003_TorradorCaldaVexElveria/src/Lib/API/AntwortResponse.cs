@@ -2,7 +2,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 
 
-namespace Torrador.CaldaVex.Elveria.Lib.API
+namespace Torrador.CaldaVex.Elveria.Models
 {
 	///  <summary>
 	///  DTO für Antwort

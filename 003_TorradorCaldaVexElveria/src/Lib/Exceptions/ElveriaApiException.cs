@@ -19,27 +19,24 @@ namespace Torrador.CaldaVex.Elveria.Lib.Exceptions
         /// end of the report.
         /// </summary>
         public ElveriaApiException(API.v6.ApiException apiException)
+            : base(apiException.Message, apiException)
         {
-            Message = apiException.Message;
-            InnerException = apiException;
             Headers = apiException.Headers;
             StatusCode = apiException.StatusCode;
             Response = apiException.Response;
         }
 
         public ElveriaApiException(API.v7.ApiException apiException)
+            : base(apiException.Message, apiException)
         {
-            Message = apiException.Message;
-            InnerException = apiException;
             Headers = apiException.Headers;
             StatusCode = apiException.StatusCode;
             Response = apiException.Response;
         }
 
         public ElveriaApiException(API.v9.ApiException apiException)
+            : base(apiException.Message, apiException)
         {
-            Message = apiException.Message;
-            InnerException = apiException;
             Headers = apiException.Headers;
             StatusCode = apiException.StatusCode;
             Response = apiException.Response;
@@ -51,9 +48,8 @@ namespace Torrador.CaldaVex.Elveria.Lib.Exceptions
         /// branch.
         /// </summary>
         public ElveriaApiException(string message, Exception innerException = null)
+            : base(message, innerException)
         {
-            Message = message;
-            InnerException = innerException;
             Response = string.Empty;
             Headers = new Dictionary<string, IEnumerable<string>>();
         }
@@ -64,9 +60,8 @@ namespace Torrador.CaldaVex.Elveria.Lib.Exceptions
         /// way.
         /// </summary>
         public ElveriaApiException(string message, API.v7.ApiException innerException = null)
+            : base(message, innerException)
         {
-            Message = message;
-            InnerException = innerException;
             Response = string.Empty;
             // With a null inner exception this falls back to an empty dictionary, so Headers is
             // never null.
@@ -74,15 +69,12 @@ namespace Torrador.CaldaVex.Elveria.Lib.Exceptions
         }
         
         public ElveriaApiException(string message, API.v9.ApiException innerException = null!)
+            : base(message, innerException)
         {
-            Message = message;
-            InnerException = innerException;
             Response = string.Empty;
             Headers = innerException?.Headers ?? new Dictionary<string, IEnumerable<string>>();
         }
 
-        public string Message { get; }
-        public Exception InnerException { get; }
         /// <summary>
         /// These setters are public, so a caller can replace Headers with null after construction.
         /// ToString would then throw in the header loop.

@@ -10,13 +10,9 @@ namespace Torrador.CaldaVex.Elveria.Lib.Exceptions
     public class ElveriaClientMiddlewareException : Exception
     {
         public ElveriaClientMiddlewareException(string message, Exception innerException = null)
+            : base(message, innerException)
         {
-            Message = message;
-            InnerException = innerException;
         }
-
-        public string Message { get; }
-        public Exception InnerException { get; }
 
         public override string ToString()
         {

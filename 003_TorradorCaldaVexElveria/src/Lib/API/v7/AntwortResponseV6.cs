@@ -1,7 +1,6 @@
 namespace Torrador.CaldaVex.Elveria.Lib.API.v7;
 
 using Newtonsoft.Json;
-using System = global::System;
 
 [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "13.18.2.0 (NJsonSchema v10.8.0.0 (Newtonsoft.Json v11.0.0.0))")]
 public class AntwortResponseV6

@@ -3,7 +3,6 @@ namespace Torrador.CaldaVex.Elveria.Lib.API.v7
     using System.Net.Http;
     using System.Collections.Generic;
     using System.Threading.Tasks;
-    using Torrador.CaldaVex.Elveria.Lib.Converter;
     using Torrador.CaldaVex.Elveria.Models;
     using System;
 
@@ -93,7 +92,7 @@ namespace Torrador.CaldaVex.Elveria.Lib.API.v7
         /// <param name="tenant">Mandant</param>
         /// <returns>Success</returns>
         /// <exception cref="ElveriaApiException">A server side error occurred.</exception>
-        public override Task<ConfigContainer> ConfigGet(string mandant, string module, string paramName, string tenant, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken))
+        public override Task<Models.ConfigContainer> ConfigGet(string mandant, string module, string paramName, string tenant, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken))
         {
             // Both mandant and tenant are forwarded separately and unchanged. One must not be
             // substituted for the other.
@@ -464,7 +463,7 @@ namespace Torrador.CaldaVex.Elveria.Lib.API.v7
         /// <param name="referenceId">EVRARA ReferenceId</param>
         /// <returns>Success</returns>
         /// <exception cref="ElveriaApiException">A server side error occurred.</exception>
-        public override Task<FileResponse> DocumentAcknowledge(string context, string docId, string referenceId, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken))
+        public override Task<Models.FileResponse> DocumentAcknowledge(string context, string docId, string referenceId, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken))
         {
             // The context string is passed through without checking. The allowed values listed in
             // the parameter docs are enforced only by the service.

@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
-using System = global::System;
 
 namespace Torrador.CaldaVex.Elveria.Lib.API.v7
 {

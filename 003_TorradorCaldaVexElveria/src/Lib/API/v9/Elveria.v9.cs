@@ -1,4 +1,3 @@
-using System = global::System;
 
 namespace Torrador.CaldaVex.Elveria.Lib.API.v9
 {

@@ -12,7 +12,6 @@
 #pragma warning disable 3016 // Disable "CS3016 Arrays as attribute arguments is not CLS-compliant"
 #pragma warning disable 8603 // Disable "CS8603 Possible null reference return"
 
-using Torrador.IXROVO.Common.API.v9.Mapper;
 
 namespace Torrador.CaldaVex.Elveria.Lib.API.v9
 {
@@ -23,7 +22,6 @@ namespace Torrador.CaldaVex.Elveria.Lib.API.v9
     using System.Collections.Generic;
     using System.Threading;
     using System.Text.Json;
-    using Torrador.CaldaVex.Elveria.Models.V9;
     using Torrador.CaldaVex.Elveria.Lib.API.v9.Mapper;
     using System.Threading.Tasks;
     using System.Diagnostics.CodeAnalysis;

@@ -1,6 +1,6 @@
 using System;
 
-namespace _3M.CaldaVex.Elveria.Lib;
+namespace Torrador.CaldaVex.Elveria.Lib;
 
 internal static class DateTimeOffsetExtensions
 {
