@@ -1,4 +1,5 @@
 using Torrador.IXROVO.Common.Extensions.Pollyfills;
+using ArgumentNullException = Torrador.IXROVO.Common.Extensions.Pollyfills.ArgumentNullException;
 using Microsoft.Data.SqlClient;
 using Microsoft.EntityFrameworkCore;
 using Torrador.IXROVO.DRG.Schnittstelle;

@@ -2,6 +2,7 @@ using System.Linq;
 using Torrador.IXROVO.Common.Converter;
 using Torrador.IXROVO.Common.Extensions;
 using Torrador.IXROVO.Common.Extensions.Pollyfills;
+using ArgumentNullException = Torrador.IXROVO.Common.Extensions.Pollyfills.ArgumentNullException;
 using Torrador.IXROVO.Common.Helper;
 using Torrador.IXROVO.Database.TableHelper;
 using Torrador.IXROVO.Database.Tables;

@@ -1,5 +1,6 @@
 using Torrador.IXROVO.Common.Config;
 using Torrador.IXROVO.Common.Extensions.Pollyfills;
+using ArgumentNullException = Torrador.IXROVO.Common.Extensions.Pollyfills.ArgumentNullException;
 using Torrador.IXROVO.Common.Helper;
 using Torrador.IXROVO.Database.Enums;
 using Torrador.IXROVO.Database.GlobalErrorHandling.Exceptions;
