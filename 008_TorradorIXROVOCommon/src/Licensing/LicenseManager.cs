@@ -12,7 +12,8 @@ namespace Torrador.IXROVO.Common.Licensing
     /// The modules and hospital IKs of the installation's licence
     /// &lt;IXROVOAppPath&gt;/license/3MMDKManagement.liz. The document is read and its signature checked
     /// by Torrador.His.Licensing; it counts only when it is signed with the vendor's key. Without a
-    /// valid licence every module is off and the IK list is empty.
+    /// valid licence every module is off and the IK list is empty. Data read from srcData:
+    /// license/ik (one per hospital IK) and license/modules/MBEG, FIBU, LEPortal ("true" or "1").
     /// </summary>
     public class LicenseManager
     {
