@@ -61,6 +61,7 @@ public partial class IXROVOAppDbContext : DbContext
         }
     }
 
+#if OLD_301_MODEL // written against an older 301 model (_301_ID, Satzlaufnummer, segment base class); GetOriginal301CaseData is the loader that is built
     /// <summary>
     /// Gathers the stored data-exchange message for one case and the segments recorded under the
     /// same _301_ID. Each kind of segment comes from its own query, and the queries run one after
@@ -255,6 +256,7 @@ public partial class IXROVOAppDbContext : DbContext
             segments = _301segments
         };
     }
+#endif
 
     /// <summary>
     /// Configures this context for SQL Server. Lazy-loading proxies are used, so navigation

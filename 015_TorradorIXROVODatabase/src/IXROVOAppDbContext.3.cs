@@ -370,15 +370,15 @@ public partial class IXROVOAppDbContext : DbContext
         {
             eb.HasKey(m => new {m.MainHealthInsuranceId, m.SubHealthInsuranceId});
 
-            // Both relationships point at the same collection on the insurance entity; EF cannot
-            // use one inverse navigation for two relationships, so this pairing fails model
-            // validation if both are kept as they are.
+            // The insurance's MainSubInsuranceMappings are the mappings where it is the main
+            // insurance; the sub-insurance relationship has no inverse collection (EF cannot use one
+            // inverse navigation for two relationships).
             eb.HasOne(m => m.MainInsurance)
                 .WithMany(i => i.MainSubInsuranceMappings)
                 .HasForeignKey(m => m.MainHealthInsuranceId);
 
             eb.HasOne(m => m.SubInsurance)
-                .WithMany(i => i.MainSubInsuranceMappings)
+                .WithMany()
                 .HasForeignKey(m => m.SubHealthInsuranceId);
         });
 

@@ -1,4 +1,5 @@
 using Torrador.IXROVO.Common.Extensions.Pollyfills;
+using ArgumentNullException = Torrador.IXROVO.Common.Extensions.Pollyfills.ArgumentNullException;
 using Torrador.IXROVO.Database.CustomQueryResults;
 using Torrador.IXROVO.Database.Extensions;
 using Torrador.IXROVO.Database.Helper;

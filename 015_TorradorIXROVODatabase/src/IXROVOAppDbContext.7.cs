@@ -13,12 +13,10 @@ using Torrador.IXROVO.Database.Helper;
 using Torrador.IXROVO.DRG;
 using Torrador.IXROVO.Common.Helper;
 using Torrador.IXROVO.Common.Extensions;
-using DrgCalc.Classes.Interfaces;
 using Microsoft.Extensions.Logging;
 using Torrador.IXROVO.Database.CustomQueryResults;
 using Torrador.IXROVO.Database.Extensions;
 using Torrador.IXROVO.Database.Interfaces;
-using DbHelper = Torrador.IXROVO.Common.Helper.DbHelper;
 using ArgumentNullException = Torrador.IXROVO.Common.Extensions.Pollyfills.ArgumentNullException;
 
 namespace Torrador.IXROVO.Database
@@ -177,7 +175,7 @@ namespace Torrador.IXROVO.Database
                 }
                 else
                 {
-                    await DepartmentHelper.CalculateDepartments(this, result).ConfigureAwait(false);
+                    await DepartmentHelper.CalculateDepartments(this, result, false).ConfigureAwait(false);
                 }
             }
             // When the case is missing, null comes back and none of the steps above run.

@@ -1,11 +1,12 @@
 using Torrador.IXROVO.Database.CustomQueryResults;
 using Torrador.IXROVO.Database.Interfaces;
 using Torrador.IXROVO.Database.Tables;
-using Torrador.IXROVO.DRG.Services.FeeSchedule;
 using Microsoft.Data.SqlClient;
 using Microsoft.EntityFrameworkCore;
 using System.Collections.Concurrent;
+#if REMINDER_PLUS // the Reminder+ replica queries (P21 replica, [LKF], [TORRADOR], [MDDQS]); their types are not in this code
 using Torrador.IXROVO.Database.Ids;
+#endif
 
 namespace Torrador.IXROVO.Database
 {
@@ -14,6 +15,7 @@ namespace Torrador.IXROVO.Database
     /// </summary>
     public partial class IXROVOAppDbContext : DbContext
     {
+#if REMINDER_PLUS // the Reminder+ replica queries (P21 replica, [LKF], [TORRADOR], [MDDQS]); their types are not in this code
         private async Task<OriginalP21CaseResult>
             GetOriginalInfoFromP21AsyncV2(long faellisKey, AdmTypes admType, MedicalServices medicalService,
                 DateTime admission, DateTime appointment, string docId)
@@ -76,6 +78,7 @@ namespace Torrador.IXROVO.Database
             return sumFee;
         }
 
+#endif
         /// <summary>
         /// New obj src initialisation with null so they can get their value from the env variables
         /// </summary>
@@ -85,6 +88,7 @@ namespace Torrador.IXROVO.Database
         {
         }
 
+#if REMINDER_PLUS // the Reminder+ replica queries (P21 replica, [LKF], [TORRADOR], [MDDQS]); their types are not in this code
         /// <summary>
         /// Process table
         /// </summary>
@@ -234,5 +238,6 @@ namespace Torrador.IXROVO.Database
             // used; the query has no ORDER BY, so that choice is not fixed.
             return (double?)data?.FirstOrDefault()?.Fee;
         }
+#endif
     }
 }

@@ -1,9 +1,9 @@
 using System.Text.RegularExpressions;
 using Microsoft.EntityFrameworkCore;
 using Torrador.IXROVO.Common.Extensions.Pollyfills;
+using ArgumentNullException = Torrador.IXROVO.Common.Extensions.Pollyfills.ArgumentNullException;
 using Torrador.IXROVO.Common.Utils;
 using Torrador.IXROVO.Database.Tables;
-using Torrador.IXROVO.Database.Tables.Interfaces;
 
 namespace Torrador.IXROVO.Database
 {

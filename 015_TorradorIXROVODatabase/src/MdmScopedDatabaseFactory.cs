@@ -1,6 +1,7 @@
 using System.Linq;
 using Torrador.IXROVO.Common.Config;
 using Torrador.IXROVO.Common.Extensions.Pollyfills;
+using ArgumentNullException = Torrador.IXROVO.Common.Extensions.Pollyfills.ArgumentNullException;
 using Torrador.IXROVO.Common.Helper;
 using Microsoft.EntityFrameworkCore;
 

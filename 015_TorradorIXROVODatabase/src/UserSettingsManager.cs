@@ -3,6 +3,7 @@ using System.Linq;
 
 using Torrador.IXROVO.Common.Config;
 using Torrador.IXROVO.Common.Utils;
+using Torrador.IXROVO.Database.Helper;
 using Torrador.IXROVO.Database.Tables;
 
 namespace Torrador.IXROVO.Database

@@ -18,6 +18,22 @@ public static class ModelBuilderExtensions
         AddSystemVersioningProperties(modelBuilder, typeof(TEntity));
 
     /// <summary>
+    /// Applies the system-versioned columns to every entity type of the model that derives from
+    /// one of the three base tables.
+    /// </summary>
+    public static void AutoAddSystemVersioningProperties(this ModelBuilder modelBuilder)
+    {
+        foreach (var entityType in modelBuilder.Model.GetEntityTypes().Select(e => e.ClrType)
+                     .Where(t => t.IsSubclassOf(typeof(tEvraraAbstractBaseTable)) ||
+                                 t.IsSubclassOf(typeof(tEvraraAbstractGuidTable)) ||
+                                 t.IsSubclassOf(typeof(tEvrara301AbstractMessageTable)))
+                     .ToList())
+        {
+            AddSystemVersioningProperties(modelBuilder, entityType);
+        }
+    }
+
+    /// <summary>
     /// Marks the three columns named by IsSystemVersionedAttribute as database-generated, so EF
     /// Core never writes them itself.
     /// </summary>

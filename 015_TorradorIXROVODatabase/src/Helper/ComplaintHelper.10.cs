@@ -6,7 +6,7 @@ using Torrador.IXROVO.Database.Tables;
 
 namespace Torrador.IXROVO.Database.Helper
 {
-    public static class ComplaintHelper
+    public static partial class ComplaintHelper
     {
         #region GetEvraraCase
 
@@ -31,7 +31,7 @@ namespace Torrador.IXROVO.Database.Helper
             // or the enumerator is disposed.
             await foreach (var result in results.AsAsyncEnumerable())
             {
-                Console.WriteLine($"deleteCases :{result.ID}");
+                Console.WriteLine($"deleteCases :{result.CaseID}");
                 yield return result;
             }
             yield break;

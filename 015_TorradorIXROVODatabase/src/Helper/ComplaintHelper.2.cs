@@ -1,6 +1,7 @@
 using System.Linq.Expressions;
 using Microsoft.EntityFrameworkCore;
 using Torrador.IXROVO.Common.Extensions.Pollyfills;
+using ArgumentNullException = Torrador.IXROVO.Common.Extensions.Pollyfills.ArgumentNullException;
 using Torrador.IXROVO.Database.Tables;
 using Torrador.IXROVO.Database.Views;
 

@@ -1,11 +1,7 @@
 #nullable disable
 
 using Torrador.IXROVO.Common.Extensions.Pollyfills;
-using Torrador.IXROVO.CompCon;
-using Torrador.IXROVO.CompCon.Services;
 using Torrador.IXROVO.Database.Tables;
-using Torrador.IXROVO.EventLogic.Services;
-using Torrador.IXROVO.FileService.Services;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Caching.Memory;
 
@@ -23,7 +19,7 @@ namespace Torrador.IXROVO.Database.Helper
             // GroupJoin followed by SelectMany with DefaultIfEmpty forms a left outer join, so a
             // diagnosis whose Typ has no DiaTyp row is still loaded and gets a null DiagType.
             var diagnoses = dbContext.Diagnose
-                .GroupJoin(dbContext.DiaTyp, d => d.Typ, t => t.typ, (dia, diaTyp) => new { dia, diaTyp })
+                .GroupJoin(dbContext.DiaTyp, d => d.Typ, t => (int?)t.typ, (dia, diaTyp) => new { dia, diaTyp })
                 .SelectMany(i => i.diaTyp.DefaultIfEmpty(), (dia, diaTyp) => new { dia.dia, diaTyp });
 
             // The case filter comes after the projection but still only keeps rows whose Fallnr

@@ -1,7 +1,7 @@
 using Torrador.IXROVO.Common.Extensions.Pollyfills;
+using ArgumentNullException = Torrador.IXROVO.Common.Extensions.Pollyfills.ArgumentNullException;
 using Microsoft.Data.SqlClient;
 using Microsoft.EntityFrameworkCore;
-using Torrador.IXROVO.DRG.Schnittstelle;
 using Torrador.IXROVO.Database.Tables;
 using Torrador.IXROVO.Database.Tables.Extensions;
 using Torrador.IXROVO.Database.Views;

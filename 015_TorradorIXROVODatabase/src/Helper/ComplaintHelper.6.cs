@@ -1,9 +1,8 @@
 using System.Linq;
-using Torrador.IXROVO.Common.Converter;
 using Torrador.IXROVO.Common.Extensions;
 using Torrador.IXROVO.Common.Extensions.Pollyfills;
+using ArgumentNullException = Torrador.IXROVO.Common.Extensions.Pollyfills.ArgumentNullException;
 using Torrador.IXROVO.Common.Helper;
-using Torrador.IXROVO.Database.TableHelper;
 using Torrador.IXROVO.Database.Tables;
 using Torrador.IXROVO.Database.Tables.Extensions;
 using Torrador.IXROVO.Database.Views;

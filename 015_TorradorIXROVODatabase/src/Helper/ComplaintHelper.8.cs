@@ -10,7 +10,7 @@ using ArgumentNullException = Torrador.IXROVO.Common.Extensions.Pollyfills.Argum
 
 namespace Torrador.IXROVO.Database.Helper;
 
-public static class ComplaintHelper
+public static partial class ComplaintHelper
 {
 	/// <summary>
 	/// Each imported case is turned into a new, unsaved tEvraraCase built from the MandantAPI view and

@@ -1,22 +1,15 @@
 using System.CodeDom.Compiler;
 using System.Linq.Expressions;
-using Torrador.IXROVO.App;
-using Torrador.IXROVO.App.Helper;
 using Torrador.IXROVO.Common;
 using Torrador.IXROVO.Common.Extensions;
-using Torrador.IXROVO.Common.Mapper;
 using Torrador.IXROVO.Common.Utils;
 using Torrador.IXROVO.Database.Enums;
 using Torrador.IXROVO.Database.Models;
-using Torrador.IXROVO.Database.Models.Complaint.ViewModels;
 using Torrador.IXROVO.Database.Tables;
 using Torrador.IXROVO.Database.Tables.Extensions;
 using Torrador.IXROVO.Database.Views;
-using Torrador.IXROVO.Grouper.External;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
-using static Torrador.IXROVO.Database.Models.CachingTableIds;
-using Diagnosis = Torrador.IXROVO.Database.Tables.Diagnosis;
 using ArgumentNullException = Torrador.IXROVO.Common.Extensions.Pollyfills.ArgumentNullException;
 using Torrador.IXROVO.Database.Helper;
 using System.Collections.Generic;
@@ -108,7 +101,7 @@ public static partial class ComplaintHelper
                     Load301Fees(dbContext, newCase, case301.CaseIDImport);
                     // Fees are split only after fees, invoices and procedures are all attached to
                     // the case.
-                    newCase.SplitFees(dbContext, onlyRelevant: false);
+                    newCase.SplitFees(dbContext, fromInvoiceDelete: false);
                     Load301Departments(dbContext, case301, newCase);
                     newCase.CalculateSemiStationaryLos(dbContext);
                     newCase.IKHealthInsurance = case301.IKHealthInsurance;
@@ -189,7 +182,7 @@ public static partial class ComplaintHelper
 
                     // Split after the psychiatry override so the split works on the overridden fee
                     // DRGs.
-                    newCase.SplitFees(dbContext, onlyRelevant: false);
+                    newCase.SplitFees(dbContext, fromInvoiceDelete: false);
                     LoadP21Departments(dbContext, case21, newCase);
                     newCase.DRG = newCase.DRG.Trim();
                     newCase.CreatedOn = DateTime.Now;

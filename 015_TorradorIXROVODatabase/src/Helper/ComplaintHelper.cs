@@ -1,11 +1,10 @@
 using Torrador.IXROVO.Common.Config;
 using Torrador.IXROVO.Common.Extensions.Pollyfills;
+using ArgumentNullException = Torrador.IXROVO.Common.Extensions.Pollyfills.ArgumentNullException;
 using Torrador.IXROVO.Common.Helper;
 using Torrador.IXROVO.Database.Enums;
-using Torrador.IXROVO.Database.GlobalErrorHandling.Exceptions;
 using Torrador.IXROVO.Database.Repositories;
 using Torrador.IXROVO.Database.Tables;
-using Torrador.IXROVO.Database.Tables.Setting;
 using System.Collections;
 using System.Linq;
 

@@ -1,6 +1,5 @@
 using Microsoft.EntityFrameworkCore;
 
-using Torrador.IXROVO.Common.Services;
 using Torrador.IXROVO.Database.Enums;
 using Torrador.IXROVO.Database.Tables;
 

@@ -17,5 +17,19 @@ namespace Torrador.IXROVO.Database.Models
         ErrorWriteToRZVWbservice = 40,
 
         Pending = 50,
+
+        /// <summary>
+        /// The names the message list reads (FileController): a message to send now stays in
+        /// that state once it has been sent.
+        /// </summary>
+        Sent = SendNow,
+
+        Scheduled = SendLater,
+
+        ExchangeDirectoryError = ErrorWriteExchangeFolder,
+
+        WebserviceError = ErrorWriteToRZVWbservice,
+
+        Sending = Pending,
     }
 }

@@ -2,7 +2,6 @@ using Torrador.IXROVO.Common.Config;
 using Torrador.IXROVO.Common.Helper;
 using Torrador.IXROVO.Database.Interfaces;
 using Torrador.IXROVO.Database.Models;
-using Torrador.IXROVO.Database.Specifications.Interfaces;
 using Torrador.IXROVO.Database.Tables;
 using Torrador.IXROVO.Database.Views;
 using Microsoft.EntityFrameworkCore;

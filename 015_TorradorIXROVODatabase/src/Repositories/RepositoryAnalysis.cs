@@ -8,9 +8,7 @@ using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
 using Torrador.IXROVO.Common.Config;
-using Torrador.IXROVO.Common.DTO;
 using Torrador.IXROVO.Common.Helper;
-using Torrador.IXROVO.Database.BusinessLogic;
 using Torrador.IXROVO.Database.Interfaces;
 
 namespace Torrador.IXROVO.Database.Repositories;

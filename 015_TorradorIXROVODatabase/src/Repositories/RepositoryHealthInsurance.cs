@@ -2,7 +2,6 @@ using CacheManager.Core;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection;
 using Torrador.IXROVO.Common.Config;
-using Torrador.IXROVO.Common.Enums;
 using Torrador.IXROVO.Common.Helper;
 using Torrador.IXROVO.Database.Interfaces;
 using Torrador.IXROVO.Database.Models;

@@ -61,6 +61,11 @@ namespace Torrador.IXROVO.Database.Tables
 		[Column(TypeName = "CHAR(6) NULL")]
 		public string? EntgeltNr { get; set; }
 
+		public int? EntgeltID { get; set; }
+
+		[MaxLength(5)]
+		public string? Entgelttypkennzeichen { get; set; }
+
 		[MaxLength(2)]
 		[Column(TypeName = "CHAR(2) NULL")]
 		public string? EntgeltTyp { get; set; }

@@ -1,0 +1,9 @@
+using System.ComponentModel.DataAnnotations;
+
+namespace Torrador.IXROVO.Database.Tables;
+
+public class tEvraraDocumentFolders
+{
+    [Key]
+    public int FolderID { get; set; }
+}

@@ -1,0 +1,5 @@
+namespace Torrador.IXROVO.Database.Tables;
+
+public class tEvraraInkaQueue : tEvraraAbstractMessageQueue
+{
+}
