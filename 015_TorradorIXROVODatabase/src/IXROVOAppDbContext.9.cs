@@ -4,7 +4,6 @@ using Torrador.IXROVO.Common.Extensions.Pollyfills;
 using ArgumentNullException = Torrador.IXROVO.Common.Extensions.Pollyfills.ArgumentNullException;
 using Torrador.IXROVO.Common.Utils;
 using Torrador.IXROVO.Database.Tables;
-using Torrador.IXROVO.Database.Tables.Interfaces;
 
 namespace Torrador.IXROVO.Database
 {
