@@ -1,4 +1,3 @@
-using Torrador.FileTransfer.Service.Client.Dokumentation;
 using Torrador.FileTransfer.Service.Network.Analysis;
 using Torrador.IXROVO.Common.Config;
 using System.Collections.Generic;

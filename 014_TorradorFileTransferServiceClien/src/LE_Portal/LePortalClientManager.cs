@@ -151,6 +151,23 @@ namespace Torrador.FileTransfer.Service.Client.LE_Portal
             }
         }
 
+        /// <summary>
+        /// The first shipping date as a confirmation: confirmed when the portal has a date.
+        /// </summary>
+        public async Task<LeDocumentConfirmationResponse> GetShippingScheduledByDate(string caseIdHospital)
+        {
+            await foreach (var (dateTime, tenantName) in GetShippingScheduledByDate(caseIdHospital, CancellationToken.None).ConfigureAwait(false))
+            {
+                return new LeDocumentConfirmationResponse
+                {
+                    Success = true,
+                    Data = new LeDocumentConfirmation { Confirm = dateTime.HasValue, ConfirmedOn = dateTime, ConfirmedByUserName = tenantName }
+                };
+            }
+
+            return new LeDocumentConfirmationResponse { Success = true, Data = new LeDocumentConfirmation() };
+        }
+
         public async IAsyncEnumerable<(DateTime? DateTime, string TenantName)> GetShippingScheduledByDate(string caseIdHospital, [EnumeratorCancellation] CancellationToken cancellationToken)
         {
             var shippingScheduleByDate = await Client.GetShippingScheduledByDateAsync(caseIdHospital, cancellationToken).ConfigureAwait(false);

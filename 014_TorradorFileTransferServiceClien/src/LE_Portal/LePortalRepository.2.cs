@@ -248,7 +248,7 @@ namespace Torrador.FileTransfer.Service.Client.LE_Portal
             }
 
             // A missing file gives null, the same result as being disconnected or not initialized.
-            if (!File.Exists(uploadDoc.FilePath))
+            if (!System.IO.File.Exists(uploadDoc.FilePath))
             {
                 return null;
             }

@@ -7,7 +7,7 @@ using Torrador.FileTransfer.Service.Client.LE_Portal.DTOs;
 
 namespace Torrador.FileTransfer.Service.Client.LE_Portal
 {
-    public class LePortalRepository : BaseRepository<LePortalClientManager, LePortalClient>
+    public partial class LePortalRepository : BaseRepository<LePortalClientManager, LePortalClient>
     {
         /// <summary>
         /// Yields nothing when the portal is unavailable or initialization fails, so callers get an

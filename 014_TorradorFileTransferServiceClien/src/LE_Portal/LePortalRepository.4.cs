@@ -100,7 +100,7 @@ namespace Torrador.FileTransfer.Service.Client.LE_Portal
 
             await foreach (var result in ClientManager.GetExaminationDate(caseIdHospital, cancellationToken).ConfigureAwait(false))
             {
-                yield return (result.date, result.status);
+                yield return (result.DateTime, result.TenantName);
             }
         }
         #endregion

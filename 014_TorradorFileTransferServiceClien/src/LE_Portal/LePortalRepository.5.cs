@@ -12,7 +12,7 @@ namespace Torrador.FileTransfer.Service.Client.LE_Portal
     /// </summary>
     /// <seealso cref="Torrador.FileTransfer.Service.Client.BaseRepository{Torrador.FileTransfer.Service.Client.LE_Portal.LePortalClientManager, Torrador.FileTransfer.Service.Client.LE_Portal.LePortalClient}" />
     /// <seealso cref="System.IDisposable" />
-    public class LePortalRepository : BaseRepository<LePortalClientManager, LePortalClient>
+    public partial class LePortalRepository : BaseRepository<LePortalClientManager, LePortalClient>
     {
         /// <summary>
         /// Gets the received-on dates of the MD report
@@ -33,7 +33,7 @@ namespace Torrador.FileTransfer.Service.Client.LE_Portal
             // WithCancellation also reaches this call.
             await foreach(var item in this.ClientManager.GetMdReportReceivedOnDate(caseIdHospital, cancellationToken).ConfigureAwait(false))
             {
-                yield return (item.ReceivedOn, item.Content);
+                yield return (item.DateTime, item.TenantName);
             }
         }
         /// <summary>
@@ -51,7 +51,7 @@ namespace Torrador.FileTransfer.Service.Client.LE_Portal
 
             await foreach(var item in this.ClientManager.GetReceiptOfRequestDocumentDate(caseIdHospital, cancellationToken).ConfigureAwait(false))
             {
-                yield return (item.ReceivedOn, item.Content);
+                yield return (item.DateTime, item.TenantName);
             }
         }
         /// <summary>

@@ -16,7 +16,7 @@ using Stream = System.IO.Stream;
 
 namespace Torrador.FileTransfer.Service.Client.LE_Portal;
 
-public class LePortalRepository : BaseRepository<LePortalClientManager, LePortalClient>
+public partial class LePortalRepository : BaseRepository<LePortalClientManager, LePortalClient>
 {
     /// <summary>
     /// Per instance and not per case: after the first stored value, every caseIdHospital gets the
@@ -24,6 +24,7 @@ public class LePortalRepository : BaseRepository<LePortalClientManager, LePortal
     /// </summary>
     private long? _maxUploadSize;
 
+#if LE_PORTAL_REPEAT // left out: LePortalRepository.2.cs holds the copy that fits LePortalClientManager
     /// <summary>
     /// Static, so shared by all repository instances: hospital case id -&gt; (document id -&gt;
     /// document).
@@ -46,6 +47,7 @@ public class LePortalRepository : BaseRepository<LePortalClientManager, LePortal
     /// The first non-null response per case is kept and never refreshed.
     /// </summary>
     private static readonly ConcurrentDictionary<string, LeRequirementProcessIdResponse> RequirementProcessIds = new();  // caseIdsHospital -> ProcessId
+#endif
 
     public LePortalRepository(ConfigManager configManager) : base(configManager)
     {
@@ -115,6 +117,7 @@ public class LePortalRepository : BaseRepository<LePortalClientManager, LePortal
         return await ClientManager.CheckOut(processId, checkOutByUserId).ConfigureAwait(false);
     }
 
+#if LE_PORTAL_REPEAT // left out: LePortalRepository.2.cs holds the copy that fits LePortalClientManager
     /// <summary>
     /// Yields at most one state.
     /// </summary>
@@ -251,7 +254,9 @@ public class LePortalRepository : BaseRepository<LePortalClientManager, LePortal
 
         yield return req;
     }
+#endif
 
+#if LE_PORTAL_REPEAT // left out: LePortalRepository.2.cs (TryDeleteStagedDocumentsAsync) holds the copy that fits LePortalClientManager
     /// <summary>
     /// Retries queued deletes for one case, one portal call per document. Failed ones stay queued
     /// for the next call. Iterates a copy of the keys because entries are removed inside the loop.
@@ -277,7 +282,9 @@ public class LePortalRepository : BaseRepository<LePortalClientManager, LePortal
             yield return docId;
         }
     }
+#endif
 
+#if LE_PORTAL_REPEAT // left out: LePortalRepository.LeDocument.cs (DeleteUploadedDocuments) holds the copy that fits LePortalClientManager
     /// <summary>
     /// NameSpace is used as the hospital case id, both as the cache key and in the portal call.
     /// Each document is removed locally and queued before the portal call. If the call fails or
@@ -318,7 +325,9 @@ public class LePortalRepository : BaseRepository<LePortalClientManager, LePortal
             yield return id.DocumentId;
         }
     }
+#endif
 
+#if LE_PORTAL_REPEAT // left out: LePortalRepository.LeIndicator.cs holds the copy that fits LePortalClientManager
     /// <summary>
     /// Endless poll: one request every 10 seconds until the token is cancelled. The current value
     /// is yielded on every round where data exists, so the same date repeats. Request errors count
@@ -354,7 +363,9 @@ public class LePortalRepository : BaseRepository<LePortalClientManager, LePortal
             await Task.Delay(TimeSpan.FromSeconds(10), cancellationToken).ConfigureAwait(false);
         }
     }
+#endif
 
+#if LE_PORTAL_REPEAT // left out: LePortalRepository.5.cs holds the copy that fits LePortalClientManager
     /// <summary>
     /// Same polling contract as GetCheckIndicatorDate; yields only while Confirm is true.
     /// </summary>
@@ -386,7 +397,9 @@ public class LePortalRepository : BaseRepository<LePortalClientManager, LePortal
             await Task.Delay(TimeSpan.FromSeconds(10), cancellationToken).ConfigureAwait(false);
         }
     }
+#endif
 
+#if LE_PORTAL_REPEAT // left out: LePortalRepository.4.cs holds the copy that fits LePortalClientManager
     /// <summary>
     /// Same polling contract as GetCheckIndicatorDate; yields only while Confirm is true.
     /// </summary>
@@ -417,6 +430,7 @@ public class LePortalRepository : BaseRepository<LePortalClientManager, LePortal
             await Task.Delay(TimeSpan.FromSeconds(10), cancellationToken).ConfigureAwait(false);
         }
     }
+#endif
 
     /// <summary>
     /// Same polling contract as GetCheckIndicatorDate; yields only while Confirm is true.
@@ -450,6 +464,7 @@ public class LePortalRepository : BaseRepository<LePortalClientManager, LePortal
         }
     }
 
+#if LE_PORTAL_REPEAT // left out: LePortalRepository.3.cs holds the copy that fits LePortalClientManager
     /// <summary>
     /// Same polling contract as GetCheckIndicatorDate; only the first entry is reported.
     /// </summary>
@@ -482,7 +497,9 @@ public class LePortalRepository : BaseRepository<LePortalClientManager, LePortal
             await Task.Delay(TimeSpan.FromSeconds(10), cancellationToken).ConfigureAwait(false);
         }
     }
+#endif
 
+#if LE_PORTAL_REPEAT // left out: LePortalRepository.5.cs holds the copy that fits LePortalClientManager
     /// <summary>
     /// Same polling contract as GetCheckIndicatorDate; yields only while Confirm is true.
     /// </summary>
@@ -513,7 +530,9 @@ public class LePortalRepository : BaseRepository<LePortalClientManager, LePortal
             await Task.Delay(TimeSpan.FromSeconds(10), cancellationToken).ConfigureAwait(false);
         }
     }
+#endif
 
+#if LE_PORTAL_REPEAT // left out: LePortalRepository.3.cs (GetLeDateOfCommissioning) holds the copy that fits LePortalClientManager
     /// <summary>
     /// Single request; yields nothing on failure or exception.
     /// </summary>
@@ -537,6 +556,7 @@ public class LePortalRepository : BaseRepository<LePortalClientManager, LePortal
         if (rs is { Success: true })
             yield return rs;
     }
+#endif
 
     /// <summary>
     /// Default 100 * 1024 * 1024 = 104,857,600 bytes. It is not cached when the portal is
@@ -561,6 +581,7 @@ public class LePortalRepository : BaseRepository<LePortalClientManager, LePortal
         return _maxUploadSize.Value;
     }
 
+#if LE_PORTAL_REPEAT // left out: LePortalRepository.4.cs holds the copy that fits LePortalClientManager
     /// <summary>
     /// Served from the static cache only when it holds at least one entry and refresh is false. An
     /// empty entry counts as a miss, so a case with no documents queries the portal on every call.
@@ -656,6 +677,7 @@ public class LePortalRepository : BaseRepository<LePortalClientManager, LePortal
 
         Documents[caseIdHospital] = subDocList;
     }
+#endif
 
     public async Task<LeDocumentTypesResponse> GetDocumentTypes()
     {
@@ -777,6 +799,7 @@ public class LePortalRepository : BaseRepository<LePortalClientManager, LePortal
         return response.ProcessId;
     }
 
+#if LE_PORTAL_REPEAT // left out: LePortalRepository.5.cs holds the copy that fits LePortalClientManager
     /// <summary>
     /// F5 processes are never listed.
     /// </summary>
@@ -805,6 +828,7 @@ public class LePortalRepository : BaseRepository<LePortalClientManager, LePortal
                         LeProcessStateExtensions.ConvertVorgangsTyp(item.LePortalVorgangsTyp),
                         item.CreatedDate);
     }
+#endif
 
     public bool HasDocuments(string caseIdHospital)
     {
@@ -879,12 +903,12 @@ public class LePortalRepository : BaseRepository<LePortalClientManager, LePortal
         try
         {
             var result = await ClientManager.IsProcessLocked(processId).ConfigureAwait(false);
-            return result;
+            return (result.ProcessLockedState is { } state && state != ProcessLockedState.NoLock, result.ProcessLockedState ?? ProcessLockedState.NoLock, result.LockedByDate);
         }
         catch (Exception e)
         {
             MDMSeriLog.Instance.Entry(e);
-            return (false, ProcessLockedState.NotLocked, null);
+            return (false, ProcessLockedState.NoLock, null);
         }
     }
 

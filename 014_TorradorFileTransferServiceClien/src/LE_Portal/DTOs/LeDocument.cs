@@ -183,5 +183,8 @@ namespace Torrador.FileTransfer.Service.Client.LE_Portal.DTOs
         }
 
         public bool HasChangesByUserInput { get; set; }
+
+        [JsonProperty("lifeCycleStatus", Required = Required.Default, NullValueHandling = NullValueHandling.Ignore)]
+        public LeDocumentLifeCycleStatus LifeCycleStatus { get; set; }
     }
 }
