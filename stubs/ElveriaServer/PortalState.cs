@@ -201,7 +201,11 @@ public sealed class PortalState
                 entry.CheckedOutBy = clientId;
                 entry.Data["bearbeitungsStatus"] = "CHECKOUT";
                 entry.Data["gesperrtAm"] = Now();
-                entry.Data["bearbeiter"] = new JsonObject { ["loginname"] = clientId };
+                entry.Data["bearbeiter"] = new JsonObject
+                {
+                    ["id"] = clientId, ["loginname"] = clientId, ["alias"] = clientId, ["fullName"] = clientId,
+                    ["name"] = clientId, ["vorname"] = null
+                };
                 Touch(entry);
             }
 
