@@ -37,11 +37,11 @@ public class Import301DtoMapper<TDbContext> where TDbContext : DbContext
         }
 
         var resultMapping = await ediMessage.MapToEntityAsync(
-            dbContext: dbContext,
+            context: dbContext,
             mapper: Mapper,
-            transmissionDate: importDate,
-            filename: importFileName,
-            filehash: importFileHash,
+            importDate: importDate,
+            importFileName: importFileName,
+            importFileHash: importFileHash,
             logger: logger).ConfigureAwait(false);
 
         if (resultMapping is not null && resultMapping.HasErrors)
