@@ -159,11 +159,21 @@ namespace Torrador.FileTransfer.Service.EdiFact.Mapping
         }
 
         /// <summary>
-        /// As <see cref="FindItemUntracked"/>, tracked so the mapping updates it
+        /// As <see cref="FindItemUntracked"/>, tracked so the mapping updates it; its segment lists are
+        /// loaded so that segments the mapping replaces are let go
         /// </summary>
         public virtual TEntity FindItemTrackedForUpdate(DbContext context, ResolutionContext ctx)
         {
-            return FindItem(context.Set<TEntity>());
+            var entity = FindItem(context.Set<TEntity>());
+            if (entity != null)
+            {
+                foreach (var collection in context.Entry(entity).Collections)
+                {
+                    collection.Load();
+                }
+            }
+
+            return entity;
         }
 
         private TEntity FindItem(IQueryable<TEntity> table)
