@@ -123,6 +123,8 @@ public class EdifactMessageTests
         var read = Assert.IsType<MBEG>((await Read(new MemoryStream(Latin1.GetBytes(text)))).Single(i => i is MBEG));
         Assert.Equal(mbeg.NAD.Name_01, read.NAD.Name_01);
         Assert.Equal(mbeg.TXTs[0].Klartext_01, read.TXTs[0].Klartext_01);
+        // Written again after parsing (the queue's folder path), the read UNT is replaced, not repeated.
+        Assert.Equal(text, await Write(read));
 
         var inka = new INKA { UNH = mbeg.UNH, FKT = mbeg.FKT, INV = mbeg.INV, NAD = mbeg.NAD };
         inka.UNH.MessageIdentifier_02.MessageType_01 = "INKA";
