@@ -437,7 +437,7 @@ public class DatabaseCleaner
                     {
                         tenantConfig.SapConfig = new SapConfig()
                         {
-                            Mode = SapMode.Rzv,
+                            Mode = SapMode.RZV,
                             InkaEndpointUrl = rzvUrlOption?.Value.Trim(),
                             Tenant = rzvTenantOption?.Value.Trim(),
                             Institution = rzvInstitutionOption?.Value.Trim(),

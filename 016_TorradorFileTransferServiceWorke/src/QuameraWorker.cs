@@ -118,7 +118,7 @@ namespace Torrador.FileTransfer.Service.Worker
                             new ParallelOptions()
                             {
                                 CancellationToken = stoppingToken,
-                                MaxDegreeOfParallelism = Environment.ProcessorCount / 2
+                                MaxDegreeOfParallelism = Math.Max(1, Environment.ProcessorCount / 2)
                             },
                             async (connection, cancelToken) =>
                             {

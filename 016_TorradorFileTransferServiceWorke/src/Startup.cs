@@ -127,6 +127,10 @@ namespace Torrador.FileTransfer.Service.Worker
 
             services.AddScoped<IUploadService, UploadService>();
 
+            services.AddScoped<IQuameraService>(sp => new QuameraService(sp, sp.GetRequiredService<WorkerConfiguration>(),
+                sp.GetRequiredService<ILogger<QuameraService>>(), "QUAMERAWorker"));
+            services.AddHostedService<QuameraWorker>();
+
             services.AddSingleton<IMdmCampusLicenseService, MdmCampusLicenseService>(sp =>
             {
                 var scope = sp.CreateScope();
@@ -415,6 +419,7 @@ namespace Torrador.FileTransfer.Service.Worker
             LicenseManager.InitStatic(configuration.IXROVOAppPath, false);
 
             Log.Information("Start checking for valid database schema...");
+            CheckForValidDatabaseSchema(ConfigManager.Instance).GetAwaiter().GetResult();
 
             var scopeFactory = app.ApplicationServices.GetRequiredService<IServiceScopeFactory>();
             var logger = app.ApplicationServices.GetRequiredService<ILogger<DatabaseCleaner>>();

@@ -586,7 +586,7 @@ namespace Torrador.FileTransfer.Service.Worker.Controller
                             continue;
                         }
 
-                        tEvraraDocument doc = await Database.tEvraraDocument.FirstOrDefaultAsync(d => d.DocumentID.Equals(file.FileName)).ConfigureAwait(false);
+                        tEvraraDocument doc = await Database.tEvraraDocument.FirstOrDefaultAsync(d => d.DocumentID.ToString() == file.FileName).ConfigureAwait(false);
                         if (doc != null)
                         {
                             continue;

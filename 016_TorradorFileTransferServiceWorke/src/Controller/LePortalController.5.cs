@@ -12,8 +12,6 @@ using System.Linq.Expressions;
 
 namespace Torrador.FileTransfer.Service.Worker.Controller
 {
-    [Route("api/[controller]")]
-    [Area("API")]
     public partial class LePortalController : BaseController
     {
         /// <summary>

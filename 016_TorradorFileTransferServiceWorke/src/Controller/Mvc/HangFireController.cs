@@ -3,7 +3,6 @@ using Torrador.IXROVO.Database.Tables;
 using Torrador.IXROVO.Common.Extensions.Pollyfills;
 using Microsoft.Extensions.Logging;
 using Torrador.IXROVO.Database;
-using Torrador.FileTransfer.Service.Worker.Controller.Mvc.ActionFilters;
 using Torrador.FileTransfer.Service.Worker.Mvc.Models;
 using Torrador.IXROVO.Database.HistoryItems;
 using Torrador.FileTransfer.Service.Configuration;

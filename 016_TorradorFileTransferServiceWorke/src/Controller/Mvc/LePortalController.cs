@@ -104,7 +104,7 @@ public class LePortalController : MvcBaseController
             // current DocumentList are copied. IDs it does not list are skipped.
             var sourceProcess = await client.ProcessGet(sourceExtVNo, sourceVorgangsId);
             if (sourceProcess == null)
-                return null;
+                return Json(model);
 
             foreach (var docId in checkedDocIds)
             {
