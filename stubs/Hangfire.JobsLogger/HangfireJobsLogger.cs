@@ -39,3 +39,12 @@ public static class HangfireJobsLogger
         transaction.Commit();
     }
 }
+
+public static class GlobalConfigurationExtensions
+{
+    /// <summary>
+    /// Switches the job logs on. HangfireJobsLogger.Log writes each line to the job storage itself,
+    /// so there is nothing more to set up here.
+    /// </summary>
+    public static IGlobalConfiguration UseJobsLogger(this IGlobalConfiguration configuration) => configuration;
+}
