@@ -59,7 +59,7 @@ namespace Torrador.FileTransfer.Service.Worker.Controller
                     yield break;
                 }
 
-                if (request.FolderIdTypes is FolderIdTypes.MbegMessages or FolderIdTypes.MbegRequests or FolderIdTypes.MbegReports or FolderIdTypes.All)
+                if (request.FolderIdTypes is FolderIdTypes.ANFM_MBEG or FolderIdTypes.ANFM or FolderIdTypes.MBEG or FolderIdTypes.All)
                 {
                     await foreach (Document mbegDocument in MdMessageController.GetMbegDocument(Database, request.CaseIdHospital).ConfigureAwait(false))
                     {
@@ -70,15 +70,15 @@ namespace Torrador.FileTransfer.Service.Worker.Controller
                 string kainName = "Eingangsnachricht von der Krankenkasse (KAIN)";
                 string inkaName = "Ausgangsnachricht von der Krankenkasse (INKA)";
 
-                if (request.FolderIdTypes is FolderIdTypes.PruefVV or FolderIdTypes.Kain or FolderIdTypes.Inka or FolderIdTypes.All)
+                if (request.FolderIdTypes is FolderIdTypes.KAIN_INKA or FolderIdTypes.KAIN or FolderIdTypes.INKA or FolderIdTypes.All)
                 {
                     foreach (KAIN_INKA_Message message in GetKainMessages(request.CaseIdHospital, request.RefreshKAIN))
                     {
                         bool isKain = message.NachrTyp == "KAIN";
                         bool isInka = message.NachrTyp == "INKA";
 
-                        if (request.FolderIdTypes != FolderIdTypes.PruefVV
-                            && (request.FolderIdTypes == FolderIdTypes.Kain && !isKain || request.FolderIdTypes == FolderIdTypes.Inka && !isInka))
+                        if (request.FolderIdTypes != FolderIdTypes.KAIN_INKA
+                            && (request.FolderIdTypes == FolderIdTypes.KAIN && !isKain || request.FolderIdTypes == FolderIdTypes.INKA && !isInka))
                         {
                             continue;
                         }

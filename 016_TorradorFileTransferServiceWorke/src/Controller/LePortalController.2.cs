@@ -22,7 +22,7 @@ namespace Torrador.FileTransfer.Service.Worker.Controller
                 yield break;
             await foreach (var elveriaJson in LePortalHelper.GetCheckIndicatorDate(caseIdHospital, Database).ConfigureAwait(false))
             { 
-                yield return (elveriaJson.lastUploadDate, elveriaJson.caseIdHospital, elveriaJson.vorgangsId);
+                yield return (elveriaJson.CheckDate, elveriaJson.ComplaintCaseID, elveriaJson.ProcessId);
             }
         }
 

@@ -1,19 +1,13 @@
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
-using Torrador.FileTransfer.Service.Common.Api.Configurations;
 using Torrador.FileTransfer.Service.Common.Api.Models.Request;
 using Torrador.FileTransfer.Service.Common.Api.Models.Response;
-using Torrador.FileTransfer.Service.Common.Api.Enums;
-using Torrador.FileTransfer.Service.Common.Api.Extensions;
-using Torrador.FileTransfer.Service.Common.Database.Models;
-using Torrador.FileTransfer.Service.Common.Api.Tools;
 using Torrador.IXROVO.Database.Models;
 using Torrador.IXROVO.Database.Tables;
 using Serilog.Context;
 using System.Data.Common;
 using Torrador.IXROVO.Common.Extensions;
 using Microsoft.EntityFrameworkCore.ValueGeneration.Internal;
-using File = Torrador.IXROVO.Database.Tables.File;
 using Torrador.Wcf.Proxy.Hub;
 
 namespace Torrador.FileTransfer.Service.Worker.Controller;

@@ -18,6 +18,7 @@ namespace Torrador.FileTransfer.Service.Worker.Controller
         /// Streams one LeDocument per answer update with an accepted date; a missing date on the
         /// accepted slot becomes DateTime.MinValue.
         /// </summary>
+        [HttpPost("GetListDocument")]
         public async IAsyncEnumerable<LeDocument> GetListDocumentAsync(DocumentsRequest request)
         {
             // Without a database connection the stream ends empty instead of throwing.
@@ -58,6 +59,7 @@ namespace Torrador.FileTransfer.Service.Worker.Controller
         /// Same lookup as the request overload, but a missing date stays null rather than becoming
         /// DateTime.MinValue.
         /// </summary>
+        [HttpGet("GetListDocument/{caseIdHospital}")]
         public async IAsyncEnumerable<(DateTime? TerminDat, string Id)> GetListDocumentAsync(string caseIdHospital)
         {
             // Disposing at the end of the stream removes the Instance property, so every log line

@@ -1,18 +1,15 @@
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
-using Torrador.FileTransfer.Service.Common.Api.Models.DTO;
 using Torrador.FileTransfer.Service.Common.Api.Models.Request;
 using Torrador.FileTransfer.Service.Common.Api.Models.Response;
 using Torrador.FileTransfer.Service.Common;
 using Torrador.IXROVO.Common;
 using Torrador.IXROVO.Database;
 using Torrador.IXROVO.Database.Tables;
-using Torrador.IXROVO.Common.Enums;
 using Torrador.IXROVO.Common.Extensions;
 using Torrador.CaldaVex.Elveria.Lib.Exceptions;
 using Newtonsoft.Json;
 using Serilog.Context;
-using Torrador.CaldaVex.Elveria.Models.Responses;
 using Torrador.CaldaVex.Elveria.Models.Enums;
 using Torrador.CaldaVex.Elveria.Lib.Classes;
 
@@ -118,6 +115,7 @@ namespace Torrador.FileTransfer.Service.Worker.Controller
         /// Yields the creation date of every GR47 process for one hospital case number; an invalid
         /// tenant or an empty case number yields nothing.
         /// </summary>
+        [HttpGet("GetLeProcessDates/{caseIdHospital}")]
         public async IAsyncEnumerable<(DateTime? CreateDate, string CaseIdHospital)> GetLeProcessDates(string caseIdHospital)
         {
             using var _ = LogContext.PushProperty("Instance", $"{GetType().Name}_{DbTenant}");
