@@ -34,5 +34,13 @@ namespace Torrador.CaldaVex.Elveria.Models.Enums
 
         [EnumValue("LEP_STRPRUEFUNG")]
         LepStrPruefung,
+
+        // Process types that the Worker's LE-portal queries name (016 LePortalController pieces);
+        // their text is their name.
+        Elveria,
+        LEonlineC2023,
+        GKVCompletion,
+        GR47,
+        LE,
     }
 }
