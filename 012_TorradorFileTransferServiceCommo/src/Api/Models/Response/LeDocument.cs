@@ -9,6 +9,20 @@ namespace Torrador.FileTransfer.Service.Common.Api.Models.Response
     /// </summary>
     public class LeDocument : Document
     {
+        public LeDocument()
+        {
+        }
+
+        /// <summary>
+        /// An entry that carries only a date and the hospital case number (the Worker's list of
+        /// accepted answer dates).
+        /// </summary>
+        public LeDocument(DateTime createDate, string caseIdHospital)
+        {
+            CreateDate = createDate;
+            CaseIdHospital = caseIdHospital;
+        }
+
         public string VorgangsId { get; set; }
 
         public int? DocumentType { get; set; }
