@@ -108,6 +108,8 @@ public partial class IXROVOAppDbContext : DbContext
     public virtual DbSet<Tables.tEvraraLeDocumentKind> tEvraraLeDocumentKind { get; set; }
     public virtual DbSet<Tables.tEvraraLeDocumentType> tEvraraLeDocumentType { get; set; }
     public virtual DbSet<Tables.tEvraraLEProcess> tEvraraLEProcess { get; set; }
+    public virtual DbSet<Tables.tEvraraLEProcessController> tEvraraLEProcessController { get; set; }
+    public virtual DbSet<Tables.tEvraraLEProcessUpdateQueue> tEvraraLEProcessUpdateQueue { get; set; }
     public virtual DbSet<Tables.tEvraraOptionen> tEvraraOptionen { get; set; }
     public virtual DbSet<Tables.tEvraraSimulationType> tEvraraSimulationType { get; set; }
     public virtual DbSet<Tables.tEvraraSimulationVariant> tEvraraSimulationVariant { get; set; }

@@ -19,6 +19,29 @@ namespace Torrador.IXROVO.Database.Tables
 
         public byte[]? DocumentData { get; set; }
 
+        // A document that the hospital stored for a process itself (the Worker's api/LePortal
+        // routes): its name, content type and size, the process (tEvraraLEProcess.DataGuid) and
+        // the recipient.
+        public string? DocumentName { get; set; }
+        public string? ContentType { get; set; }
+        public long? Length { get; set; }
+        public string? VorgangsUid { get; set; }
+        public int? ReceipientID { get; set; }
+
+        /// <summary>
+        /// How far a document is attached to its process.
+        /// </summary>
+        public enum Attach
+        {
+            InProcess = 0,
+            Completed = 1
+        }
+
+        /// <summary>
+        /// The recipient of a document as the API hands it on; no recipient stays null.
+        /// </summary>
+        public static int? SetDocumentReciever(int? receipientId) => receipientId;
+
         [MaxLength(50)]
         [Column(TypeName = "VARCHAR(50) NULL")]
         public string? LEPortalStatus { get; set; }

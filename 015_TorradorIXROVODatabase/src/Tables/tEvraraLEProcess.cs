@@ -175,5 +175,16 @@ namespace Torrador.IXROVO.Database.Tables
         public int? CheckOutBy { get; set; }
         public int? ReadBy { get; set; }
         public  DateTime? ReadOn { get; set; }
+
+        // The hospital's own handling of the process (the Worker's api/LePortal state routes):
+        // the process key of the update queue, the date of the last state change, the billing
+        // type, the hospital's remark and whether Anlage 2 and the insurer's document are attached
+        // (tEvraraLEDocumentData.Attach).
+        public string? DataGuid { get; set; }
+        public DateTime? Datum { get; set; }
+        public int? Abrechnungsart { get; set; }
+        public string? AnmerkungKh { get; set; }
+        public int? Anlage2Angehaengt { get; set; }
+        public int? KvDocumentAttached { get; set; }
     }
 }
