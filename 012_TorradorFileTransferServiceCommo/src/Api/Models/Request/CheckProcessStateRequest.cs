@@ -10,5 +10,9 @@ namespace Torrador.FileTransfer.Service.Common.Api.Models.Request
         public string CaseIdHospital { get; set; }
 
         public VorgangsTyp ProcessTyp { get; set; }
+
+        public string ProcessId { get; set; }
+
+        public string DataGuid { get; set; }
     }
 }
