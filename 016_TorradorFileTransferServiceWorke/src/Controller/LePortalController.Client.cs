@@ -424,6 +424,11 @@ public partial class LePortalController
         };
     }
 
+    private void LogError(Exception e) => LogError(e, e.Message);
+
+    private ProcessStateResult GetProcessStateResult(CaseProcessState state, int abrechnungsart) =>
+        new() { CaseProcessState = state, Abrechnungsart = abrechnungsart };
+
     private TenantConfig? FindTenantConfig(string? ik)
     {
         var tenants = Configuration.GetTenants(DbTenant, Logger) ?? new List<TenantConfig>();

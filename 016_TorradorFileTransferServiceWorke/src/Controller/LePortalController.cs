@@ -8,7 +8,6 @@ using Torrador.IXROVO.Common;
 using Torrador.IXROVO.Common.Extensions;
 using Torrador.IXROVO.Database.Helper;
 using Torrador.IXROVO.Database.Tables;
-using Torrador.CaldaVex.Elveria.Lib.Extensions;
 using Serilog.Context;
 using System.Linq.Expressions;
 
@@ -178,8 +177,8 @@ namespace Torrador.FileTransfer.Service.Worker.Controller
 
                 async Task addFileInFileSystem(tEvraraLEDocumentData document)
                 {
-                    document.DocumentFile = await ServiceHelper.GetAllBytesFromFileAsync(file);
-                    document.Length = document.DocumentFile.Length;
+                    document.DocumentData = await ServiceHelper.GetAllBytesFromFileAsync(file);
+                    document.Length = document.DocumentData.Length;
 
                 }
 
@@ -192,11 +191,12 @@ namespace Torrador.FileTransfer.Service.Worker.Controller
                 await this.Database.tEvraraLEDocumentDescription.AddAsync(new tEvraraLEDocumentDescription
                 {
                     documentId = file.GetHashCode().ToString(),
+                    VorgangsId = string.Empty,
                     DocumentName = documentName,
                     CreateDate = DateTime.Now,
                     Ursprung = "SystemInternal",
                     DocumentDescription = documentName,
-                    ContentType = file.ContentType ?? extension,
+                    MimeType = file.ContentType ?? extension,
                 });
 
                 await this.Database.SaveChangesWithDetachedEntriesAsync();
