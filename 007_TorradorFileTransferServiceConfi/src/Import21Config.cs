@@ -5,7 +5,7 @@ namespace Torrador.FileTransfer.Service.Configuration;
 /// <summary>
 /// The §21 import job of a tenant database.
 /// </summary>
-public class Import21Config
+public class Import21Config : ICloneable
 {
     public bool Activated { get; set; }
 
@@ -20,4 +20,14 @@ public class Import21Config
     public string Target { get; set; }
 
     public NetWorkUserConfig NetworkUser { get; set; }
+
+    /// <summary>
+    /// A copy whose network user is a copy too, so that changing the copy leaves this one as it is.
+    /// </summary>
+    public object Clone()
+    {
+        var copy = (Import21Config)MemberwiseClone();
+        copy.NetworkUser = NetworkUser == null ? null : new NetWorkUserConfig { Username = NetworkUser.Username, Password = NetworkUser.Password };
+        return copy;
+    }
 }

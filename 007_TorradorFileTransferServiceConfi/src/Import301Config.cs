@@ -5,7 +5,7 @@ namespace Torrador.FileTransfer.Service.Configuration;
 /// <summary>
 /// The §301 import job of a tenant database.
 /// </summary>
-public class Import301Config
+public class Import301Config : ICloneable
 {
     public bool Activated { get; set; }
 
@@ -30,4 +30,14 @@ public class Import301Config
     public string Target { get; set; }
 
     public NetWorkUserConfig NetworkUser { get; set; }
+
+    /// <summary>
+    /// A copy whose network user is a copy too, so that changing the copy leaves this one as it is.
+    /// </summary>
+    public object Clone()
+    {
+        var copy = (Import301Config)MemberwiseClone();
+        copy.NetworkUser = NetworkUser == null ? null : new NetWorkUserConfig { Username = NetworkUser.Username, Password = NetworkUser.Password };
+        return copy;
+    }
 }
