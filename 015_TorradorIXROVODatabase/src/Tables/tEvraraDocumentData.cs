@@ -13,6 +13,11 @@ public class tEvraraDocumentData
 
     public byte[] Data { get; set; }
 
+    /// <summary>
+    /// The size of Data in bytes (the start-up backup writes it beside the content).
+    /// </summary>
+    public int? DataSize { get; set; }
+
     [ForeignKey(nameof(DocumentID))]
     public virtual tEvraraDocument tEvraraDocument { get; set; }
 }
