@@ -22,7 +22,15 @@ namespace Hangfire.SqlServer
         public bool UseRecommendedIsolationLevel { get; set; }
         public bool DisableGlobalLocks { get; set; }
     }
+}
 
+namespace Hangfire
+{
+    using Hangfire.SqlServer;
+
+    /// <summary>
+    /// In the namespace Hangfire, as the package has it, so that callers importing only Hangfire find it.
+    /// </summary>
     public static class SqlServerStorageExtensions
     {
         public static IGlobalConfiguration<SQLiteStorage> UseSqlServerStorage(this IGlobalConfiguration configuration, string nameOrConnectionString)
