@@ -7,7 +7,6 @@ using Torrador.FileTransfer.Service.Common.Extensions;
 using Torrador.FileTransfer.Service.Common.Helper;
 using Torrador.FileTransfer.Service.Configuration;
 using Torrador.IXROVO.Common.Config;
-using Torrador.IXROVO.Common.Enumerations;
 using Torrador.IXROVO.Common.Helper;
 using Torrador.IXROVO.Database;
 using Torrador.IXROVO.Database.Extensions;
@@ -301,7 +300,7 @@ public class DatabaseCleaner
                                 {
                                     doc.DocumentID.ToString(),
                                     doc.AttachedBy.ToString(),
-                                    doc.AttachedOn.ToString("u"),
+                                    doc.AttachedOn?.ToString("u"),
                                     doc.CaseIdHospital,
                                     doc.ComplaintID.ToString(),
                                     doc.DataSize.ToString(),

@@ -238,7 +238,7 @@ namespace Torrador.FileTransfer.Service.Worker
 
             services.AddResponseCompression(options =>
             {
-                options.MimeTypes = ResponseCompressionMimeTypes.Defaults;
+                options.MimeTypes = ResponseCompressionDefaults.MimeTypes;
                 options.Providers.Add<GzipCompressionProvider>();
                 options.Providers.Add<BrotliCompressionProvider>();
                 options.EnableForHttps = true;
@@ -286,7 +286,7 @@ namespace Torrador.FileTransfer.Service.Worker
                     throw new InvalidOperationException(
                         "No connection string found in configuration for hangfire - using default or first connection in EVRARAMgmt.config");
 
-                var storageConfig = hfConfig.UseSqlServerStorage(connectionString, new Hangfire.SqlServer.SqlServerStorageOptions()
+                var storageConfig = hfConfig.UseSqlServerStorage(connectionString, new global::Hangfire.SqlServer.SqlServerStorageOptions()
                 {
                     PrepareSchemaIfNecessary = true,
                     SchemaName = "Hangfire",

@@ -19,6 +19,7 @@ using Microsoft.AspNetCore.Http;
 using Microsoft.EntityFrameworkCore;
 using Torrador.IXROVO.Common.Config;
 using ArgumentNullException = Torrador.IXROVO.Common.Extensions.Pollyfills.ArgumentNullException;
+using ByteSizeLib;
 
 namespace Torrador.FileTransfer.Service.Worker.Controller.Mvc;
 

@@ -4,7 +4,6 @@ using Torrador.IXROVO.Common.Extensions.Pollyfills;
 using Microsoft.Extensions.Logging;
 using Torrador.IXROVO.Database;
 using Torrador.FileTransfer.Service.Worker.Mvc.Models;
-using Torrador.IXROVO.Database.HistoryItems;
 using Torrador.FileTransfer.Service.Configuration;
 using Hangfire;
 using Hangfire.Server;

@@ -179,14 +179,14 @@ namespace Torrador.FileTransfer.Service.Worker.Controller.Mvc
                     try
                     {
                         // Is the File already in the destination?
-                        if (File.Exists(targetPath))
+                        if (System.IO.File.Exists(targetPath))
                         {
                             Logger.LogWarning("Target file does already exists in filesystem! Skipping. File: {FilePath}",
                                 targetPath);
                             continue;
                         }
 
-                        File.Copy(sourcePath, targetPath);
+                        System.IO.File.Copy(sourcePath, targetPath);
                     }
                     catch (Exception e)
                     {
