@@ -64,7 +64,11 @@ public static class IXROVOAppDbServiceCollectionExtensions
     public static IServiceCollection AddIXROVOAppDbIdentity(this IServiceCollection services)
     {
         services.AddHttpContextAccessor();
-        services.AddIdentity<tEvraraUser, tEvraraUserRole>()
+        // The managers only: the host adds its own sign-in cookie (the Worker's Startup adds the
+        // Identity.Application scheme itself).
+        services.AddIdentityCore<tEvraraUser>()
+            .AddRoles<tEvraraUserRole>()
+            .AddSignInManager()
             .AddUserStore<IXROVOUserStore>()
             .AddRoleStore<IXROVORoleStore>();
         return services;
