@@ -11,8 +11,8 @@ namespace Torrador.FileTransfer.Service.Common.Api.Models.Request
 
         public VorgangsTyp ProcessTyp { get; set; }
 
-        public string ProcessId { get; set; }
+        public string? ProcessId { get; set; }
 
-        public string DataGuid { get; set; }
+        public string? DataGuid { get; set; }
     }
 }

@@ -9,7 +9,7 @@ public class SendMDMessageRequest
 {
     public string MessageType { get; set; }
 
-    public string Folder { get; set; }
+    public string? Folder { get; set; }
 
     public int BearbeiterID { get; set; }
 
