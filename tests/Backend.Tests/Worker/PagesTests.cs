@@ -1,0 +1,45 @@
+using System.Net;
+
+namespace Backend.Tests.Worker;
+
+/// <summary>
+/// W7/W8: the admin pages behind the cookie login, and the two dashboards.
+/// </summary>
+[Collection("Worker")]
+public class PagesTests(WorkerHost worker)
+{
+    [Fact]
+    public async Task Login_with_the_tenant_user_opens_the_admin_pages()
+    {
+        using var client = worker.NewClient();
+        Assert.Contains("Tenant1", await client.GetStringAsync("Account/Login"));
+        var anonymous = await client.GetAsync("Configuration/Index");
+        Assert.Contains("/Account/Login", anonymous.RequestMessage!.RequestUri!.ToString());
+
+        var wrong = await client.PostAsync("Account/Login", Form(WorkerHost.Password + "x"));
+        Assert.Contains("<form", await wrong.Content.ReadAsStringAsync());
+        var signedIn = await client.PostAsync("Account/Login", Form(WorkerHost.Password));
+
+        var dashboard = await signedIn.Content.ReadAsStringAsync();
+        Assert.Contains("Dashboard", dashboard);
+        Assert.DoesNotContain("<form", dashboard);
+        var configuration = await client.GetAsync("Configuration/Index");
+        Assert.Equal(HttpStatusCode.OK, configuration.StatusCode);
+        Assert.Contains("Konfiguration", await configuration.Content.ReadAsStringAsync());
+        Assert.Contains("Tools", await client.GetStringAsync("Tools/Index"));
+    }
+
+    [Fact]
+    public async Task Hangfire_dashboard_and_log_viewer_answer()
+    {
+        using var client = worker.NewClient();
+
+        Assert.Contains("Hangfire", await client.GetStringAsync("hangfire"));
+        Assert.Contains("Log.TorradorFileTransferService", await client.GetStringAsync("logviewer"));
+    }
+
+    private static FormUrlEncodedContent Form(string password) => new(new Dictionary<string, string>
+    {
+        ["Tenant"] = WorkerHost.Tenant, ["UserName"] = WorkerHost.UserName, ["Password"] = password,
+    });
+}
