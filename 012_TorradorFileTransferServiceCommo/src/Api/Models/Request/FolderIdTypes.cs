@@ -10,11 +10,6 @@ namespace Torrador.FileTransfer.Service.Common.Api.Models.Request
         /// Unknown uses -1, so no valid folder has this value.
         /// </summary>
         Unknown = -1,
-
-        /// <summary>
-        /// Every folder: the Worker's document list (FileController) then filters by none.
-        /// </summary>
-        All = 0,
         PhoneNotice = 1,
         E_Mails = 2,
         ANFM_MBEG = 3,
