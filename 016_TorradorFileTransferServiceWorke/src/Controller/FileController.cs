@@ -59,7 +59,7 @@ namespace Torrador.FileTransfer.Service.Worker.Controller
                     yield break;
                 }
 
-                if (request.FolderIdTypes is FolderIdTypes.ANFM_MBEG or FolderIdTypes.ANFM or FolderIdTypes.MBEG or FolderIdTypes.All)
+                if (request.FolderIdTypes is FolderIdTypes.ANFM_MBEG or FolderIdTypes.ANFM or FolderIdTypes.MBEG or FolderIdTypes.ContentsOverview)
                 {
                     await foreach (Document mbegDocument in MdMessageController.GetMbegDocument(Database, request.CaseIdHospital).ConfigureAwait(false))
                     {
@@ -70,7 +70,7 @@ namespace Torrador.FileTransfer.Service.Worker.Controller
                 string kainName = "Eingangsnachricht von der Krankenkasse (KAIN)";
                 string inkaName = "Ausgangsnachricht von der Krankenkasse (INKA)";
 
-                if (request.FolderIdTypes is FolderIdTypes.KAIN_INKA or FolderIdTypes.KAIN or FolderIdTypes.INKA or FolderIdTypes.All)
+                if (request.FolderIdTypes is FolderIdTypes.KAIN_INKA or FolderIdTypes.KAIN or FolderIdTypes.INKA or FolderIdTypes.ContentsOverview)
                 {
                     foreach (KAIN_INKA_Message message in GetKainMessages(request.CaseIdHospital, request.RefreshKAIN))
                     {
@@ -148,7 +148,7 @@ namespace Torrador.FileTransfer.Service.Worker.Controller
 
                 await foreach (tEvraraDocument doc in documents.AsAsyncEnumerable().ConfigureAwait(false))
                 {
-                    if (request.FolderIdTypes != FolderIdTypes.All && doc.FolderID != (int)request.FolderIdTypes)
+                    if (request.FolderIdTypes != FolderIdTypes.ContentsOverview && doc.FolderID != (int)request.FolderIdTypes)
                     {
                         continue;
                     }

@@ -34,7 +34,7 @@ public class FileApiTests(WorkerHost worker)
 
     private static async Task<JArray> List(HttpClient client)
     {
-        var response = await client.PostAsJsonAsync("api/File/List", new { CaseIdHospital = WorkerHost.CaseIdHospital, FolderIdTypes = 0 });
+        var response = await client.PostAsJsonAsync("api/File/List", new { CaseIdHospital = WorkerHost.CaseIdHospital, FolderIdTypes = 16 });
         return JArray.Parse(await response.Content.ReadAsStringAsync());
     }
 }
