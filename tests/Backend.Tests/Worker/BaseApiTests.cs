@@ -18,3 +18,30 @@ public class BaseApiTests(WorkerHost worker)
         Assert.Equal("true", await (await client.PostAsync("api/Fibu/IsActive", null)).Content.ReadAsStringAsync());
     }
 }
+
+/// <summary>
+/// W1: settings of another layout version stop the start with exit code 4 (the Worker asks for
+/// the conversion).
+/// </summary>
+public class StartCheckTests
+{
+    [Fact]
+    public async Task Settings_of_another_version_end_the_start_with_exit_code_4()
+    {
+        var worker = new WorkerHost();
+        try
+        {
+            await worker.PrepareAsync();
+            worker.WriteSettings(4);
+
+            using var process = worker.Start();
+
+            Assert.True(process.WaitForExit(TimeSpan.FromSeconds(60)), worker.Output);
+            Assert.Equal(4, process.ExitCode);
+        }
+        finally
+        {
+            await worker.DisposeAsync();
+        }
+    }
+}
