@@ -1,4 +1,4 @@
-using Torrador.FileTransfer.Service.Common.Licensing.MdmCampusLicenseService;
+using static Torrador.FileTransfer.Service.Common.Licensing.MdmCampusLicenseService;
 using Hangfire.Server;
 using System.Collections.Concurrent;
 using System.Threading.Tasks;

@@ -3,6 +3,7 @@ using Microsoft.Extensions.Logging;
 using Torrador.CampusLicense.Manager.Client;
 using Torrador.FileTransfer.Service.Common.Interfaces;
 using Torrador.FileTransfer.Service.Configuration;
+using Torrador.Hangfire.Extensions;
 using Torrador.IXROVO.Common.Licensing;
 using Newtonsoft.Json;
 using System.Collections.Concurrent;
@@ -94,7 +95,7 @@ public class MdmCampusLicenseService : IMdmCampusLicenseService
             if (!LicenseData.TryGetValue(ikHospital, out IkLicenseData? ikLicenseDataTemp))
                 return false;
 
-            _logger.LogInformation("License data found for IK {IkHospital}", ikHospital);
+            _logger.LogInformation("License data found for IK {IkHospital}", (object)ikHospital);
             _logger.LogInformation("IsMbegActive: {IsMbegActive} for IK '{IkHospital}'", ikLicenseDataTemp?.IsMbegActive ?? false, ikHospital);
             return ikLicenseDataTemp?.IsMbegActive ?? false;
         }

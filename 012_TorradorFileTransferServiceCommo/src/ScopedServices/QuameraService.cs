@@ -105,6 +105,11 @@ public sealed class QuameraService : IQuameraService
 
 				var docIDs = await quameraManager.DownloadFiles().ConfigureAwait(false);
 
+				if (docIDs is null)
+				{
+					continue;
+				}
+
 				foreach (var docData in docIDs)
 				{
 					// Documents already recorded by NLFD are skipped, so repeated runs do not
@@ -124,7 +129,7 @@ public sealed class QuameraService : IQuameraService
 							var transfer = new tEvraraQUAMERATransfer
 							{
 								NLFD = docData.NLFD,
-								PAT_NR = docData.AUFN_NR,
+								PAT_NR = docData.PAT_NR,
 								DOCUMENTCREATIONDATE = DateTime.Parse(docData.DOKERDATUM),
 								DOCUMENTCREATOR = "6",
 								ABT = docData.DOKABT,
