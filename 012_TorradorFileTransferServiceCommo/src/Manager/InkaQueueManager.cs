@@ -319,7 +319,7 @@ public class InkaQueueManager : IInkaQueueManager
 
         // Hub clients whose process id no longer belongs to a running proxy container are killed
         // before a new proxy is started.
-        var allConnectedProcessIds = Process.GetProcessesByName("Torrador.Wcf.Proxy.Container.exe").Select(x => x.Id)
+        var allConnectedProcessIds = Process.GetProcessesByName("Torrador.Wcf.Proxy.Container").Select(x => x.Id)
             .ToList();
         foreach (var client in Torrador.Wcf.Proxy.Hub.WcfProxyHub.ConnectedClients)
         {

@@ -426,10 +426,9 @@ public partial class MessageHelper301
             ArgumentNullException.ThrowIfNull(db.tEvraraHealthInsurance);
 
             var insurance = await db.tEvraraHealthInsurance.FirstOrDefaultAsync(h => h.HealthInsuranceID == healthInsuranceId).ConfigureAwait(false);
+            healthInsuranceIk = insurance?.IK;
 
-            // The insurer IK is looked up but not used further; healthInsuranceIk is set only from
-            // the case mapping when the insurer or its IK is missing. When the insurer has an IK,
-            // FKT gets an empty receiver IK.
+            // The case mapping gives the receiver IK when the insurer or its IK is missing.
             if (insurance?.IK == null)
             {
                 ArgumentNullException.ThrowIfNull(db.tEvraraCaseInsuranceMapping);
@@ -501,7 +500,7 @@ public partial class MessageHelper301
             ArgumentNullException.ThrowIfNull(db.tEvraraHealthInsurance, nameof(db.tEvraraHealthInsurance));
             // healthInsurance null skips the database lookup and goes straight to the case
             // mapping.
-            if (healthInsurance == null || (await db.tEvraraHealthInsurance.FirstOrDefaultAsync(h => h.HealthInsuranceID == healthInsurance).ConfigureAwait(false))?.IK == null)
+            if (healthInsurance == null || (healthInsuranceIk = (await db.tEvraraHealthInsurance.FirstOrDefaultAsync(h => h.HealthInsuranceID == healthInsurance).ConfigureAwait(false))?.IK) == null)
             {
                 logger.LogWarning("HealthInsurance not found. HealthInsuranceId: {HealthInsuranceId}", healthInsurance);
                 ArgumentNullException.ThrowIfNull(db.tEvraraCaseInsuranceMapping, nameof(db.tEvraraCaseInsuranceMapping));
