@@ -28,20 +28,21 @@ public class MessagingTests
     public MessagingTests() => SerialKey.SetToken("token-from-the-licence-server");
 
     /// <summary>The messaging services as the Worker's Startup registers them.</summary>
-    internal static ServiceProvider Services(TestTenant tenant, Action<WcfProxyManagerOptions>? proxy = null)
+    internal static IServiceCollection AddMessaging(IServiceCollection services, TestTenant tenant, Action<WcfProxyManagerOptions> proxy)
     {
-        var services = new ServiceCollection();
         services.AddLogging();
         services.AddSingleton(tenant.ConfigManager);
         services.AddSingleton(new WorkerConfiguration { UseOwnEdifactActivation = true, Tenants = [new GlobalTenantConfig { Name = TestTenant.Name }] });
         services.AddIXROVOAppDb(false);
-        services.AddSignalR();
+        services.AddSignalR().AddNewtonsoftJsonProtocol();
         services.AddTransient<IInkaQueueManager, InkaQueueManager>();
         services.AddTransient<IMbegQueueManager, MbegQueueManager>();
         services.AddTransient<MessageHelper301>();
-        services.AddWcfProxyManager(proxy ?? (_ => { }));
-        return services.BuildServiceProvider();
+        services.AddWcfProxyManager(proxy);
+        return services;
     }
+
+    private static ServiceProvider Services(TestTenant tenant) => AddMessaging(new ServiceCollection(), tenant, _ => { }).BuildServiceProvider();
 
     /// <summary>Case 4711 of the hospital, admission 24000123, insured with insurer 3.</summary>
     internal static async Task<int> SeedCase(IXROVOAppDbContext db)
