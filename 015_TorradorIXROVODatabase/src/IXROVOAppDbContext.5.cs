@@ -172,7 +172,7 @@ namespace Torrador.IXROVO.Database
                                 Loc = group.d.Lok,
                                 Addition = group.d.Zus,
                                 DeptCode = group.d.AbtID,
-                                IsActive = group.d.deaktiviert.HasValue && group.d.deaktiviert.Value
+                                IsActive = !(group.d.deaktiviert.HasValue && group.d.deaktiviert.Value)
                             })
                             .ToList(),
                     Procedures =
@@ -184,7 +184,7 @@ namespace Torrador.IXROVO.Database
                                 Code = o.Ops301Code,
                                 Loc = o.Lok,
                                 OpDate = o.OPDat,
-                                IsActive = o.deaktiviert
+                                IsActive = !o.deaktiviert
                             })
                             .ToList(),
                     Invoices = Rechnungen

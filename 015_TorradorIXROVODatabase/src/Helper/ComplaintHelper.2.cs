@@ -83,12 +83,12 @@ public static partial class ComplaintHelper
                          DeptType = string.IsNullOrEmpty(i.dwhEntgeltAgb.EntgArt)
                              ? "0"
                              : i.dwhEntgeltAgb.EntgArt.StartsWith("70")
-                                 ? i.dwhEntgeltAgb.EntgArt.Substring(3, 1)
+                                 ? i.dwhEntgeltAgb.EntgArt.Substring(2, 1)
                                  : "0",
                          DRG = string.IsNullOrEmpty(i.dwhEntgeltAgb.EntgArt)
                              ? null
                              : i.dwhEntgeltAgb.EntgArt.StartsWith("70")
-                                 ? i.dwhEntgeltAgb.EntgArt.Substring(5, 4)
+                                 ? i.dwhEntgeltAgb.EntgArt.Substring(4)
                                  : null
                      }).Where(f =>
                      f.CaseID == caseIdImport))

@@ -28,7 +28,7 @@ public static partial class ComplaintHelper
                 SumFee = e.EUROBetrag ?? 0,
                 DeptCode = string.Empty,
                 EntgeltTyp = "DRG",   // hardcoded for Entgelte
-                DeptType = string.IsNullOrEmpty(e.EntgeltArt) ? "0" : e.EntgeltArt.StartsWith("70") ? e.EntgeltArt.Substring(3, 1) : "0", // get from EntgeltArt
+                DeptType = string.IsNullOrEmpty(e.EntgeltArt) ? "0" : e.EntgeltArt.StartsWith("70") ? e.EntgeltArt.Substring(2, 1) : "0", // get from EntgeltArt
                 DRG = e.EntgeltNr          // the actual DRG for type Entgelte
             }).Where(f => f.CaseID == caseIdImport);
 
@@ -141,7 +141,7 @@ public static partial class ComplaintHelper
             Code = o.Ops301Code,
             Loc = o.Lok,
             OpDate = o.OPDat,
-            IsActive = o.deaktiviert ?? false
+            IsActive = !(o.deaktiviert ?? false)
         }).Where(p => p.CaseID == caseIdImport);
 
         foreach (var proc in procedures)

@@ -33,7 +33,7 @@ namespace Torrador.IXROVO.Database.Helper
                 Loc = i.dia.Lok,
                 Addition = i.dia.Zus,
                 DeptCode = i.dia.AbtID,
-                IsActive = i.dia.deaktiviert.GetValueOrDefault(false),
+                IsActive = !i.dia.deaktiviert.GetValueOrDefault(false),
             }).Where(d => d.CaseID == caseIdImport))
             {
                 newCase.tEvraraDiagnoses.Add(i);

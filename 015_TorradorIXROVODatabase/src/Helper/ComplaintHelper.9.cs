@@ -56,6 +56,8 @@ public static partial class ComplaintHelper
                         newCase.CaseTypeID = 3; // PP-08.13
                     }
 
+                    // Map301Case takes the case type from the view row, which carries none of its own.
+                    case301.CaseTypeID = newCase.CaseTypeID;
                     Map301Case(newCase, case301);
 
                     // Fallback DRG from the fee table when the mapped case carries none; a

@@ -39,11 +39,11 @@ namespace Torrador.IXROVO.Database.Tables
 
         public virtual List<Pflegesaetze> Pflegesaetzes { get; set; } = new List<Pflegesaetze>();
 
-        public virtual tEvraraUser CreatedByUser { get; set; } = new tEvraraUser();
+        public virtual tEvraraUser CreatedByUser { get; set; }
 
-        public virtual tEvraraUser ModifiedByUser { get; set; } = new tEvraraUser();
+        public virtual tEvraraUser ModifiedByUser { get; set; }
 
-        public virtual tEvraraSimulationVariant SimulationVariant { get; set; } = new tEvraraSimulationVariant();
+        public virtual tEvraraSimulationVariant SimulationVariant { get; set; }
 
 
         /// <summary>
@@ -90,9 +90,9 @@ namespace Torrador.IXROVO.Database.Tables
         {
             get
             {
-                // Assumes the lazy-loading constructor was used. With the parameterless
-                // constructor, _lazyLoader is null and this call throws.
-                var fees = _lazyLoader.Load(this, ref _tEvraraFees);
+                // A case made with the parameterless constructor (a new, imported case) has no
+                // lazy loader; its fees are the ones set on it.
+                var fees = _lazyLoader?.Load(this, ref _tEvraraFees) ?? _tEvraraFees;
                 var validMiscFees = new List<tEvraraFee>();
                 // With no fees the getter returns an empty list, not null, and DeptType stays as
                 // it was.
