@@ -2,6 +2,7 @@
 // file that SqlServerConnectionString names.
 using Backend.Stubs.SqlServer;
 using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Query;
 using Microsoft.EntityFrameworkCore.SqlServer.Infrastructure.Internal;
 
 namespace Microsoft.EntityFrameworkCore;
@@ -13,7 +14,8 @@ public static class SqlServerDbContextOptionsExtensions
         string connectionString,
         Action<SqlServerDbContextOptionsBuilder> sqlServerOptionsAction = null)
     {
-        optionsBuilder.UseSqlite(SqlServerConnectionString.ToSqlite(connectionString));
+        optionsBuilder.UseSqlite(SqlServerConnectionString.ToSqlite(connectionString))
+            .ReplaceService<IQueryTranslationPostprocessorFactory, SqlServerQueryTranslationPostprocessorFactory>();
         ((IDbContextOptionsBuilderInfrastructure)optionsBuilder).AddOrUpdateExtension(
             optionsBuilder.Options.FindExtension<SqlServerOptionsExtension>() ?? new SqlServerOptionsExtension());
         sqlServerOptionsAction?.Invoke(new SqlServerDbContextOptionsBuilder(optionsBuilder));

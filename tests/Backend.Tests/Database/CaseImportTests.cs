@@ -20,7 +20,7 @@ public class CaseImportTests
             new Diagnose { Fallnr = CaseIdImport, lfdNr = 1, Typ = 1, ICD10Code = "I21.0", AbtID = "0000" },
             new Diagnose { Fallnr = CaseIdImport, lfdNr = 2, Typ = 2, ICD10Code = "E11.9", AbtID = "0000" });
         db.Operationen.Add(new Operationen { Fallnr = CaseIdImport, lfdNr = 1, Ops301Code = "8-837.00", OPDat = new DateTime(2023, 3, 2) });
-        db.Rechnungen.Add(new Rechnungen { FallNr = CaseIdImport, lfdNr = 1, Rechnungsnr = "R1", ReArt = "02", ReDatum = new DateTime(2023, 3, 10), DTA_Betrag = 5000m });
+        db.Rechnungen.Add(new Rechnungen { FallNr = CaseIdImport, lfdNr = 1, Rechnungsnr = "R1", ReArt = "02", ReDatum = new DateTime(2023, 3, 10), DTA_Betrag = 5000m, DebNr = "D100" });
         db.Entgelte.Add(new Entgelte { Fallnr = CaseIdImport, lfdNr = 1, RechnungsNr = "R1", EntgeltArt = "70310000", EntgeltNr = "F60B", Entgelttypkennzeichen = "DRGST", EUROBetrag = 5000m });
         db.Pflegesaetze.Add(new Pflegesaetze { Fallnr = CaseIdImport, lfdNr = 1, RechnungsNr = "Aufenthalt", AbtID = "0100", vonDatum = new DateTime(2023, 3, 1), bisDatum = new DateTime(2023, 3, 5), Anzahl = 4 });
         db.SaveChanges();
