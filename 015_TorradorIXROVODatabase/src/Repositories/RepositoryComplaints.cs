@@ -56,7 +56,7 @@ namespace Torrador.IXROVO.Database.Repositories
 							PatientDateOfBirth = _.PatientDateOfBirth,
 							PatientSex = _.PatientSex,
 							OriginalSum = _.SimulationVariants.FirstOrDefault(s => s.IsOriginal || s.SimulationTypeID == 1).SumFee,
-		                    FirstSum = _.FinalSum,
+		                    FirstSum = _.FirstSum,
 		                    FinalSum = _.FinalSum,
 							FinalDiffAmount = _.FinalDiffAmount,
 		                    HealthInsuranceSum = _.HealthInsuranceSum,
