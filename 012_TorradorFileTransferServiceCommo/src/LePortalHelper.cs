@@ -12,11 +12,13 @@ using Torrador.IXROVO.Database;
 using Torrador.IXROVO.Database.Attributes;
 using Torrador.IXROVO.Database.Helper;
 using Torrador.IXROVO.Database.Tables;
-using Torrador.IXROVO.Database.Tables.Views;
 using Torrador.CaldaVex.Elveria;
 using Torrador.CaldaVex.Elveria.Models;
 using Torrador.CaldaVex.Elveria.Models.Enums;
-using SortDirection = Torrador.CaldaVex.Elveria.Models.Enums.SortDirection;
+using Torrador.FileTransfer.Service.Common.Extensions;
+using Torrador.FileTransfer.Service.Common.Utils;
+using Torrador.FileTransfer.Service.Configuration;
+using Hangfire.Console;
 
 namespace Torrador.FileTransfer.Service.Common;
 
@@ -54,7 +56,7 @@ public static class LePortalHelper
         // The searches without await run synchronously through ToList on the same context.
         switch (vorgangsTyp)
         {
-            case VorgangsTyp.LEP_EMIT:
+            case VorgangsTyp.LepEmit:
                 var emitResponse = await GetEmit(process, database).ConfigureAwait(false);
                 var fragenSearchResponse = FragenSearch(process, database);
                 var ansprechpartner = await GetAnsprechpartner(process, database).ConfigureAwait(false);
@@ -64,7 +66,7 @@ public static class LePortalHelper
 
                 break;
 
-            case VorgangsTyp.LEP_VDP:
+            case VorgangsTyp.LepVDP:
                 var vdpResponse = await GetVdp(process, database).ConfigureAwait(false);
                 var fragenSearchResponseVdp = FragenSearch(process, database);
                 var icdSearchResponse = IcdSearch(process, database);
@@ -78,7 +80,7 @@ public static class LePortalHelper
 
                 break;
 
-            case VorgangsTyp.LEP_ANFORDERUNG:
+            case VorgangsTyp.LepAnforderung:
                 var patient = CreatePatientObject(process, vorgangsTyp);
                 var description = CreateDescriptionObject(process);
                 ansprechpartner = await GetAnsprechpartner(process, database).ConfigureAwait(false);
@@ -88,13 +90,13 @@ public static class LePortalHelper
 
                 break;
 
-            case VorgangsTyp.LEP_INFORMATION:
+            case VorgangsTyp.LepInformation:
                 result = CreateResponseForInformation(CreatePatientObject(process, vorgangsTyp),
                     CreateDescriptionObject(process));
 
                 break;
 
-            case VorgangsTyp.LEP_VBT:
+            case VorgangsTyp.LepVbt:
                 // Patient is null for this type whenever the process has a LeSystemVersion.
                 var patientLepVbt = CreatePatientObject(process, vorgangsTyp);
                 var descriptionLepVbt = CreateDescriptionObject(process);
@@ -108,7 +110,7 @@ public static class LePortalHelper
 
                 break;
 
-            case VorgangsTyp.LEP_UBL:
+            case VorgangsTyp.LepUbl:
                 // Patient is null for this type whenever the process has a LeSystemVersion.
                 var patientLepUbl = CreatePatientObject(process, vorgangsTyp);
                 var descriptionLepUbl = CreateDescriptionObject(process);
@@ -121,7 +123,7 @@ public static class LePortalHelper
 
                 break;
 
-            case VorgangsTyp.LEP_EPG:
+            case VorgangsTyp.LepEpg:
                 var patientLepEpg = CreatePatientObject(process, vorgangsTyp);
                 var descriptionLepEpg = CreateDescriptionObject(process);
                 ansprechpartner = await GetAnsprechpartner(process, database).ConfigureAwait(false);
@@ -133,7 +135,7 @@ public static class LePortalHelper
                 break;
 
             // This type carries neither patient nor description.
-            case VorgangsTyp.LEP_STRPRUEFUNG:
+            case VorgangsTyp.LepStrPruefung:
                 var opsResponseLepStrpruefung = GetOps(process, database);
                 ansprechpartner = await GetAnsprechpartner(process, database);
 
@@ -411,7 +413,7 @@ public static class LePortalHelper
         // UBL and VBT processes that have a LeSystemVersion get no patient at all. All other types
         // always get the full patient data.
         if (!string.IsNullOrEmpty(process.LeSystemVersion) &&
-            processTyp is VorgangsTyp.LEP_UBL or VorgangsTyp.LEP_VBT)
+            processTyp is VorgangsTyp.LepUbl or VorgangsTyp.LepVbt)
         {
             return null;
         }
@@ -726,17 +728,17 @@ public static class LePortalHelper
         // no row, because rows with an empty KhFallNr are excluded, so the sequence is then empty.
         var processVdp = database.tEvraraLEProcess
             .Where(p => !string.IsNullOrEmpty(p.KhFallNr) && p.KhFallNr == caseIdHospital &&
-                        p.VorgangsTyp.Equals(nameof(VorgangsTyp.LEP_VDP)))
+                        p.VorgangsTyp.Equals(nameof(VorgangsTyp.LepVDP)))
             .OrderBy(p => p.Createdate);
 
         var processInformation = database.tEvraraLEProcess
             .Where(p => !string.IsNullOrEmpty(p.KhFallNr) && p.KhFallNr == caseIdHospital &&
-                        p.VorgangsTyp.Equals(nameof(VorgangsTyp.LEP_INFORMATION)))
+                        p.VorgangsTyp.Equals(nameof(VorgangsTyp.LepInformation)))
             .OrderBy(p => p.Createdate);
 
         var processRequirement = database.tEvraraLEProcess
             .Where(p => !string.IsNullOrEmpty(p.KhFallNr) && p.KhFallNr == caseIdHospital &&
-                        p.VorgangsTyp.Equals(nameof(VorgangsTyp.LEP_ANFORDERUNG)))
+                        p.VorgangsTyp.Equals(nameof(VorgangsTyp.LepAnforderung)))
             .OrderBy(p => p.Createdate);
 
         // VDP bekannt:
@@ -1173,8 +1175,8 @@ public static class LePortalHelper
         var externeVorgangsNummer = (await database
             .tEvraraLEProcess
             .FirstOrDefaultAsync(l =>
-                    (l.VorgangsTyp == nameof(VorgangsTyp.LEP_ANFORDERUNG) ||
-                     l.VorgangsTyp == nameof(VorgangsTyp.LEP_EPG))
+                    (l.VorgangsTyp == nameof(VorgangsTyp.LepAnforderung) ||
+                     l.VorgangsTyp == nameof(VorgangsTyp.LepEpg))
                     && !string.IsNullOrEmpty(l.KhFallNr)
                     && l.VorgangsId == vorgangsId,
                 stoppingToken).ConfigureAwait(false))?.ExterneVorgangsNummer;
@@ -1214,7 +1216,7 @@ public static class LePortalHelper
                 // Nothing is updated unless the process has a hospital case number and a complaint
                 // is given. Type names compare case-insensitively, and a null VorgangsTyp matches
                 // none of the branches.
-                if (process.VorgangsTyp?.Equals(nameof(VorgangsTyp.LEP_ANFORDERUNG),
+                if (process.VorgangsTyp?.Equals(nameof(VorgangsTyp.LepAnforderung),
                         StringComparison.OrdinalIgnoreCase) ?? false)
                 {
                     // A missing creation date falls back to the current time. ToLocalTime treats a
@@ -1280,7 +1282,7 @@ public static class LePortalHelper
 
                     await database.SaveChangesAsync().ConfigureAwait(false);
                 }
-                else if (process.VorgangsTyp?.Equals(VorgangsTyp.LEP_VDP.ToString(),
+                else if (process.VorgangsTyp?.Equals(VorgangsTyp.LepVDP.ToString(),
                              StringComparison.OrdinalIgnoreCase) ?? false)
                 {
                     // Eingang Prüfanzeige (Check Indikator)
@@ -1349,7 +1351,7 @@ public static class LePortalHelper
                     await database.SaveChangesAsync().ConfigureAwait(false);
                 }
                 // LEP_EMIT
-                else if (process.VorgangsTyp?.Equals(VorgangsTyp.LEP_EMIT.ToString(),
+                else if (process.VorgangsTyp?.Equals(VorgangsTyp.LepEmit.ToString(),
                              StringComparison.OrdinalIgnoreCase) ?? false)
                 {
                     // A missing creation date falls back to the current time. The early return
@@ -1375,7 +1377,7 @@ public static class LePortalHelper
                     await database.SaveChangesAsync().ConfigureAwait(false);
                 }
                 // LEP_VBT
-                else if (process.VorgangsTyp?.Equals(VorgangsTyp.LEP_VBT.ToString(),
+                else if (process.VorgangsTyp?.Equals(VorgangsTyp.LepVbt.ToString(),
                              StringComparison.OrdinalIgnoreCase) ?? false)
                 {
                     ArgumentNullException.ThrowIfNull(database.tEvraraLeQuestionUpdate);
@@ -1516,7 +1518,7 @@ public static class LePortalHelper
                     }
                 }
                 // LEP_UBL
-                else if (process.VorgangsTyp?.Equals(VorgangsTyp.LEP_UBL.ToString(),
+                else if (process.VorgangsTyp?.Equals(VorgangsTyp.LepUbl.ToString(),
                              StringComparison.OrdinalIgnoreCase) ?? false)
                 {
                     ArgumentNullException.ThrowIfNull(database.tEvraraLeInspection);
@@ -1642,38 +1644,21 @@ public static class LePortalHelper
     {
         try
         {
-            // Every tenant config with this ClearName must pass, and the first failing one returns
-            // false. When no config matches, the loop is skipped and the method returns true.
-            foreach (var config in configuration
-                         .TenantConfigs.Where(config => config.ClearName == databaseTenant))
+            // Every tenant config of this database tenant must pass, and the first failing one
+            // returns false. When no config matches, the loop is skipped and the method returns true.
+            foreach (var config in configuration.GetTenants(databaseTenant, logger))
             {
-                // A null client throws and lands in the catch, which returns false.
-                var client = await ElveriaClient
-                    .InitAsync(config.EvraraPoralConnection.PortalBaseUrl,
-                        config.EvraraPoralConnection.ProccessWebserviceUrl, config.EvraraPoralConnection.RestServiceUrl,
-                        config.EvraraPoralConnection.UseOauth, config.EvraraPoralConnection.AuthUrl,
-                        config.EvraraPoralConnection.AuthName, config.EvraraPoralConnection.AuthPass,
-                        config.EvraraPoralConnection.CustomerKey, logger, version, config.EvraraPoralConnection.RetryCount,
-                        config.EvraraPoralConnection.DisablePeriodCheckLoggingForRestServices) ??
-                    throw new Exception("Unable to create elveria client");
+                // A null client throws and lands in the catch, which returns false. An empty
+                // customServiceId keeps the client's own service id.
+                var client = ElveriaUtils.CreateElveriaClient(configuration, config, logger!, version,
+                                 string.IsNullOrEmpty(customServiceId) ? "default" : customServiceId, context) ??
+                             throw new Exception("Unable to create elveria client");
 
-                // An empty customServiceId keeps the client's own ServiceId.
-                if (!string.IsNullOrEmpty(customServiceId))
-                {
-                    client.ServiceId = customServiceId;
-                }
+                var systemHealthResponse = await client.SystemCheckHealth().ConfigureAwait(false);
 
-                // Only an explicit false in a health flag fails the check below, and a null flag
-                // passes. A null CheckSum does fail it.
-                var systemHealthResponse = await client.SystemHealth().ConfigureAwait(false);
-
-                // Check if health response is null or if any of the external systems is not available
+                // Check if health response is null or if the portal reports an error
                 if (systemHealthResponse == null ||
-                    systemHealthResponse.DatabaseConnectionOk == false ||
-                    systemHealthResponse.PrmConnectionOk == false ||
-                    systemHealthResponse.ShareportConnectionOk == false ||
-                    systemHealthResponse.SoapServiceOk == false ||
-                    systemHealthResponse.CheckSum == null)
+                    systemHealthResponse.ResponseStatus != SystemHealthResponseStatus.SUCCESS)
                 {
                     logger.LogError("Reuqired systems are not available");
 
@@ -1682,6 +1667,7 @@ public static class LePortalHelper
                     return false;
                 }
 
+#if LE_PORTAL_OLD_LAYOUT // left out: the portal API has no file transfer version (its SystemVersion is stored as LeSystemVersion by the dataflow)
                 // Check version
                 var responseVersion = await client.GetPortalFileTransferVersion().ConfigureAwait(false);
 
@@ -1694,6 +1680,7 @@ public static class LePortalHelper
 
                     return false;
                 }
+#endif
             }
         } catch (Exception e)
         {

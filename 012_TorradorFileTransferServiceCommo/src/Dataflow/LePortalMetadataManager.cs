@@ -9,7 +9,6 @@ using Torrador.FileTransfer.Service.Common.Dataflow.Utils;
 using Torrador.FileTransfer.Service.Configuration;
 using Torrador.Hangfire.Extensions;
 using Torrador.IXROVO.Common.Extensions;
-using Torrador.IXROVO.DataAccess.Models.Satellite;
 using Newtonsoft.Json;
 
 namespace Torrador.FileTransfer.Service.Common.Dataflow;
@@ -163,14 +162,14 @@ public class LePortalMetadataManager<TProcessType> : DataflowManager<LeProcessIn
     /// Maps TProcessType to the value of the matching VorgangsTyp. Any other type gives an empty
     /// string.
     /// </summary>
-    public override string DataType => typeof(TProcessType) == typeof(CaldaVex.Elveria.Models.AnforderungProcessGetResponse) ? IXROVO.Common.Extensions.EnumExtensions.Value(CaldaVex.Elveria.Models.Enums.VorgangsTyp.Anforderung)
-            : typeof(TProcessType) == typeof(CaldaVex.Elveria.Models.EmitProcessGetResponse) ? IXROVO.Common.Extensions.EnumExtensions.Value(CaldaVex.Elveria.Models.Enums.VorgangsTyp.Emit)
-            : typeof(TProcessType) == typeof(CaldaVex.Elveria.Models.EpgProcessGetResponse) ? IXROVO.Common.Extensions.EnumExtensions.Value(CaldaVex.Elveria.Models.Enums.VorgangsTyp.Epg)
-            : typeof(TProcessType) == typeof(CaldaVex.Elveria.Models.InformationProcessGetResponse) ? IXROVO.Common.Extensions.EnumExtensions.Value(CaldaVex.Elveria.Models.Enums.VorgangsTyp.Information)
-            : typeof(TProcessType) == typeof(CaldaVex.Elveria.Models.UblProcessGetResponse) ? IXROVO.Common.Extensions.EnumExtensions.Value(CaldaVex.Elveria.Models.Enums.VorgangsTyp.Ubl)
-            : typeof(TProcessType) == typeof(CaldaVex.Elveria.Models.VbtProcessGetResponse) ? IXROVO.Common.Extensions.EnumExtensions.Value(CaldaVex.Elveria.Models.Enums.VorgangsTyp.Vbt)
-            : typeof(TProcessType) == typeof(CaldaVex.Elveria.Models.VdpProcessGetResponse) ? IXROVO.Common.Extensions.EnumExtensions.Value(CaldaVex.Elveria.Models.Enums.VorgangsTyp.Vdp)
-            : typeof(TProcessType) == typeof(CaldaVex.Elveria.Models.StrpruefungProcessGetResponse) ? IXROVO.Common.Extensions.EnumExtensions.Value(CaldaVex.Elveria.Models.Enums.VorgangsTyp.Strpruefung)
+    public override string DataType => typeof(TProcessType) == typeof(CaldaVex.Elveria.Models.AnforderungProcessGetResponse) ? IXROVO.Common.Extensions.EnumExtensions.Value(CaldaVex.Elveria.Models.Enums.VorgangsTyp.LepAnforderung)
+            : typeof(TProcessType) == typeof(CaldaVex.Elveria.Models.EmitProcessGetResponse) ? IXROVO.Common.Extensions.EnumExtensions.Value(CaldaVex.Elveria.Models.Enums.VorgangsTyp.LepEmit)
+            : typeof(TProcessType) == typeof(CaldaVex.Elveria.Models.EpgProcessGetResponse) ? IXROVO.Common.Extensions.EnumExtensions.Value(CaldaVex.Elveria.Models.Enums.VorgangsTyp.LepEpg)
+            : typeof(TProcessType) == typeof(CaldaVex.Elveria.Models.InformationProcessGetResponse) ? IXROVO.Common.Extensions.EnumExtensions.Value(CaldaVex.Elveria.Models.Enums.VorgangsTyp.LepInformation)
+            : typeof(TProcessType) == typeof(CaldaVex.Elveria.Models.UblProcessGetResponse) ? IXROVO.Common.Extensions.EnumExtensions.Value(CaldaVex.Elveria.Models.Enums.VorgangsTyp.LepUbl)
+            : typeof(TProcessType) == typeof(CaldaVex.Elveria.Models.VbtProcessGetResponse) ? IXROVO.Common.Extensions.EnumExtensions.Value(CaldaVex.Elveria.Models.Enums.VorgangsTyp.LepVbt)
+            : typeof(TProcessType) == typeof(CaldaVex.Elveria.Models.VdpProcessGetResponse) ? IXROVO.Common.Extensions.EnumExtensions.Value(CaldaVex.Elveria.Models.Enums.VorgangsTyp.LepVDP)
+            : typeof(TProcessType) == typeof(CaldaVex.Elveria.Models.StrpruefungProcessGetResponse) ? IXROVO.Common.Extensions.EnumExtensions.Value(CaldaVex.Elveria.Models.Enums.VorgangsTyp.LepStrPruefung)
             : string.Empty;
 
     /// <summary>

@@ -4,7 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using Hangfire.Server;
+using global::Hangfire.Server;
 using Microsoft.Extensions.Logging;
 using Torrador.FileTransfer.Service.Configuration;
 using Torrador.Hangfire.Extensions;

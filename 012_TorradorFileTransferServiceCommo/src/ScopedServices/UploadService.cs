@@ -217,7 +217,7 @@ public sealed class UploadService : IUploadService
                             lePortalStatus = successfulMoved ? "UPLOADED" : "UPLOADEDMOVINGFAILED";
 
                             // First update possible RowVersion field and uploadfile id etc
-                            description = await currentDb.SaveChangesOnPrimaryKey((db, token) => db.FirstOrDefaultAsync(d => d.documentId == description.documentId, token), entity =>
+                            description = await currentDb.SaveChangesOnPrimaryKey<tEvraraLEDocumentDescription>((db, token) => db.FirstOrDefaultAsync(d => d.documentId == description.documentId, token), entity =>
                             {
                                 // Both tables switch to the portal's id, so description and
                                 // document data stay linked by the same document id.
@@ -239,7 +239,7 @@ public sealed class UploadService : IUploadService
 
                         // Looked up by the old DocumentId, because this update replaces it with
                         // newDocId.
-                        doc = await currentDb.SaveChangesOnPrimaryKey((db, token) => db.FirstOrDefaultAsync(d => d.DocumentId == doc.DocumentId, token), entity =>
+                        doc = await currentDb.SaveChangesOnPrimaryKey<tEvraraLEDocumentData>((db, token) => db.FirstOrDefaultAsync(d => d.DocumentId == doc.DocumentId, token), entity =>
                         {
                             entity.DocumentId = newDocId;
                             entity.DocumentPath = newFilePath;
@@ -338,9 +338,9 @@ public sealed class UploadService : IUploadService
             var documentType = $"{(kdlType.Erweiterbar.GetValueOrDefault() && kdlType.ErweiterungPflicht.GetValueOrDefault() ? kdlType.Document_title + "##:##" + description.Document_Title_extension : kdlType.Document_title)}";
             // This token only expires after UploadFileTimeout and is not linked to stoppingToken,
             // so stopping the job does not cancel an upload already in progress.
-            uploadedFileDto = await elveriaClient.DocumentUpload(description.DocumentDescription, kdlType.Document_type, documentType, externalProcessNumber, existingDocumentId: null,
-                                  standardDocGenerierung: null, addioKeySet: null, file: uploadFile, vorgangsId: description.VorgangsId,
-                                  token: new CancellationTokenSource(_config.UploadFileTimeout).Token)
+            uploadedFileDto = await elveriaClient.DocumentUpload(description.DocumentDescription, kdlType.Document_type, documentType, externalProcessNumber, groupId: null,
+                                  order: null, referenceIds: null, uploadFile: uploadFile, vorgangsId: description.VorgangsId,
+                                  cancellationToken: new CancellationTokenSource(_config.UploadFileTimeout).Token)
                               .ConfigureAwait(false);
             _logger.LogTrace("UploadFileTimeout: {UploadFileTimeout}", _config.UploadFileTimeout);
         }

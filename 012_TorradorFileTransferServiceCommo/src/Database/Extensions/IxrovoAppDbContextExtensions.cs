@@ -30,7 +30,7 @@ public static class IxrovoAppDbContextExtensions
             return null;
         }
 
-        if (!IsValidPath(documentUploadOption.Value))
+        if (!documentUploadOption.Value.IsValidPath())
         {
             Log.Error("The specified transfer directory defined in IXROVO is not valid. Please check your settings. Aborting upload.");
             return null;

@@ -6,15 +6,11 @@ using EdiFabric;
 
 using Torrador.FileTransfer.Service.Client;
 using Torrador.FileTransfer.Service.Common.Database.Tables.Extensions;
-using Torrador.FileTransfer.Service.Common.Models.Contracts.Exceptions;
-using Torrador.FileTransfer.Service.Common.Models.Contracts.LePortal;
-using Torrador.FileTransfer.Service.Common.PolicyHandlerUtils;
 using Torrador.FileTransfer.Service.Configuration;
 using Torrador.Hangfire.Extensions;
 using Torrador.IXROVO.Database;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
-using Torrador.FileTransfer.Service.Common.LePortal;
 using Polly;
 using Polly.Wrap;
 using Torrador.CaldaVex.Elveria.Models;
@@ -102,6 +98,7 @@ namespace Torrador.FileTransfer.Service.Common.Dataflow.Utils
             return true;
         }
 
+#if LE_DATAFLOW_REPEAT // left out: the retry helper stands in LePortalDataflowDbManager.2.cs (RequestWithPolly), the one in use
         /// <summary>
         /// Executes with wait and retry.
         /// </summary>
@@ -179,6 +176,7 @@ namespace Torrador.FileTransfer.Service.Common.Dataflow.Utils
 
             return policyResult;
         }
+#endif
 
 
     }

@@ -44,15 +44,15 @@ public partial class LePortalDataflowDbManager
                 isError = false;
             if(isError)
             {
-                _logger.LogError(null, $"Retrying {methodName} because of {x}");
+                _logger.LogError((string?)null, $"Retrying {methodName} because of {x}");
             }
             return isError;
         })
             .WaitAndRetryAsync(retry ?? Retry, _ =>
             {
                 // Delay grows linearly with the attempt number, which Polly passes starting at 1:
-                // with a 2 s base, the waits are 4 s, 6 s, 8 s.
-                var wTime = (waitTime ?? WaitTime) * (1 + _);
+                // with the 5 s base of WaitForRetry, the waits are 10 s, 15 s, 20 s.
+                var wTime = (waitTime ?? WaitForRetry) * (1 + _);
                 return wTime;
             }
             , (_, __, ___) =>
@@ -134,6 +134,7 @@ public partial class LePortalDataflowDbManager
         }, cancellationTokenSource).ConfigureAwait(false);
     }
 
+#if LE_DATAFLOW_REPEAT // left out: LePortalDataflowDbManager.cs holds the fuller HandleProcessAggregate (process row, details, one save)
     private async Task<(bool, tEvraraLEProcess)> HandleProcessAggregate<TResponse>(
         TResponse response,
         string systemVersion,
@@ -151,4 +152,5 @@ public partial class LePortalDataflowDbManager
                     return onCreated(r, dbProcess, db, cancellationTokenSource);
                 }, CancellationTokenSource.CreateLinkedTokenSource(cancellationTokenSource.Token));
     }
+#endif
 }

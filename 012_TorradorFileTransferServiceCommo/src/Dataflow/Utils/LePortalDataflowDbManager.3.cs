@@ -16,11 +16,12 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Serilog;
-using static Torrador.FileTransfer.Service.Common.Api.Models.Request.LeProcessValues;
 
 namespace Torrador.FileTransfer.Service.Common.Dataflow.Utils {
     public partial class LePortalDataflowDbManager {
+#if LE_DATAFLOW_REPEAT // left out: the same field stands in LePortalDataflowDbManager.cs
         private readonly string _systemVersion;
+#endif
 
 
         public LePortalDataflowDbManager(string systemVersion)

@@ -1,7 +1,6 @@
 using Torrador.FileTransfer.Service.Common.Api.Models.Response;
 using Torrador.FileTransfer.Service.Common.Database.Tables.Extensions;
 using Torrador.FileTransfer.Service.Common.Utils;
-using Torrador.IXROVO.Common.Enums;
 using Torrador.IXROVO.Database;
 using Torrador.IXROVO.Database.Tables;
 using Torrador.CaldaVex.Elveria.Models;
@@ -47,7 +46,7 @@ namespace Torrador.FileTransfer.Service.Common.Dataflow.Utils
             // The linked token source lets the aggregate handler cancel its own work without
             // cancelling the caller's token. Only the success flag of the returned tuple is passed
             // back to the caller.
-            return (await HandleProcessAggregate(response, _systemVersion, database, r => r.LeistungserbringerProcessData, AddOrUpdateProcessDetails, CancellationTokenSource.CreateLinkedTokenSource(ct)).ConfigureAwait(false)).Item1;
+            return (await HandleProcessAggregate(response, _systemVersion, database, r => r.LeistungserbringerProcessData, (r, dbProcess, db, _) => ProcessGetDataUpdates(dbProcess, r, db), CancellationTokenSource.CreateLinkedTokenSource(ct)).ConfigureAwait(false)).Item1;
         }
     }
 }

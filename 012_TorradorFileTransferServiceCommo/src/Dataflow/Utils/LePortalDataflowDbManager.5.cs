@@ -1,13 +1,10 @@
 using System.Text.Json;
 
-using EdiFabric.EdiFact;
 
 using Torrador.FileTransfer.Service.Common.Api.Models.Response;
 using Torrador.FileTransfer.Service.Common.Database.Tables.Extensions;
 using Torrador.IXROVO.Database;
-using Torrador.IXROVO.Database.Helpers;
 using Torrador.IXROVO.Database.Tables;
-using Torrador.IXROVO.Database.Tables.Enums;
 using Torrador.CaldaVex.Elveria.Models;
 
 using Newtonsoft.Json;

@@ -30,13 +30,8 @@ public partial class LePortalDataflowDbManager
                     o => o.VorgangsId == dbProcess.VorgangsId,
                     () => LeOpsDTO.Map(r.OpsData?.OpsListe)
                         .Select(dto => new tEvraraLeOPS().Map(dto)),
-                    t => new List<tEvraraLeOPS>
-                    {
-                        r.OpsData?.OpsListe
-                            .Where(o => o.Id == t.ObjectId)
-                            .Select(dto => new tEvraraLeOPS().Map(dto))
-                            .FirstOrDefault() ?? new tEvraraLeOPS()
-                    }).ConfigureAwait(false);
+                    t => LeOpsDTO.Map(r.OpsData?.OpsListe?.Where(o => o.Id == t.ObjectId))
+                        .Select(dto => t.Map(dto))).ConfigureAwait(false);
 
                 System.ArgumentNullException.ThrowIfNull(db.tEvraraLeContactPerson, "db.tEvraraLeContactPerson");
 
@@ -53,16 +48,12 @@ public partial class LePortalDataflowDbManager
                     p => p.VorgangsId == dbProcess.VorgangsId,
                     () => LeLokationDTO.Map(r.LokationData?.LokationListe)
                             .Select(dto => new tEvraraLeLocation().Map(dto)),
-                    t => new List<tEvraraLeLocation>
-                    {
-                        r.LokationData?.LokationListe
-                            .Where(l => l.Id == t.ObjectId)
-                            .Select(dto => new tEvraraLeLocation().Map(dto))
-                            .FirstOrDefault() ?? new tEvraraLeLocation()
-                    }).ConfigureAwait(false);
+                    t => LeLokationDTO.Map(r.LokationData?.LokationListe?.Where(l => l.Id == t.ObjectId))
+                        .Select(dto => t.Map(dto))).ConfigureAwait(false);
             }, CancellationTokenSource.CreateLinkedTokenSource(ct)).ConfigureAwait(false)).Item1;
     }
 
+#if LE_DATAFLOW_REPEAT // left out: LePortalDataflowDbManager.cs holds the fuller HandleProcessAggregate (it also writes the details); the process part stands there as InitLeProcess
     private Task<(bool, tEvraraLEProcess?)> HandleProcessAggregate<T>(
         T response,
         string? systemVersion,
@@ -125,4 +116,5 @@ public partial class LePortalDataflowDbManager
         // are expected to pass a token source.
         return Function(cts!);
     }
+#endif
 }

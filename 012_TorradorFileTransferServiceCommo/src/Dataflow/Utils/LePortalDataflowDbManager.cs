@@ -9,7 +9,6 @@ using System.Threading.Tasks;
 using Hangfire.Server;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
-using Torrador.FileTransfer.Service.Common.Configuration;
 using Torrador.FileTransfer.Service.Common.Database.Extensions;
 using Torrador.FileTransfer.Service.Common.Database.Tables.Extensions;
 using Torrador.Hangfire.Extensions;
@@ -84,7 +83,7 @@ namespace Torrador.FileTransfer.Service.Common.Dataflow.Utils
                         // The query only proves the connection works; its result is discarded and
                         // an empty table still counts as success.
                         ArgumentNullException.ThrowIfNull(database.tEvraraLEProcess, nameof(database.tEvraraLEProcess));
-                        _ = await database.tEvraraLEProcess!.FirstOrDefaultAsync(ct).ConfigureAwait(false);
+                        await database.tEvraraLEProcess!.FirstOrDefaultAsync(ct).ConfigureAwait(false);
                     }
                     catch (Exception ex)
                     {
@@ -191,6 +190,7 @@ namespace Torrador.FileTransfer.Service.Common.Dataflow.Utils
             }
         }
 
+#if LE_DATAFLOW_REPEAT // left out: written against an older layout (SaveId, EvraraHashValue, FileName, DescriptionID, FilePath) that exists nowhere; IsFileExistInDatabaseFor (LePortalDataflowDbManager.2.cs) does this check
         /// <summary>
         /// Checks if an LE Document is already downloaded.
         /// </summary>
@@ -237,8 +237,10 @@ namespace Torrador.FileTransfer.Service.Common.Dataflow.Utils
                 return (false, null);
             }
         }
+#endif
 
 
+#if LE_DATAFLOW_REPEAT // left out: written against an older layout (ProcessResponse.Anforderung, PID/IID, tEvraraAnforderung, tEvraraAnaesDroht) that exists nowhere; the Anforderung handling stands in LePortalDataflowDbManager.3.cs (SaveProcessDetailsAnforderungAsync)
         /// <summary>
         /// Updates the database tables according to new process status for a given process of type "Anforderung".
         /// </summary>
@@ -285,6 +287,7 @@ namespace Torrador.FileTransfer.Service.Common.Dataflow.Utils
                 throw;
             }
         }
+#endif
 
         /// <summary>
         /// Updates the database tables according to new process status for a given process of type "Information".

@@ -84,15 +84,15 @@ public class LePortalDataflowElveriaManager
     {
         return vorgangsTyp switch
         {
-            "LEP_ANFORDERUNG" => VorgangsTyp.LEPAnforderung,
-            "LEP_EMIT" => VorgangsTyp.LEPEmit,
-            "LEP_EPG" => VorgangsTyp.LEPEpg,
-            "LEP_INFORMATION" => VorgangsTyp.LEPInformation,
-            "LEP_UBL" => VorgangsTyp.LEPUbl,
-            "LEP_VBT" => VorgangsTyp.LEPVbt,
-            "LEP_VDP" => VorgangsTyp.LEPVdp,
-            "LEP_STRPRUEFUNG" => VorgangsTyp.STRAerztlichePruefung,
-            _ => VorgangsTyp.None
+            "LEP_ANFORDERUNG" => VorgangsTyp.LepAnforderung,
+            "LEP_EMIT" => VorgangsTyp.LepEmit,
+            "LEP_EPG" => VorgangsTyp.LepEpg,
+            "LEP_INFORMATION" => VorgangsTyp.LepInformation,
+            "LEP_UBL" => VorgangsTyp.LepUbl,
+            "LEP_VBT" => VorgangsTyp.LepVbt,
+            "LEP_VDP" => VorgangsTyp.LepVDP,
+            "LEP_STRPRUEFUNG" => VorgangsTyp.LepStrPruefung,
+            _ => VorgangsTyp.Nicht_angegeben
         };
     }
 
@@ -110,34 +110,34 @@ public class LePortalDataflowElveriaManager
 
         return vorgangsTyp switch
         {
-            VorgangsTyp.LEPAnforderung => await _elveriaClient.ProcessAggregateAnforderungGet(response.VorgangsId,
+            VorgangsTyp.LepAnforderung => await _elveriaClient.ProcessAggregateAnforderungGet(response.VorgangsId,
                 response.ExterneVorgangsNummer,
                 cancellationToken).ConfigureAwait(false),
 
-            VorgangsTyp.LEPInformation => await _elveriaClient.ProcessAggregateInformationGet(response.VorgangsId,
+            VorgangsTyp.LepInformation => await _elveriaClient.ProcessAggregateInformationGet(response.VorgangsId,
                 response.ExterneVorgangsNummer,
                 cancellationToken).ConfigureAwait(false),
 
-            VorgangsTyp.LEPVdp =>
+            VorgangsTyp.LepVDP =>
                 await _elveriaClient.ProcessAggregateVdpGet(response.VorgangsId, response.ExterneVorgangsNummer,
                     cancellationToken).ConfigureAwait(false),
 
-            VorgangsTyp.LEPEmit => await _elveriaClient.ProcessAggregateEmitGet(response.VorgangsId,
+            VorgangsTyp.LepEmit => await _elveriaClient.ProcessAggregateEmitGet(response.VorgangsId,
                 response.ExterneVorgangsNummer, cancellationToken).ConfigureAwait(false),
 
-            VorgangsTyp.LEPUbl =>
+            VorgangsTyp.LepUbl =>
                 await _elveriaClient.ProcessAggregateUblGet(response.VorgangsId, response.ExterneVorgangsNummer,
                     cancellationToken).ConfigureAwait(false),
 
-            VorgangsTyp.LEPVbt => await _elveriaClient.ProcessAggregateVbtGet(response.VorgangsId,
+            VorgangsTyp.LepVbt => await _elveriaClient.ProcessAggregateVbtGet(response.VorgangsId,
                 response.ExterneVorgangsNummer,
                 cancellationToken).ConfigureAwait(false),
             
-            VorgangsTyp.LEPEpg => await _elveriaClient.ProcessAggregateEpgGet(response.VorgangsId,
+            VorgangsTyp.LepEpg => await _elveriaClient.ProcessAggregateEpgGet(response.VorgangsId,
                 response.ExterneVorgangsNummer,
                 cancellationToken).ConfigureAwait(false),
 
-            VorgangsTyp.STRAerztlichePruefung => await _elveriaClient.ProcessAggregateStrpruefungGet(response.VorgangsId,
+            VorgangsTyp.LepStrPruefung => await _elveriaClient.ProcessAggregateStrpruefungGet(response.VorgangsId,
                 response.ExterneVorgangsNummer,
                 cancellationToken).ConfigureAwait(false),
 

@@ -24,4 +24,10 @@ public static class tEvraraLeQuestionExtensions
 
         return leQuestion;
     }
+
+    /// <summary>
+    /// Updates the row from the portal question; without a question the row stays as it is.
+    /// </summary>
+    public static tEvraraLeQuestion Update(this tEvraraLeQuestion leQuestion, Torrador.CaldaVex.Elveria.Models.FrageDto? dto) =>
+        dto is null ? leQuestion : leQuestion.Map(LeFrageDTO.Map(new[] { dto }).First());
 }
