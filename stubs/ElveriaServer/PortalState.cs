@@ -47,6 +47,7 @@ public sealed class PortalState
             foreach (var doc in data["documentList"].AsArray().Select(d => d.AsObject()))
             {
                 var content = Convert.FromBase64String((string)Take(doc, "content") ?? string.Empty);
+                doc["vorgangsId"] ??= (string)data["vorgangsId"];
                 _documents[(string)doc["id"]] = new Document(entry, doc, content);
             }
 
@@ -331,6 +332,7 @@ public sealed class PortalState
             var doc = new JsonObject
             {
                 ["id"] = Guid.NewGuid().ToString(),
+                ["vorgangsId"] = (string)entry.Data["vorgangsId"],
                 ["name"] = fileName,
                 ["originalFileName"] = fileName,
                 ["mimetype"] = contentType,
