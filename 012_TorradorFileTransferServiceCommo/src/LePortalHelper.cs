@@ -18,6 +18,7 @@ using Torrador.CaldaVex.Elveria.Models.Enums;
 using Torrador.FileTransfer.Service.Common.Extensions;
 using Torrador.FileTransfer.Service.Common.Utils;
 using Torrador.FileTransfer.Service.Configuration;
+using Torrador.IXROVO.Common.Extensions;
 using Hangfire.Console;
 
 namespace Torrador.FileTransfer.Service.Common;
@@ -728,17 +729,17 @@ public static class LePortalHelper
         // no row, because rows with an empty KhFallNr are excluded, so the sequence is then empty.
         var processVdp = database.tEvraraLEProcess
             .Where(p => !string.IsNullOrEmpty(p.KhFallNr) && p.KhFallNr == caseIdHospital &&
-                        p.VorgangsTyp.Equals(nameof(VorgangsTyp.LepVDP)))
+                        p.VorgangsTyp.Equals(VorgangsTyp.LepVDP.Value()))
             .OrderBy(p => p.Createdate);
 
         var processInformation = database.tEvraraLEProcess
             .Where(p => !string.IsNullOrEmpty(p.KhFallNr) && p.KhFallNr == caseIdHospital &&
-                        p.VorgangsTyp.Equals(nameof(VorgangsTyp.LepInformation)))
+                        p.VorgangsTyp.Equals(VorgangsTyp.LepInformation.Value()))
             .OrderBy(p => p.Createdate);
 
         var processRequirement = database.tEvraraLEProcess
             .Where(p => !string.IsNullOrEmpty(p.KhFallNr) && p.KhFallNr == caseIdHospital &&
-                        p.VorgangsTyp.Equals(nameof(VorgangsTyp.LepAnforderung)))
+                        p.VorgangsTyp.Equals(VorgangsTyp.LepAnforderung.Value()))
             .OrderBy(p => p.Createdate);
 
         // VDP bekannt:
@@ -1175,8 +1176,8 @@ public static class LePortalHelper
         var externeVorgangsNummer = (await database
             .tEvraraLEProcess
             .FirstOrDefaultAsync(l =>
-                    (l.VorgangsTyp == nameof(VorgangsTyp.LepAnforderung) ||
-                     l.VorgangsTyp == nameof(VorgangsTyp.LepEpg))
+                    (l.VorgangsTyp == VorgangsTyp.LepAnforderung.Value() ||
+                     l.VorgangsTyp == VorgangsTyp.LepEpg.Value())
                     && !string.IsNullOrEmpty(l.KhFallNr)
                     && l.VorgangsId == vorgangsId,
                 stoppingToken).ConfigureAwait(false))?.ExterneVorgangsNummer;
@@ -1216,7 +1217,7 @@ public static class LePortalHelper
                 // Nothing is updated unless the process has a hospital case number and a complaint
                 // is given. Type names compare case-insensitively, and a null VorgangsTyp matches
                 // none of the branches.
-                if (process.VorgangsTyp?.Equals(nameof(VorgangsTyp.LepAnforderung),
+                if (process.VorgangsTyp?.Equals(VorgangsTyp.LepAnforderung.Value(),
                         StringComparison.OrdinalIgnoreCase) ?? false)
                 {
                     // A missing creation date falls back to the current time. ToLocalTime treats a
@@ -1282,7 +1283,7 @@ public static class LePortalHelper
 
                     await database.SaveChangesAsync().ConfigureAwait(false);
                 }
-                else if (process.VorgangsTyp?.Equals(VorgangsTyp.LepVDP.ToString(),
+                else if (process.VorgangsTyp?.Equals(VorgangsTyp.LepVDP.Value(),
                              StringComparison.OrdinalIgnoreCase) ?? false)
                 {
                     // Eingang Prüfanzeige (Check Indikator)
@@ -1351,7 +1352,7 @@ public static class LePortalHelper
                     await database.SaveChangesAsync().ConfigureAwait(false);
                 }
                 // LEP_EMIT
-                else if (process.VorgangsTyp?.Equals(VorgangsTyp.LepEmit.ToString(),
+                else if (process.VorgangsTyp?.Equals(VorgangsTyp.LepEmit.Value(),
                              StringComparison.OrdinalIgnoreCase) ?? false)
                 {
                     // A missing creation date falls back to the current time. The early return
@@ -1377,7 +1378,7 @@ public static class LePortalHelper
                     await database.SaveChangesAsync().ConfigureAwait(false);
                 }
                 // LEP_VBT
-                else if (process.VorgangsTyp?.Equals(VorgangsTyp.LepVbt.ToString(),
+                else if (process.VorgangsTyp?.Equals(VorgangsTyp.LepVbt.Value(),
                              StringComparison.OrdinalIgnoreCase) ?? false)
                 {
                     ArgumentNullException.ThrowIfNull(database.tEvraraLeQuestionUpdate);
@@ -1518,7 +1519,7 @@ public static class LePortalHelper
                     }
                 }
                 // LEP_UBL
-                else if (process.VorgangsTyp?.Equals(VorgangsTyp.LepUbl.ToString(),
+                else if (process.VorgangsTyp?.Equals(VorgangsTyp.LepUbl.Value(),
                              StringComparison.OrdinalIgnoreCase) ?? false)
                 {
                     ArgumentNullException.ThrowIfNull(database.tEvraraLeInspection);
