@@ -1,6 +1,4 @@
-using Backend.Stubs.ElveriaServer;
 using Backend.Tests.Database;
-using Microsoft.AspNetCore.Builder;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging.Abstractions;
@@ -21,19 +19,14 @@ namespace Backend.Tests.Common;
 /// process, metadata and download stages), against the stand-in portal with the sample seed and a
 /// tenant database made by the database updater stand-in.
 /// </summary>
-public sealed class LePortalDataflowTests : IAsyncLifetime
+public sealed class LePortalDataflowTests : IClassFixture<StandInPortal>, IDisposable
 {
-    private static readonly string Seed = Path.Combine(AppContext.BaseDirectory, "Elveria", "Data", "seed.sample.json");
-
     private readonly TestTenant _tenant = new();
-    private WebApplication _portal;
-    private WorkerConfiguration _configuration;
+    private readonly WorkerConfiguration _configuration;
 
-    public async Task InitializeAsync()
+    public LePortalDataflowTests(StandInPortal portal)
     {
-        _portal = PortalServer.Build(new[] { "--urls", "http://127.0.0.1:0", "--seed", Seed });
-        await _portal.StartAsync();
-        var url = _portal.Urls.First();
+        var url = portal.Url;
         _configuration = new WorkerConfiguration
         {
             ElveriaUrl = url + "/api", ElveriaAuthUrl = url + "/auth/token", ElveriaVersion = "v9",
@@ -52,29 +45,69 @@ public sealed class LePortalDataflowTests : IAsyncLifetime
         {
             OptionsKey = Constants.tEvraraOptionenOptionKeys.DocumentSettingsElveriaTransferDirectory, Value = Path.Combine(_tenant.Folder, "transfer")
         });
-        await db.SaveChangesAsync();
+        db.SaveChanges();
     }
 
-    public async Task DisposeAsync()
-    {
-        await _portal.DisposeAsync();
-        _tenant.Dispose();
-    }
+    public void Dispose() => _tenant.Dispose();
 
     [Fact]
     public async Task Dataflow_imports_the_cases_their_details_and_documents()
     {
-        var logger = NullLogger.Instance;
-        var version = new Version(1, 0);
-        Assert.True(await LePortalHelper.IsCaldaVexServiceAvailable(TestTenant.Name, _configuration, logger, version, "LePortalProcessor"));
+        Assert.True(await LePortalHelper.IsCaldaVexServiceAvailable(TestTenant.Name, _configuration, NullLogger.Instance, new Version(1, 0), "LePortalProcessor"));
 
+        var (documentFolder, downloaded) = await Import();
+
+        using var db = _tenant.NewContext();
+        var processes = await db.tEvraraLEProcess.OrderBy(p => p.VorgangsId).ToListAsync();
+        Assert.Equal(new[] { "VG-1001", "VG-1002", "VG-1003", "VG-1004" }, processes.Select(p => p.VorgangsId));
+        Assert.All(processes, p => Assert.Equal("9.2.0", p.LeSystemVersion));
+        Assert.Equal("Verweildauer", (await db.tEvraraLeEmit.SingleAsync(e => e.VorgangsId == "VG-1001")).Sachverhalt);
+        Assert.Equal("War die Verweildauer notwendig?", (await db.tEvraraLeQuestion.SingleAsync(q => q.VorgangsId == "VG-1001")).FrageText);
+        Assert.Single(db.tEvraraLeInspectionCase.Where(c => c.VorgangsId == "VG-1002"));
+
+        var document = await db.tEvraraLEDocumentData.SingleAsync();
+        Assert.Equal(("DOC-1", "DOWNLOADED"), (document.DocumentId, document.LEPortalStatus));
+        Assert.StartsWith(documentFolder, document.DocumentPath);
+        Assert.Equal("%PDF-1.4 Anforderung der Kasse", File.ReadAllText(document.DocumentPath));
+        Assert.Equal("VG-1001", (await db.tEvraraLEDocumentDescription.SingleAsync()).VorgangsId);
+        Assert.Equal(1, downloaded);
+    }
+
+    [Fact]
+    public async Task A_second_import_updates_the_rows_and_downloads_nothing_again()
+    {
+        await Import();
+        var (_, downloaded) = await Import();
+
+        using var db = _tenant.NewContext();
+        Assert.Equal(0, downloaded);
+        Assert.Equal(4, await db.tEvraraLEProcess.CountAsync());
+        Assert.Equal(1, await db.tEvraraLeEmit.CountAsync(e => e.VorgangsId == "VG-1001"));
+        Assert.Equal(1, await db.tEvraraLeQuestion.CountAsync());
+        Assert.Equal(1, await db.tEvraraLEDocumentData.CountAsync());
+    }
+
+    [Fact]
+    public async Task The_health_gate_refuses_a_tenant_the_portal_does_not_accept()
+    {
+        _configuration.Tenants[0].Tenants[0].ElveriaClientSecret = "falsch";
+
+        Assert.False(await LePortalHelper.IsCaldaVexServiceAvailable(TestTenant.Name, _configuration, NullLogger.Instance, new Version(1, 0), "Gate"));
+    }
+
+    /// <summary>
+    /// One run of the import, the stages built, linked and completed in the order of
+    /// LePortalProcessor (ValidateConfiguration, BuildTaskPipeline, CompletionPipelines).
+    /// </summary>
+    private async Task<(string DocumentFolder, int Downloaded)> Import()
+    {
+        var logger = NullLogger.Instance;
         await using var services = _tenant.Services();
         using var scope = services.CreateScope();
         var factory = scope.ServiceProvider.GetRequiredService<MdmScopedDatabaseFactory>();
         factory.SetCurrentTenant(TestTenant.Name);
-        var tenantConfig = _configuration.Tenants[0].Tenants[0];
-        var elveriaManager = new LePortalDataflowElveriaManager(
-            ElveriaUtils.CreateElveriaClient(_configuration, tenantConfig, logger, version, "LePortalProcessManager_" + TestTenant.Name), logger, null);
+        var elveriaManager = new LePortalDataflowElveriaManager(ElveriaUtils.CreateElveriaClient(_configuration, _configuration.Tenants[0].Tenants[0], logger,
+            new Version(1, 0), "LePortalProcessManager_" + TestTenant.Name), logger, null);
         var dbManager = new LePortalDataflowDbManager(factory, await elveriaManager.SystemVersion(CancellationToken.None), logger, null);
         var documentFolder = await dbManager.GetDocumentFolder(new CancellationTokenSource());
         var fileManager = new LePortalDataflowFileManager(documentFolder, Path.Combine(_configuration.TempDirectory, "Responses", TestTenant.Name),
@@ -102,26 +135,13 @@ public sealed class LePortalDataflowTests : IAsyncLifetime
 
         await fileManager.Initialize(null);
 
+        // Limit 3 of 4 cases: the request stage pages.
         requestPl.Post(new ProcessSearchQuery { IkNummer = "260100023", Limit = 3 });
         await requestPl.Completion();
         await processPl.Completion();
         await Task.WhenAll(metadataPipelines.Select(p => p.Completion()));
         await downloadPl.Completion();
         await fileManager.Cleanup(null);
-
-        using var db = _tenant.NewContext();
-        var processes = await db.tEvraraLEProcess.OrderBy(p => p.VorgangsId).ToListAsync();
-        Assert.Equal(new[] { "VG-1001", "VG-1002", "VG-1003", "VG-1004" }, processes.Select(p => p.VorgangsId));
-        Assert.All(processes, p => Assert.Equal("9.2.0", p.LeSystemVersion));
-        Assert.Equal("Verweildauer", (await db.tEvraraLeEmit.SingleAsync(e => e.VorgangsId == "VG-1001")).Sachverhalt);
-        Assert.Equal("War die Verweildauer notwendig?", (await db.tEvraraLeQuestion.SingleAsync(q => q.VorgangsId == "VG-1001")).FrageText);
-        Assert.Single(db.tEvraraLeInspectionCase.Where(c => c.VorgangsId == "VG-1002"));
-
-        var document = await db.tEvraraLEDocumentData.SingleAsync();
-        Assert.Equal(("DOC-1", "DOWNLOADED"), (document.DocumentId, document.LEPortalStatus));
-        Assert.StartsWith(documentFolder, document.DocumentPath);
-        Assert.Equal("%PDF-1.4 Anforderung der Kasse", File.ReadAllText(document.DocumentPath));
-        Assert.Equal("VG-1001", (await db.tEvraraLEDocumentDescription.SingleAsync()).VorgangsId);
-        Assert.Equal(1, fileManager.DownloadedDocuments);
+        return (documentFolder, fileManager.DownloadedDocuments);
     }
 }
