@@ -32,5 +32,10 @@ namespace Torrador.FileTransfer.Service.Common.Dataflow
         /// Number of items counted for the given run.
         /// </summary>
         int GetCounter(long runId);
+
+        /// <summary>
+        /// Number of items counted over all runs of this stage.
+        /// </summary>
+        int GetCounter();
     }
 }
