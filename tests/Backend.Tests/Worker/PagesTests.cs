@@ -27,6 +27,9 @@ public class PagesTests(WorkerHost worker)
         Assert.Equal(HttpStatusCode.OK, configuration.StatusCode);
         Assert.Contains("Konfiguration", await configuration.Content.ReadAsStringAsync());
         Assert.Contains("Tools", await client.GetStringAsync("Tools/Index"));
+        Assert.Contains("Vorgangstyp", await client.GetStringAsync("LePortal/Index"));
+        // The LE-portal page lists the portal's processes of the tenant's IK.
+        Assert.Contains("VG-1001", await client.GetStringAsync("LePortal/Processes?vorgangsTyp=LepEmit"));
     }
 
     [Fact]
