@@ -8,7 +8,6 @@ using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
 
 using Torrador.FileTransfer.Service.Backend.Processor.Hangfire.Attributes;
-using Torrador.FileTransfer.Service.Client.LE_Portal.DTOs;
 using Torrador.FileTransfer.Service.Common;
 using Torrador.FileTransfer.Service.Common.Dataflow;
 using Torrador.FileTransfer.Service.Common.Dataflow.Utils;
@@ -192,7 +191,7 @@ public class LePortalProcessor : BaseBackgroundProcessor<LePortalProcessor>
                     // The recurring job is removed before the state row is stored. If the removal
                     // fails, the row is still written, and the check above then stops every later
                     // trigger.
-                    UnregisterJob(context.BackgroundJob.Id);
+                    UnregisterJob(BuildProcessJobId(hangfireName));
                 }
                 catch (Exception e)
                 {
@@ -488,28 +487,26 @@ public class LePortalProcessor : BaseBackgroundProcessor<LePortalProcessor>
                     disposableContext.InstanceConnectionString = connectionString;
                     ArgumentNullException.ThrowIfNull(disposableContext.tEvraraLEProcess, "db.tEvraraLEProcess");
 
-                    // These process types are searched again by their own id on every run, on top
+                    // Strukturpruefung processes are searched again by their own id on every run, on top
                     // of the configured requests, as long as the stored row is not in one of the
                     // two error states. The posts must happen before requestPl.Completion is
                     // awaited, because after that the request pipeline takes no more input.
-                    await disposableContext.tEvraraLEProcess.Where(p => (p.VorgangsTyp == VorgangsTyp.Wochenerstattung.Value() ||
-                                                                      p.VorgangsTyp == VorgangsTyp.AnstsitzbasierteEingliederungsmassnahme.Value() ||
-                                                                      p.VorgangsTyp == VorgangsTyp.LangfristigeBeatmung.Value()) &&
-                                                                     (p.BearbeitungsStatus != ProcessState.Fehler.Value() &&
-                                                                      p.BearbeitungsStatus != ProcessState.FehlerException.Value())).Select(p => new
+                    await disposableContext.tEvraraLEProcess.Where(p => p.VorgangsTyp == VorgangsTyp.LepStrPruefung.Value() &&
+                                                                     (p.BearbeitungsStatus != Constants.LePortalStatus.ErrorPortal &&
+                                                                      p.BearbeitungsStatus != Constants.LePortalStatus.ErrorException)).Select(p => new
                                                                           {
                                                                               p.VorgangsId, p.VorgangsTyp
                                                                           }).ForEachAsync(p =>
                                                                           {
                                                                               requestPl.Post(new ProcessSearchQuery
                                                                               {
-                                                                                  FallNr = p.VorgangsId,
-                                                                                  Herkunft = Herkunft.StrPosted,
+                                                                                  Id = p.VorgangsId,
+                                                                                  Herkunft = Herkunft.Nicht_angegeben,
                                                                                   Limit = 100,
                                                                                   Offset = 0,
                                                                                   VorgangsTyp = Enum.TryParse<VorgangsTyp>(p.VorgangsTyp, out var vorgangsTyp)
                                                                                       ? vorgangsTyp
-                                                                                      : VorgangsTyp.Wochenerstattung
+                                                                                      : VorgangsTyp.LepStrPruefung
                                                                               });
                                                                           }, cancellationToken)
                                                                          .ConfigureAwait(false);

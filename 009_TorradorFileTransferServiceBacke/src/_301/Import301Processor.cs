@@ -5,7 +5,6 @@ using EdiFabric.Core.Model.Edi.Edifact;
 using Hangfire.Server;
 using Microsoft.Extensions.Logging;
 using Torrador.FileTransfer.Service.Backend.Processor._301.Extensions;
-using Torrador.FileTransfer.Service.Backend.Processor._301.Helper;
 using Torrador.FileTransfer.Service.Backend.Processor.Hangfire.Attributes;
 using Torrador.FileTransfer.Service.Common;
 using Torrador.FileTransfer.Service.Common.Extensions;
@@ -69,9 +68,9 @@ public class Import301Processor : BaseBackgroundProcessor<Import301Processor>
     [SkipWhenPreviousJobIsRunning]
     public override Task Execute(PerformContext context, string tenantName, CancellationToken cancellationToken)
     {
-        // When the settings check fails, the job ends as a completed task and nothing is imported
-        // in this run.
-        return !CheckSetting(context)
+        // When the tenant's configuration cannot be loaded or the settings check fails, the job ends
+        // as a completed task and nothing is imported in this run.
+        return !LoadConfiguration(tenantName, Logger, context) || !CheckSetting(context)
             ? Task.CompletedTask
             : ImportAndLog(tenantName, DbContext, Logger, context, cancellationToken);
     }
@@ -261,7 +260,7 @@ public class Import301Processor : BaseBackgroundProcessor<Import301Processor>
         logger.LogDebug("Found {Count} files", files.Count);
         var fileNames = string.Join(Environment.NewLine, files.Select(f => f.FullName));
 
-        logger.LogTrace("{FileNames}", fileNames);
+        logger.LogTrace(context?.BackgroundJob.Id, "{FileNames}", fileNames);
         // The snapshot and TakeWhile stop yielding files as soon as cancellation is requested,
         // even mid-enumeration.
         foreach (var file in files
@@ -427,7 +426,7 @@ public class Import301Processor : BaseBackgroundProcessor<Import301Processor>
         // means already handled, status 0 means retry with the stored name.
         var entry = _importLogs is null
             ? null
-            : await EntityFrameworkQueryableExtensions.FirstOrDefaultAsync(_importLogs, d => d.Filename == filename && d.Checksum == md5, cancellationToken).ConfigureAwait(false);
+            : await EntityFrameworkQueryableExtensions.FirstOrDefaultAsync(_importLogs, d => d.Filename == fileInfo.Name && d.Checksum == md5, cancellationToken).ConfigureAwait(false);
         if (entry is not null)
             return (entry.Status >= 1,
                 entry.FilenameAfter);
@@ -440,7 +439,7 @@ public class Import301Processor : BaseBackgroundProcessor<Import301Processor>
         // The new entry starts at status 0 and is only written when the caller saves the context.
         db.TEvraraImportServiceLog.Add(new tEvraraImportServiceLog
         {
-            Filename = filename,
+            Filename = fileInfo.Name,
             ImportDate = DateTime.Now,
             FilenameAfter = newFileName,
             Lastmodified = fileInfo.LastWriteTime,
@@ -498,7 +497,7 @@ public class Import301Processor : BaseBackgroundProcessor<Import301Processor>
             return;
         }
 
-        var argString = BuildArgString4Exe(filepath, logger, context);
+        var argString = BuildArgString4Exe(Path.GetFullPath(filepath), logger, context);
         await ImportServiceHelper.StartImportExe(ImportExePath, argString, logger, context).ConfigureAwait(false);
     }
 
@@ -596,6 +595,8 @@ public class Import301Processor : BaseBackgroundProcessor<Import301Processor>
                 DbDatabase = currentConnectionData.Database;
                 DbUserName = currentConnectionData.User;
                 DbPwd = currentConnectionData.Password;
+                DbContext.InstanceConnectionString = DatabaseConnectionHelper.BuildConnectionString(currentConnectionData);
+                _importLogs = DbContext.TEvraraImportServiceLog;
 
                 return true;
             }
