@@ -3,8 +3,14 @@ using Microsoft.AspNetCore.Builder;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Options;
+using Torrador.FileTransfer.Service.Backend.Processor;
+using Torrador.FileTransfer.Service.Common.Interfaces;
+using Torrador.FileTransfer.Service.Common.Manager;
+using Torrador.FileTransfer.Service.Common.ScopedServices;
 using Torrador.FileTransfer.Service.Configuration;
+using Torrador.FileTransfer.Service.EdiFact.Mapper;
 using Torrador.IXROVO.Common.Config;
+using Torrador.IXROVO.Database;
 
 namespace Torrador.FileTransfer.Service.Backend
 {
@@ -40,12 +46,17 @@ namespace Torrador.FileTransfer.Service.Backend
                 .UseRecommendedSerializerSettings());
             services.AddHangfireServer(server => server.Queues = new[] { _commandLineOptions.QueueName });
 
-            // Each tenant's jobs (009: LePortalProcessor, Import301Processor) are registered here
-            // through the TenantProcessor once 009 is built.
+            // What the jobs are built from when Hangfire runs them (009 processors, UploadService).
+            services.AddIXROVOAppDb(false).AddImport301Mapper<IXROVOAppDbContext>();
+            services.AddSingleton<MessageHelper301>();
+            services.AddScoped<IUploadService, UploadService>();
+            services.AddSingleton<TenantProcessor>();
         }
 
         public void Configure(IApplicationBuilder app)
         {
+            // Each tenant's jobs go on the queue this Backend works.
+            app.ApplicationServices.GetRequiredService<TenantProcessor>().RegisterJobs(_commandLineOptions.QueueName);
         }
     }
 }

@@ -20,7 +20,7 @@ internal sealed class JobTenant : IDisposable, ILoggerProvider, ILogger
 {
     public const string Ik = "260100023";
 
-    public JobTenant(string? elveriaUrl = null)
+    public JobTenant(string? elveriaUrl = null, string elveriaClientId = "kh-260100023")
     {
         Configuration = new WorkerConfiguration
         {
@@ -31,7 +31,7 @@ internal sealed class JobTenant : IDisposable, ILoggerProvider, ILogger
                 new GlobalTenantConfig
                 {
                     Name = TestTenant.Name,
-                    Tenants = { new TenantConfig { Ik = Ik, ElveriaClientId = "kh-260100023", ElveriaClientSecret = "geheim-260100023" } }
+                    Tenants = { new TenantConfig { Ik = Ik, ElveriaClientId = elveriaClientId, ElveriaClientSecret = "geheim-260100023" } }
                 }
             }
         };

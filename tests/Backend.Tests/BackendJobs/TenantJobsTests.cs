@@ -16,26 +16,34 @@ using Torrador.FileTransfer.Service.Common.FileModels;
 using Torrador.FileTransfer.Service.Common.Licensing;
 using Torrador.IXROVO.Database.Tables;
 using Microsoft.Extensions.Logging.Abstractions;
+using System.Text.Json.Nodes;
 
 namespace Backend.Tests.BackendJobs;
 
 /// <summary>
 /// The LE-portal import, the LE document upload and the licence refresh as the Backend's jobs run
-/// them, against the stand-in portal with the sample seed.
+/// them, against the stand-in portal with the sample seed. Each test is a portal client of its own:
+/// the jobs keep their portal clients per client id for the whole process.
 /// </summary>
 public sealed class TenantJobsTests : IAsyncLifetime
 {
     private static readonly string Seed = Path.Combine(AppContext.BaseDirectory, "Elveria", "Data", "seed.sample.json");
 
+    private readonly string _clientId = "kh-" + Guid.NewGuid();
     private WebApplication _portal = null!;
     private JobTenant _jobs = null!;
     private string _transfer = null!;
 
     public async Task InitializeAsync()
     {
-        _portal = PortalServer.Build(new[] { "--urls", "http://127.0.0.1:0", "--seed", Seed });
+        var seed = JsonNode.Parse(await File.ReadAllTextAsync(Seed))!;
+        seed["clients"]!.AsArray().Add(new JsonObject { ["clientId"] = _clientId, ["clientSecret"] = "geheim-260100023" });
+        var seedFile = Path.Combine(Path.GetTempPath(), _clientId + ".json");
+        await File.WriteAllTextAsync(seedFile, seed.ToJsonString());
+        _portal = PortalServer.Build(new[] { "--urls", "http://127.0.0.1:0", "--seed", seedFile });
         await _portal.StartAsync();
-        _jobs = new JobTenant(_portal.Urls.First());
+        File.Delete(seedFile);
+        _jobs = new JobTenant(_portal.Urls.First(), _clientId);
         _transfer = Path.Combine(_jobs.Tenant.Folder, "transfer");
         using var db = _jobs.Tenant.NewContext();
         db.tEvraraOptionen.Add(new tEvraraOptionen { OptionsKey = Constants.tEvraraOptionenOptionKeys.DocumentSettingsElveriaTransferDirectory, Value = _transfer });
@@ -101,7 +109,7 @@ public sealed class TenantJobsTests : IAsyncLifetime
         var data = await check.tEvraraLEDocumentData.SingleAsync();
         Assert.Equal("UPLOADED", data.LEPortalStatus);
         var url = _portal.Urls.First();
-        var client = ElveriaClientHelper.CreateClient(url + "/api", url + "/auth/token", "kh-260100023", "geheim-260100023", NullLogger.Instance,
+        var client = ElveriaClientHelper.CreateClient(url + "/api", url + "/auth/token", _clientId, "geheim-260100023", NullLogger.Instance,
             new Version(1, 0), useSystemProxy: false, customServiceId: Guid.NewGuid().ToString(), retry: 0);
         using var uploaded = await client.DocumentDownload(data.DocumentId, null, "VG-1003");
         Assert.Equal("%PDF-1.4 Befund", await new StreamReader(uploaded.Stream).ReadToEndAsync());
