@@ -17,12 +17,14 @@ public static class TenantDatabase
     /// of its columns for each view the model maps (the views' SQL is not in the code). The
     /// relationships of the model stay navigations only: no foreign key or alternate-key
     /// constraint is created, since the import tables (Pflegesaetze, TransferHistorie ...) are
-    /// filled before any case refers to their rows. Returns the names of the views created as
-    /// tables.
+    /// filled before any case refers to their rows. The database is put in WAL mode, so that, as on
+    /// SQL Server, one connection can write while another still reads. Returns the names of the
+    /// views created as tables.
     /// </summary>
     public static IReadOnlyList<string> Create(IXROVOAppDbContext dbContext)
     {
         var existing = ExistingTables(dbContext);
+        dbContext.Database.ExecuteSqlRaw("PRAGMA journal_mode=WAL");
         if (existing.Count == 0)
         {
             CreateTables(dbContext);
