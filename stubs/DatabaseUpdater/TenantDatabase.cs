@@ -68,9 +68,6 @@ public static class TenantDatabase
 #pragma warning disable EF1001
     private static void CreateTables(IXROVOAppDbContext dbContext)
     {
-        // Write-ahead log, as EF Core's own database creation sets it: a job that streams rows
-        // while it saves through a second context is not locked out by its own reader.
-        dbContext.Database.ExecuteSqlRaw("PRAGMA journal_mode = 'wal';");
         var model = dbContext.GetService<IDesignTimeModel>().Model;
         var operations = dbContext.GetService<IMigrationsModelDiffer>()
             .GetDifferences(null, model.GetRelationalModel())
