@@ -228,7 +228,8 @@ public class DatabaseCleaner
                 db.CommandTimeout = TimeSpan.FromMinutes(60);
                 db.InstanceConnectionString = DatabaseConnectionHelper.BuildConnectionString(connection);
 
-                if (await db.tEvraraDocumentData.AnyAsync(d => d.Data != null && d.Data.Length > 0)
+                // EF Core 10 turns "Length > 0" into Any(), which no provider translates for a byte[] column.
+                if (await db.tEvraraDocumentData.AnyAsync(d => d.Data != null && d.Data.Length >= 1)
                         .ConfigureAwait(false))
                 {
                     if (!Directory.Exists(tenant.CommonStoragePath))
@@ -255,7 +256,7 @@ public class DatabaseCleaner
                             });
 
                             foreach (var data in db.tEvraraDocumentData
-                                         .Where(d => d.Data != null && d.Data.Length > 0)
+                                         .Where(d => d.Data != null && d.Data.Length >= 1)
                                          .QueryInChunksOf(5))
                             {
                                 csv.WriteRow(new[]
@@ -325,7 +326,7 @@ public class DatabaseCleaner
                     }
 
                     var docs = await db.tEvraraDocumentData
-                        .Where(d => d.Data != null && d.Data.Length > 0)
+                        .Where(d => d.Data != null && d.Data.Length >= 1)
                         .Select(d => d.DocumentID)
                         .Distinct()
                         .ToListAsync().ConfigureAwait(false);

@@ -1,0 +1,58 @@
+using System.Diagnostics;
+using Microsoft.EntityFrameworkCore;
+using Newtonsoft.Json.Linq;
+using Torrador.IXROVO.Database.Tables;
+
+namespace Backend.Tests.Worker;
+
+/// <summary>
+/// W9: at its start the Worker fixes the tenant's LINK documents, backs up the document blobs and
+/// moves them compressed to the tenant storage, and takes the SAP settings from the tenant's options.
+/// </summary>
+public class MaintenanceTests(MaintenanceTests.Host worker) : IClassFixture<MaintenanceTests.Host>
+{
+    [Fact]
+    public async Task Start_up_maintenance_fixes_links_moves_blobs_and_creates_the_sap_config()
+    {
+        var settings = Path.Combine(worker.App, "appsettings.Production.json");
+        for (var wait = Stopwatch.StartNew(); !File.ReadAllText(settings).Contains("InkaEndpointUrl"); await Task.Delay(500))
+        {
+            Assert.True(wait.Elapsed < TimeSpan.FromSeconds(60), "No SapConfig written:\n" + worker.Output);
+        }
+
+        Assert.Equal(3, (int)JObject.Parse(File.ReadAllText(settings))["Tenants"]![0]!["SapConfig"]!["Mode"]!);
+        using var db = worker.NewContext();
+        var link = await db.tEvraraDocument.SingleAsync(d => d.DocumentPath == "/scans/Scan.pdf");
+        Assert.Equal("Scan.pdf", link.Name);
+        var moved = await db.tEvraraDocument.SingleAsync(d => d.Name == "Alt.txt");
+        Assert.True(moved.IsCompressed && moved.DocumentPath.StartsWith(worker.Storage));
+        Assert.False(await db.tEvraraDocumentData.AnyAsync());
+        Assert.Single(Directory.GetFiles(worker.Storage, "tEvraraDocumentData_bak_*.dat"));
+        using var client = await worker.NewTenantClient();
+        Assert.Equal("Hallo", await (await client.PostAsync("api/File/Content?documentId=" + moved.DocumentID, null)).Content.ReadAsStringAsync());
+    }
+
+    /// <summary>
+    /// A Worker without SAP settings whose tenant holds a LINK document, a document stored in the
+    /// database and the RZV options.
+    /// </summary>
+    public sealed class Host : WorkerHost
+    {
+        protected override bool UseBackendProcessWatchDog => false;
+
+        protected override object? SapConfig => null;
+
+        protected override async Task Seed()
+        {
+            await base.Seed();
+            using var db = NewContext();
+            db.tEvraraDocument.Add(new tEvraraDocument { Name = "LINK", Description = "/scans/Scan.pdf", AttachedBy = 1, ComplaintID = 1 });
+            db.tEvraraDocument.Add(new tEvraraDocument
+            {
+                Name = "Alt.txt", AttachedBy = 1, ComplaintID = 1, tEvraraDocumentData = new tEvraraDocumentData { SeqNum = 1, Data = "Hallo"u8.ToArray() },
+            });
+            db.tEvraraOptionen.AddRange(new tEvraraOptionen { OptionsKey = "INKA_TRANSFER_OPTION", Value = "3" }, new tEvraraOptionen { OptionsKey = "RZV_URL", Value = "rzv-inka" });
+            await db.SaveChangesAsync();
+        }
+    }
+}
