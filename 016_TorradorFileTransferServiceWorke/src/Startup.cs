@@ -98,7 +98,9 @@ namespace Torrador.FileTransfer.Service.Worker
         public void ConfigureServices(IServiceCollection services)
         {
 
-            services.AddMvc(options => { options.EnableEndpointRouting = false; });
+            // The models are written without nullable reference types: a plain string may be null,
+            // as the build's nullable annotations would otherwise make MVC require it.
+            services.AddMvc(options => { options.EnableEndpointRouting = false; options.SuppressImplicitRequiredAttributeForNonNullableReferenceTypes = true; });
 
             services
                 .Configure<WorkerConfiguration>(Configuration);

@@ -3,9 +3,12 @@ using Microsoft.EntityFrameworkCore;
 using Newtonsoft.Json;
 using Serilog.Context;
 using Torrador.CaldaVex.Elveria;
+using Torrador.CaldaVex.Elveria.Lib;
 using Torrador.CaldaVex.Elveria.Models.Enums;
 using Torrador.FileTransfer.Service.Common;
+using Torrador.FileTransfer.Service.Common.Api.Models.Request;
 using Torrador.FileTransfer.Service.Common.Api.Models.Response;
+using Torrador.FileTransfer.Service.Common.Database.Tables.Extensions;
 using Torrador.FileTransfer.Service.Common.Extensions;
 using Torrador.FileTransfer.Service.Common.Utils;
 using Torrador.FileTransfer.Service.Configuration;
@@ -424,10 +427,153 @@ public partial class LePortalController
         };
     }
 
+    /// <summary>
+    /// The LE dates that LePortalHelper.UpdateComplaintValues takes into the complaint, read from the
+    /// case's processes: the receipt of the document request (creation of LEP_ANFORDERUNG), the date
+    /// to send the documents by (its deadline) and the receipt of the MD report (creation of LEP_EMIT).
+    /// </summary>
+    [HttpGet("GetReceiptOfRequestDocumentDate")]
+    public IAsyncEnumerable<(DateTime? Date, string? CaseIdHospital)> GetReceiptOfRequestDocumentDate([FromQuery] string caseIdHospital) =>
+        GetProcessDates(caseIdHospital, VorgangsTyp.LepAnforderung, p => p.Createdate);
+
+    [HttpGet("GetShippingScheduledByDate")]
+    public IAsyncEnumerable<(DateTime? Date, string? CaseIdHospital)> GetShippingScheduledByDate([FromQuery] string caseIdHospital) =>
+        GetProcessDates(caseIdHospital, VorgangsTyp.LepAnforderung, p => p.VorgangsFristEnde);
+
+    [HttpGet("GetMdReportReceivedOnDate")]
+    public IAsyncEnumerable<(DateTime? Date, string? CaseIdHospital)> GetMdReportReceivedOnDate([FromQuery] string caseIdHospital) =>
+        GetProcessDates(caseIdHospital, VorgangsTyp.LepEmit, p => p.Createdate);
+
+    /// <summary>
+    /// The inspection date as UpdateComplaintValues takes it: of LEP_VBT the last appointment
+    /// confirmed in the stored answer, of LEP_UBL the first appointment of the inspection.
+    /// </summary>
+    [HttpGet("GetExaminationDate")]
+    public async IAsyncEnumerable<(DateTime? Date, string? CaseIdHospital)> GetExaminationDate([FromQuery] string caseIdHospital)
+    {
+        if (!InitializeDatabaseConnection())
+        {
+            yield break;
+        }
+
+        var vbt = VorgangsTyp.LepVbt.Value();
+        var ubl = VorgangsTyp.LepUbl.Value();
+        var answered = from p in Database.tEvraraLEProcess.Where(p => p.KhFallNr == caseIdHospital && p.VorgangsTyp == vbt)
+            join u in Database.tEvraraLeQuestionUpdate on p.VorgangsId equals u.VorgangsId
+            select u.ErgebnisTerminDrei == true ? u.TerminDreiDat : u.ErgebnisTerminZwei == true ? u.TerminZweiDat : u.ErgebnisTerminEins == true ? u.TerminEinsDat : null;
+        var inspected = from p in Database.tEvraraLEProcess.Where(p => p.KhFallNr == caseIdHospital && p.VorgangsTyp == ubl)
+            join i in Database.tEvraraLeInspection on p.VorgangsId equals i.VorgangsId
+            select i.TerminEinsDat;
+        foreach (var date in (await answered.ToListAsync().ConfigureAwait(false)).Concat(await inspected.ToListAsync().ConfigureAwait(false)).Where(d => d != null))
+        {
+            yield return (date, caseIdHospital);
+        }
+    }
+
+    /// <summary>
+    /// The receipt of the MD's documents as UpdateComplaintValues takes it: the file receipt
+    /// (Dateiquittung.pdf) stored with the case's LEP_ANFORDERUNG.
+    /// </summary>
+    [HttpGet("GetConfirmationOfMdDocumentsReceivedOnDate")]
+    public async IAsyncEnumerable<(DateTime? Date, string? CaseIdHospital, string? ProcessId)> GetConfirmationOfMdDocumentsReceivedOnDate([FromQuery] string caseIdHospital)
+    {
+        if (!InitializeDatabaseConnection())
+        {
+            yield break;
+        }
+
+        var requirement = VorgangsTyp.LepAnforderung.Value();
+        var receipts = from p in Database.tEvraraLEProcess.Where(p => p.KhFallNr == caseIdHospital && p.VorgangsTyp == requirement)
+            join d in Database.tEvraraLEDocumentDescription on p.VorgangsId equals d.VorgangsId
+            where d.OriginalFileName != null && d.OriginalFileName.EndsWith("Dateiquittung.pdf")
+            select new { d.CreateDate, p.KhFallNr, p.VorgangsId };
+        foreach (var receipt in await receipts.ToListAsync().ConfigureAwait(false))
+        {
+            yield return (receipt.CreateDate, receipt.KhFallNr, receipt.VorgangsId);
+        }
+    }
+
+    /// <summary>
+    /// Stores the hospital's answers to the inspection cases of an LEP_VBT process; the check-in
+    /// sends them to the portal (LePortalHelper.CheckInProcess).
+    /// </summary>
+    [HttpPost("ProcessSaveInspectionCaseData")]
+    public async Task<LeBegehungsfallResponse> ProcessSaveInspectionCaseData([FromBody] IList<LeBegehungsfallDTO> cases, [FromQuery] int updatingUserId)
+    {
+        using var _ = LogContext.PushProperty("Instance", $"{GetType().Name}_{DbTenant}");
+        if (!InitializeDatabaseConnection())
+        {
+            return new LeBegehungsfallResponse { Success = false, ErrorMessage = InvalidTenant };
+        }
+
+        foreach (var inspectionCase in cases)
+        {
+            var stored = await Database.tEvraraLeInspectionCase.FirstOrDefaultAsync(c => c.ExtId == inspectionCase.Id).ConfigureAwait(false)
+                ?? Database.tEvraraLeInspectionCase.Add(new tEvraraLeInspectionCase()).Entity;
+            stored.Map(inspectionCase, true, updatingUserId);
+        }
+
+        await Database.SaveChangesAsync().ConfigureAwait(false);
+        return new LeBegehungsfallResponse { Success = true };
+    }
+
+    /// <summary>
+    /// Stores the hospital's answer to the appointments of an LEP_VBT process; the check-in sends it
+    /// to the portal (LePortalHelper.CheckInProcess).
+    /// </summary>
+    [HttpPost("InspectionProcessQuestionUpdate")]
+    public async Task<LeQuestionUpdateResponse> InspectionProcessQuestionUpdate([FromBody] LeQuestionUpdateRequest request)
+    {
+        using var _ = LogContext.PushProperty("Instance", $"{GetType().Name}_{DbTenant}");
+        if (!InitializeDatabaseConnection())
+        {
+            return new LeQuestionUpdateResponse { Success = false, ErrorMessage = InvalidTenant };
+        }
+
+        var stored = await Database.tEvraraLeQuestionUpdate.FirstOrDefaultAsync(u => u.VorgangsId == request.VorgangsId).ConfigureAwait(false)
+            ?? Database.tEvraraLeQuestionUpdate.Add(new tEvraraLeQuestionUpdate()).Entity;
+        stored.Map(request, true);
+        await Database.SaveChangesAsync().ConfigureAwait(false);
+        return new LeQuestionUpdateResponse { Success = true };
+    }
+
+    /// <summary>
+    /// Whether the portal's sign-in takes the client of each IK of the database tenant (a token is
+    /// issued for it).
+    /// </summary>
+    [HttpGet("CaldaVexAuthorize")]
+    public async Task<CaldaVexAuthorizeResponse> CaldaVexAuthorize([FromQuery] string dbTentant)
+    {
+        var response = new CaldaVexAuthorizeResponse();
+        foreach (var tenant in Configuration.GetTenants(dbTentant, Logger) ?? new List<TenantConfig>())
+        {
+            var token = await ElveriaTokenService.Instance.GetTokenAsync(Configuration.ElveriaAuthUrl, tenant.ElveriaClientId, tenant.ElveriaClientSecret, Logger).ConfigureAwait(false);
+            response.AddTenant(CaldaVexAuthorizeTenant.Create(tenant.Ik, token != null, token == null ? "Das LE-Portal hat die Anmeldung abgelehnt!" : null));
+        }
+
+        response.Success = response.Tenants.Count > 0;
+        response.ErrorMessage = response.Success ? null : "Für den Mandanten ist kein LE-Portal konfiguriert!";
+        return response;
+    }
+
     private void LogError(Exception e) => LogError(e, e.Message);
 
     private ProcessStateResult GetProcessStateResult(CaseProcessState state, int abrechnungsart) =>
         new() { CaseProcessState = state, Abrechnungsart = abrechnungsart };
+
+    private async IAsyncEnumerable<(DateTime? Date, string? CaseIdHospital)> GetProcessDates(string caseIdHospital, VorgangsTyp type, Func<tEvraraLEProcess, DateTime?> date)
+    {
+        if (!InitializeDatabaseConnection())
+        {
+            yield break;
+        }
+
+        var typeValue = type.Value();
+        foreach (var process in await Database.tEvraraLEProcess.Where(p => p.KhFallNr == caseIdHospital && p.VorgangsTyp == typeValue).ToListAsync().ConfigureAwait(false))
+        {
+            yield return (date(process), process.KhFallNr);
+        }
+    }
 
     private TenantConfig? FindTenantConfig(string? ik)
     {

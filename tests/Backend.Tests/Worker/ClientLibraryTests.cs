@@ -6,12 +6,14 @@ using Torrador.FileTransfer.Service.Client.File.DTOs;
 using Torrador.FileTransfer.Service.Client.LE_Portal;
 using Torrador.FileTransfer.Service.Client.LE_Portal.DTOs;
 using Torrador.IXROVO.Common.Config;
+using Torrador.IXROVO.Database.Tables;
 
 namespace Backend.Tests.Worker;
 
 /// <summary>
 /// L1: the hospital UI's client library (014) against the running Worker: the document
-/// repository, and the LE-portal repository, whose portal calls stay behind the licence gate.
+/// repository, and the LE-portal repository, whose portal calls stay behind the licence gate, with
+/// the inspection answer its client stores.
 /// The Worker's certificate is trusted for the test's user while it runs.
 /// </summary>
 [Collection("Worker")]
@@ -63,6 +65,23 @@ public sealed class ClientLibraryTests : IDisposable
         var manager = new LePortalClientManager(new Uri(_worker.Url));
         await manager.Client.InitializeAsync(WorkerHost.Tenant);
         Assert.Equal(10485760, (await manager.GetMaxUploadSize(WorkerHost.CaseIdHospital)).MaxUploadSize);
+    }
+
+    [Fact]
+    public async Task Le_portal_client_stores_an_inspection_answer_that_sets_the_examination_date()
+    {
+        using (var db = _worker.NewContext())
+        {
+            db.tEvraraLEProcess.Add(new tEvraraLEProcess { VorgangsId = "VBT-1", ObjectId = "O-2", KhFallNr = "24000777", VorgangsTyp = "LEP_VBT", VorgangsStatus = "ACTIV" });
+            await db.SaveChangesAsync();
+        }
+
+        var manager = new LePortalClientManager(new Uri(_worker.Url));
+        await manager.Client.InitializeAsync(WorkerHost.Tenant);
+        var answer = new LeQuestionUpdateRequest(1) { VorgangsId = "VBT-1", Ablehnungsgrund = LeInspectionReasonOfRejection.Other, TerminZweiDat = new DateTime(2024, 8, 2), ErgebnisTerminZwei = true };
+
+        Assert.True((await manager.InspectionProcessQuestionUpdate(answer)).Success);
+        Assert.Equal(new DateTime(2024, 8, 2), Assert.Single(await manager.GetExaminationDate("24000777", default).ToListAsync()).DateTime);
     }
 
     public void Dispose()
