@@ -1,8 +1,5 @@
 using System.Diagnostics;
-using System.Net.Sockets;
-using System.Security.Cryptography;
-using System.Security.Cryptography.X509Certificates;
-using System.Text;
+using Backend.Tests.Backend;
 using Hangfire.Storage;
 using Hangfire.Storage.SQLite;
 
@@ -14,57 +11,32 @@ namespace Backend.Tests.BackendJobs;
 /// </summary>
 public sealed class BackendJobRegistrationTests : IDisposable
 {
-    // tests/Backend.Tests/bin/<Configuration>/<TargetFramework>/ → 002's output of the same build.
-    private static readonly DirectoryInfo TestOutput = new(AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
-    private static readonly string BackendDll = Path.Combine(TestOutput.FullName, "..", "..", "..", "..", "..",
-        "002_TorradorFileTransferServiceBacke", "bin", TestOutput.Parent!.Name, TestOutput.Name, "Torrador.FileTransfer.Service.Backend.dll");
-
-    private readonly string _folder = Directory.CreateTempSubdirectory("backend-jobs").FullName;
-    private readonly StringBuilder _output = new();
-    private Process? _backend;
+    private readonly BackendRun _run = new("backend-jobs");
 
     [Fact]
     public async Task Backend_registers_the_jobs_of_its_tenants_on_its_queue()
     {
-        File.WriteAllText(Path.Combine(_folder, "EVRARAMgmt.config"),
-            $"<connections><connection name=\"Tenant1\" server=\"{_folder}\" database=\"Tenant1\" isDefault=\"true\"/><connection name=\"Tenant2\" server=\"{_folder}\" database=\"Tenant2\"/></connections>");
-        var certificate = Path.Combine(_folder, "backend.pfx");
-        using (var rsa = RSA.Create(2048))
-        {
-            var request = new CertificateRequest("CN=localhost", rsa, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
-            using var created = request.CreateSelfSigned(DateTimeOffset.Now.AddDays(-1), DateTimeOffset.Now.AddDays(1));
-            File.WriteAllBytes(certificate, created.Export(X509ContentType.Pfx));
-        }
-        var workerSettings = Path.Combine(_folder, "worker.json");
+        File.WriteAllText(Path.Combine(_run.Folder, "EVRARAMgmt.config"),
+            $"<connections><connection name=\"Tenant1\" server=\"{_run.Folder}\" database=\"Tenant1\" isDefault=\"true\"/><connection name=\"Tenant2\" server=\"{_run.Folder}\" database=\"Tenant2\"/></connections>");
+        var workerSettings = Path.Combine(_run.Folder, "worker.json");
         File.WriteAllText(workerSettings, """
             {"IXROVOAppPath": "FOLDER", "SslCertificate": "CERTIFICATE", "PollingInterval": "00:05:00", "Tenants": [
               {"Name": "Tenant1", "Tenants": [{"Ik": "260100023", "ElveriaClientId": "kh-260100023"}], "ImportService301": {"Activated": true, "PollingInterval": "02:00:00"}},
               {"Name": "Tenant2", "ImportService301": {"Activated": false}},
               {"Name": "NoDatabase", "ImportService301": {"Activated": true}}]}
-            """.Replace("FOLDER", _folder).Replace("CERTIFICATE", certificate));
-        var backendSettings = Path.Combine(_folder, "backend.json");
-        File.WriteAllText(backendSettings, "{\"urls\": \"https://127.0.0.1:6001\"}");
+            """.Replace("FOLDER", _run.Folder).Replace("CERTIFICATE", _run.Certificate));
 
-        var start = new ProcessStartInfo("dotnet") { WorkingDirectory = _folder, RedirectStandardOutput = true, RedirectStandardError = true };
-        foreach (var argument in new[] { Path.GetFullPath(BackendDll), "-w", workerSettings, "-a", backendSettings, "-p", FreePort().ToString(), "-q", "jobs" })
-        {
-            start.ArgumentList.Add(argument);
-        }
-        _backend = Process.Start(start)!;
-        _backend.OutputDataReceived += (_, e) => { lock (_output) _output.AppendLine(e.Data); };
-        _backend.ErrorDataReceived += (_, e) => { lock (_output) _output.AppendLine(e.Data); };
-        _backend.BeginOutputReadLine();
-        _backend.BeginErrorReadLine();
+        var backend = _run.Start("-w", workerSettings, "-a", _run.BackendSettings, "-p", BackendRun.FreePort().ToString(), "-q", "jobs");
 
-        using var storage = new SQLiteStorage(Path.Combine(_folder, "Tenant1.Hangfire.db"));
+        using var storage = new SQLiteStorage(Path.Combine(_run.Folder, "Tenant1.Hangfire.db"));
         List<RecurringJobDto> jobs = new();
-        for (var wait = Stopwatch.StartNew(); jobs.Count < 5 && !_backend.HasExited && wait.Elapsed < TimeSpan.FromSeconds(90); await Task.Delay(250))
+        for (var wait = Stopwatch.StartNew(); jobs.Count < 5 && !backend.HasExited && wait.Elapsed < TimeSpan.FromSeconds(90); await Task.Delay(250))
         {
             using var connection = storage.GetConnection();
             jobs = connection.GetRecurringJobs();
         }
 
-        Assert.True(jobs.Count == 5, string.Join(", ", jobs.Select(j => j.Id)) + "\n" + _output);
+        Assert.True(jobs.Count == 5, string.Join(", ", jobs.Select(j => j.Id)) + "\n" + _run.Output);
         Assert.Equal(
             new[]
             {
@@ -75,23 +47,5 @@ public sealed class BackendJobRegistrationTests : IDisposable
         Assert.All(jobs, j => Assert.Equal("jobs", j.Job.Queue));
     }
 
-    private static int FreePort()
-    {
-        var listener = new TcpListener(System.Net.IPAddress.Loopback, 0);
-        listener.Start();
-        var port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
-        listener.Stop();
-        return port;
-    }
-
-    public void Dispose()
-    {
-        if (_backend is { HasExited: false })
-        {
-            _backend.Kill(true);
-            _backend.WaitForExit();
-        }
-        _backend?.Dispose();
-        Directory.Delete(_folder, true);
-    }
+    public void Dispose() => _run.Dispose();
 }

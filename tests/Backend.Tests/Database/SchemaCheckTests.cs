@@ -22,25 +22,18 @@ public class SchemaCheckTests
     }
 
     [Fact]
-    public void A_tenant_database_made_by_the_updater_is_valid()
+    public void The_schema_check_passes_the_tenant_database_and_finds_a_missing_column()
     {
         using var tenant = new TestTenant();
         using var db = tenant.NewContext();
         var log = new Collect();
-
-        Assert.True(db.EnsureDatabaseIsValid(new LoggerConfiguration().WriteTo.Sink(log).CreateLogger()));
+        var logger = new LoggerConfiguration().WriteTo.Sink(log).CreateLogger();
+        Assert.True(db.EnsureDatabaseIsValid(logger));
         Assert.Empty(log.Errors);
-    }
 
-    [Fact]
-    public void The_schema_check_finds_a_missing_column()
-    {
-        using var tenant = new TestTenant();
-        using var db = tenant.NewContext();
         db.Database.ExecuteSqlRaw("ALTER TABLE tEvraraUserSettings DROP COLUMN SettingsValue");
-        var log = new Collect();
 
-        Assert.False(db.EnsureDatabaseIsValid(new LoggerConfiguration().WriteTo.Sink(log).CreateLogger()));
+        Assert.False(db.EnsureDatabaseIsValid(logger));
         Assert.Contains(log.Errors, e => e.Contains("tEvraraUserSettings") && e.Contains("SettingsValue"));
     }
 }

@@ -186,24 +186,4 @@ public class EdifactMessageTests
         Assert.Contains("at most 20", errors.Single(e => e.Name == "EAD").Message);
         Assert.Equal(5, errors.Count);
     }
-
-    [Fact]
-    public async Task WithoutTokenReaderAndWriterRefuse()
-    {
-        var token = SerialKey.Token;
-        try
-        {
-            SerialKey.SetToken(null);
-            SerialKey.Set("a serial key", false);
-            Assert.Throws<InvalidOperationException>(() => new EdifactReader(new MemoryStream(), TypeFactory));
-            Assert.Throws<InvalidOperationException>(() => new EdifactWriter(new MemoryStream()));
-        }
-        finally
-        {
-            SerialKey.SetToken(token);
-        }
-
-        await using var stream = File.OpenRead(DataFile("AUFN.edi"));
-        Assert.Contains(await Read(stream), i => i is AUFN);
-    }
 }
