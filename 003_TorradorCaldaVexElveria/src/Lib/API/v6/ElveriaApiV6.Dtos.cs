@@ -1,6 +1,7 @@
 // Wire types of the version 6 portal API that the v6 client and its mapper use but that were
-// not part of the generated files: copies of their v7 twins where one exists, otherwise written
-// from the mapper's use of them.
+// not part of the generated files: a type whose twin elsewhere has the same members (only plain
+// values) derives from it; the others are copies of their v7 twins, otherwise written from the
+// mapper's use of them.
 namespace Torrador.CaldaVex.Elveria.Lib.API.v6
 {
     using Newtonsoft.Json;
@@ -125,90 +126,16 @@ namespace Torrador.CaldaVex.Elveria.Lib.API.v6
 
     }
 
-    public class AnsprechpartnerResponse
+    public class AnsprechpartnerResponse : Torrador.CaldaVex.Elveria.Lib.API.v7.AnsprechpartnerResponseV6
     {
-        [JsonProperty("email", Required = Required.Always)]
-        [System.ComponentModel.DataAnnotations.Required(AllowEmptyStrings = true)]
-        public string? Email { get; set; }
-
-        [JsonProperty("fax", Required = Required.Always)]
-        [System.ComponentModel.DataAnnotations.Required(AllowEmptyStrings = true)]
-        public string? Fax { get; set; }
-
-        [JsonProperty("id", Required = Required.Default, NullValueHandling = NullValueHandling.Ignore)]
-        public string? Id { get; set; }
-
-        [JsonProperty("mandantOrganisationId", Required = Required.Default, NullValueHandling = NullValueHandling.Ignore)]
-        public string? MandantOrganisationId { get; set; }
-
-        [JsonProperty("name", Required = Required.Always)]
-        [System.ComponentModel.DataAnnotations.Required(AllowEmptyStrings = true)]
-        public string? Name { get; set; }
-
-        [JsonProperty("teilnehmerOrganisationId", Required = Required.Default, NullValueHandling = NullValueHandling.Ignore)]
-        public string? TeilnehmerOrganisationId { get; set; }
-
-        [JsonProperty("telefon", Required = Required.Always)]
-        [System.ComponentModel.DataAnnotations.Required(AllowEmptyStrings = true)]
-        public string? Telefon { get; set; }
-
-        [JsonProperty("vorgangsId", Required = Required.Always)]
-        [System.ComponentModel.DataAnnotations.Required(AllowEmptyStrings = true)]
-        public string? VorgangsId { get; set; }
     }
 
-    public class UserMetaDataDTO
+    public class UserMetaDataDTO : Torrador.CaldaVex.Elveria.Lib.API.v7.UserMetaDataDTOV5
     {
-        [Newtonsoft.Json.JsonProperty("alias", Required = Newtonsoft.Json.Required.AllowNull, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public string? Alias { get; set; }
-
-        [Newtonsoft.Json.JsonProperty("fullName", Required = Newtonsoft.Json.Required.AllowNull, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public string? FullName { get; set; }
-
-        [Newtonsoft.Json.JsonProperty("id", Required = Newtonsoft.Json.Required.AllowNull, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public string? Id { get; set; }
-
-        [Newtonsoft.Json.JsonProperty("loginname", Required = Newtonsoft.Json.Required.AllowNull, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public string? Loginname { get; set; }
-
-        [Newtonsoft.Json.JsonProperty("name", Required = Newtonsoft.Json.Required.AllowNull, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public string? Name { get; set; }
-
-        [Newtonsoft.Json.JsonProperty("vorname", Required = Newtonsoft.Json.Required.AllowNull, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public string? Vorname { get; set; }
     }
 
-    public class EmitResponse {
-        [Newtonsoft.Json.JsonPropertyAttribute("beurteilung", Required = Newtonsoft.Json.Required.DisallowNull)]
-        [System.ComponentModel.DataAnnotations.Required(AllowEmptyStrings = true)]
-        public string Beurteilung { get; set; }
-
-        [Newtonsoft.Json.JsonPropertyAttribute("datumEmit", Required = Newtonsoft.Json.Required.DisallowNull)]
-        [System.ComponentModel.DataAnnotations.Required(AllowEmptyStrings = true)]
-        public System.DateTimeOffset DatumEmit { get; set; }
-
-        [Newtonsoft.Json.JsonPropertyAttribute("datumPruefung", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public System.DateTimeOffset? DatumPruefung { get; set; }
-
-        [Newtonsoft.Json.JsonPropertyAttribute("id", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public string Id { get; set; }
-
-        [Newtonsoft.Json.JsonPropertyAttribute("mandantOrganisationId", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public string MandantOrganisationId { get; set; }
-
-        [Newtonsoft.Json.JsonPropertyAttribute("pruefungOrt", Required = Newtonsoft.Json.Required.DisallowNull)]
-        [System.ComponentModel.DataAnnotations.Required(AllowEmptyStrings = true)]
-        public string PruefungOrt { get; set; }
-
-        [Newtonsoft.Json.JsonPropertyAttribute("sachverhalt", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public string Sachverhalt { get; set; }
-
-        [Newtonsoft.Json.JsonPropertyAttribute("teilnehmerOrganisationId", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public string TeilnehmerOrganisationId { get; set; }
-
-        [Newtonsoft.Json.JsonPropertyAttribute("vorgangsId", Required = Newtonsoft.Json.Required.DisallowNull)]
-        [System.ComponentModel.DataAnnotations.Required(AllowEmptyStrings = true)]
-        public string VorgangsId { get; set; }
+    public class EmitResponse : Torrador.CaldaVex.Elveria.Lib.API.v9.EmitResponseV7
+    {
     }
 
     public partial class URI

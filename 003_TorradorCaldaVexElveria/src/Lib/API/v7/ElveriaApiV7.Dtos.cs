@@ -1,8 +1,8 @@
 // Wire types of the version 7 portal API that the v7 client and its mapper use but that were
 // not part of the generated files: the V7 schemas that the v9 files hold (copied into this
-// namespace), copies of their twins where one exists, otherwise written from the mapper's use of
-// them. The V5/V6 schema names that the older classes of this namespace refer to take the shape of
-// their V7 successor.
+// namespace; one with only plain values derives from its twin there), copies of their twins
+// where one exists, otherwise written from the mapper's use of them. The V5/V6 schema names that
+// the older classes of this namespace refer to take the shape of their V7 successor.
 namespace Torrador.CaldaVex.Elveria.Lib.API.v7
 {
     using Newtonsoft.Json;
@@ -46,37 +46,8 @@ namespace Torrador.CaldaVex.Elveria.Lib.API.v7
 
     }
 
-    public class EmitResponseV7 {
-        [Newtonsoft.Json.JsonPropertyAttribute("beurteilung", Required = Newtonsoft.Json.Required.DisallowNull)]
-        [System.ComponentModel.DataAnnotations.Required(AllowEmptyStrings = true)]
-        public string Beurteilung { get; set; }
-
-        [Newtonsoft.Json.JsonPropertyAttribute("datumEmit", Required = Newtonsoft.Json.Required.DisallowNull)]
-        [System.ComponentModel.DataAnnotations.Required(AllowEmptyStrings = true)]
-        public System.DateTimeOffset DatumEmit { get; set; }
-
-        [Newtonsoft.Json.JsonPropertyAttribute("datumPruefung", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public System.DateTimeOffset? DatumPruefung { get; set; }
-
-        [Newtonsoft.Json.JsonPropertyAttribute("id", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public string Id { get; set; }
-
-        [Newtonsoft.Json.JsonPropertyAttribute("mandantOrganisationId", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public string MandantOrganisationId { get; set; }
-
-        [Newtonsoft.Json.JsonPropertyAttribute("pruefungOrt", Required = Newtonsoft.Json.Required.DisallowNull)]
-        [System.ComponentModel.DataAnnotations.Required(AllowEmptyStrings = true)]
-        public string PruefungOrt { get; set; }
-
-        [Newtonsoft.Json.JsonPropertyAttribute("sachverhalt", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public string Sachverhalt { get; set; }
-
-        [Newtonsoft.Json.JsonPropertyAttribute("teilnehmerOrganisationId", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public string TeilnehmerOrganisationId { get; set; }
-
-        [Newtonsoft.Json.JsonPropertyAttribute("vorgangsId", Required = Newtonsoft.Json.Required.DisallowNull)]
-        [System.ComponentModel.DataAnnotations.Required(AllowEmptyStrings = true)]
-        public string VorgangsId { get; set; }
+    public class EmitResponseV7 : Torrador.CaldaVex.Elveria.Lib.API.v9.EmitResponseV7
+    {
     }
 
     public class EpgProcessGetResponseV7 {
@@ -139,15 +110,8 @@ namespace Torrador.CaldaVex.Elveria.Lib.API.v7
         public PagingDTO PageInformation { get; set; }
     }
 
-    public class EventInfoDataV7 {
-        [Newtonsoft.Json.JsonPropertyAttribute("eventInfoKey", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public string EventInfoKey { get; set; }
-
-        [Newtonsoft.Json.JsonPropertyAttribute("eventInfoValue", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public string EventInfoValue { get; set; }
-
-        [Newtonsoft.Json.JsonPropertyAttribute("id", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public string Id { get; set; }
+    public class EventInfoDataV7 : Torrador.CaldaVex.Elveria.Lib.API.v9.EventInfoDataV7
+    {
     }
 
     public partial class HealthDTO
@@ -160,54 +124,8 @@ namespace Torrador.CaldaVex.Elveria.Lib.API.v7
         public HealthDTOResponseStatus? ResponseStatus { get; set; }
     }
 
-    public class LicenseUploadResponseDTOV7 
+    public class LicenseUploadResponseDTOV7 : Torrador.CaldaVex.Elveria.Lib.API.v7.LicenseUploadResponseDTOV5
     {
-        [Newtonsoft.Json.JsonProperty("ablaufdatum", Required=Newtonsoft.Json.Required.Always)]
-        [System.ComponentModel.DataAnnotations.Required(AllowEmptyStrings=true)]
-        public System.DateTimeOffset Ablaufdatum { get; set; }
-
-        [Newtonsoft.Json.JsonProperty("adminEMailAdresse", Required=Newtonsoft.Json.Required.Always)]
-        [System.ComponentModel.DataAnnotations.Required]
-        [System.ComponentModel.DataAnnotations.StringLength(2147483647, MinimumLength=1)]
-        public string AdminEMailAdresse { get; set; }
-
-        [Newtonsoft.Json.JsonProperty("apiClientId", Required=Newtonsoft.Json.Required.Always)]
-        [System.ComponentModel.DataAnnotations.Required(AllowEmptyStrings=true)]
-        public string ApiClientId { get; set; }
-
-        [Newtonsoft.Json.JsonProperty("apiClientSecret", Required=Newtonsoft.Json.Required.Always)]
-        [System.ComponentModel.DataAnnotations.Required(AllowEmptyStrings=true)]
-        public string ApiClientSecret { get; set; }
-
-        [Newtonsoft.Json.JsonProperty("erneuerungsFrist", Required=Newtonsoft.Json.Required.Always)]
-        [System.ComponentModel.DataAnnotations.Required(AllowEmptyStrings=true)]
-        public System.DateTimeOffset ErneuerungsFrist { get; set; }
-
-        [Newtonsoft.Json.JsonProperty("erstelltAm", Required=Newtonsoft.Json.Required.Always)]
-        [System.ComponentModel.DataAnnotations.Required(AllowEmptyStrings=true)]
-        public System.DateTimeOffset ErstelltAm { get; set; }
-
-        [Newtonsoft.Json.JsonProperty("hauptAttributWert", Required=Newtonsoft.Json.Required.Always)]
-        [System.ComponentModel.DataAnnotations.Required(AllowEmptyStrings=true)]
-        public string HauptAttributWert { get; set; }
-
-        [Newtonsoft.Json.JsonProperty("id", Required=Newtonsoft.Json.Required.Default, NullValueHandling=Newtonsoft.Json.NullValueHandling.Ignore)]
-        public string Id { get; set; }
-
-        [Newtonsoft.Json.JsonProperty("licenseData", Required=Newtonsoft.Json.Required.Always)]
-        [System.ComponentModel.DataAnnotations.Required(AllowEmptyStrings=true)]
-        public string LicenseData { get; set; }
-
-        [Newtonsoft.Json.JsonProperty("lizenzGegenstand", Required=Newtonsoft.Json.Required.Always)]
-        [System.ComponentModel.DataAnnotations.Required(AllowEmptyStrings=true)]
-        public string LizenzGegenstand { get; set; }
-
-        [Newtonsoft.Json.JsonProperty("lizenzNehmer", Required=Newtonsoft.Json.Required.Default, NullValueHandling=Newtonsoft.Json.NullValueHandling.Ignore)]
-        public string LizenzNehmer { get; set; }
-
-        [Newtonsoft.Json.JsonProperty("md5Checksumme", Required=Newtonsoft.Json.Required.Always)]
-        [System.ComponentModel.DataAnnotations.Required(AllowEmptyStrings=true)]
-        public string Md5Checksumme { get; set; }
     }
 
     public class VdpProcessGetResponseV7

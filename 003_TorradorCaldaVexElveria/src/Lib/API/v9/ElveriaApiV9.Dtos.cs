@@ -1,5 +1,6 @@
 // Wire types of the version 9 portal API that the v9 client and its mapper use but that were
-// not part of the generated files: copied from their v7 twins where one exists (renamed to V9),
+// not part of the generated files: copied from their v7 twins where one exists (renamed to V9; one with only plain values derives
+// from its twin instead),
 // otherwise written from the mapper's use of them. The V7/V8 schema names that the V7/V8 classes
 // of this namespace refer to take the shape of their V9 successor.
 namespace Torrador.CaldaVex.Elveria.Lib.API.v9
@@ -28,35 +29,8 @@ namespace Torrador.CaldaVex.Elveria.Lib.API.v9
         public LeistungserbringerProcessResponseV9 LeistungserbringerProcessData { get; set; }
     }
 
-    public class AnsprechpartnerResponseV9
+    public class AnsprechpartnerResponseV9 : Torrador.CaldaVex.Elveria.Lib.API.v7.AnsprechpartnerResponseV7
     {
-        [JsonProperty("email", Required = Required.Default)]
-        [System.ComponentModel.DataAnnotations.Required(AllowEmptyStrings = true)]
-        public string? Email { get; set; }
-
-        [JsonProperty("fax", Required = Required.Default, NullValueHandling = NullValueHandling.Ignore)]
-        public string? Fax { get; set; }
-
-        [JsonProperty("id", Required = Required.Default, NullValueHandling = NullValueHandling.Ignore)]
-        public string? Id { get; set; }
-
-        [JsonProperty("mandantOrganisationId", Required = Required.Default, NullValueHandling = NullValueHandling.Ignore)]
-        public string? MandantOrganisationId { get; set; }
-
-        [JsonProperty("name", Required = Required.Default)]
-        [System.ComponentModel.DataAnnotations.Required(AllowEmptyStrings = true)]
-        public string? Name { get; set; }
-
-        [JsonProperty("teilnehmerOrganisationId", Required = Required.Default, NullValueHandling = NullValueHandling.Ignore)]
-        public string? TeilnehmerOrganisationId { get; set; }
-
-        [JsonProperty("telefon", Required = Required.Default)]
-        [System.ComponentModel.DataAnnotations.Required(AllowEmptyStrings = true)]
-        public string? Telefon { get; set; }
-
-        [JsonProperty("vorgangsId", Required = Required.Always)]
-        [System.ComponentModel.DataAnnotations.Required(AllowEmptyStrings = true)]
-        public string? VorgangsId { get; set; }
     }
 
     public partial class BegehungsfallResponseV9
@@ -90,85 +64,8 @@ namespace Torrador.CaldaVex.Elveria.Lib.API.v9
 
     }
 
-    public partial class BegehungsfallUpdateRequestV9
+    public partial class BegehungsfallUpdateRequestV9 : Torrador.CaldaVex.Elveria.Lib.API.v7.BegehungsfallUpdateRequestV6
     {
-        [Newtonsoft.Json.JsonProperty("ablehnungsgrund", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public string Ablehnungsgrund { get; set; }
-
-        /// <summary>
-        /// Dokumente dürfen angefordert werden.
-        /// </summary>
-        [Newtonsoft.Json.JsonProperty("antwort", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public bool? Antwort { get; set; }
-
-        /// <summary>
-        /// Eindeutiger Schlüssel der entlassenden Fachabteilung.
-        /// </summary>
-        [Newtonsoft.Json.JsonProperty("entlassendeFachabteilungKey", Required = Newtonsoft.Json.Required.Always)]
-        [System.ComponentModel.DataAnnotations.Required(AllowEmptyStrings = true)]
-        public string EntlassendeFachabteilungKey { get; set; }
-
-        /// <summary>
-        /// Name der entlassenden Fachabteilung.
-        /// </summary>
-        [Newtonsoft.Json.JsonProperty("entlassendeFachabteilungName", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public string EntlassendeFachabteilungName { get; set; }
-
-        /// <summary>
-        /// Eindeutiger Identifizer für die Begutachtungsdaten.
-        /// </summary>
-        [Newtonsoft.Json.JsonProperty("id", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public string Id { get; set; }
-
-        /// <summary>
-        /// IK-Nummer der Kasse.
-        /// </summary>
-        [Newtonsoft.Json.JsonProperty("kasseIkNummer", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public string KasseIkNummer { get; set; }
-
-        /// <summary>
-        /// IKZ des Abrechnungsfalll im Krankenhaus.
-        /// </summary>
-        [Newtonsoft.Json.JsonProperty("khIkzAbrechnungsfall", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public string KhIkzAbrechnungsfall { get; set; }
-
-        /// <summary>
-        /// Standortnummer des Krankenhauses.
-        /// </summary>
-        [Newtonsoft.Json.JsonProperty("khStandortnummer", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public string KhStandortnummer { get; set; }
-
-        /// <summary>
-        /// Krankenversichertennummer des Patienten
-        /// </summary>
-        [Newtonsoft.Json.JsonProperty("kvnr", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public string Kvnr { get; set; }
-
-        /// <summary>
-        /// OrganisationsId des im Mandant angemeldeten Mitarbeiters.
-        /// </summary>
-        [Newtonsoft.Json.JsonProperty("mandantOrganisationId", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public string MandantOrganisationId { get; set; }
-
-        /// <summary>
-        /// OrganisationsId einer Organisation auf die zugegriffen wird.
-        /// </summary>
-        [Newtonsoft.Json.JsonProperty("teilnehmerOrganisationId", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public string TeilnehmerOrganisationId { get; set; }
-
-        /// <summary>
-        /// Eindeutige Id des Vorgangs im EVRARA.
-        /// </summary>
-        [Newtonsoft.Json.JsonProperty("vorgangsId", Required = Newtonsoft.Json.Required.Always)]
-        [System.ComponentModel.DataAnnotations.Required(AllowEmptyStrings = true)]
-        public string VorgangsId { get; set; }
-
-        /// <summary>
-        /// Vorgansnummer.
-        /// </summary>
-        [Newtonsoft.Json.JsonProperty("vorgangsnummer", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public string Vorgangsnummer { get; set; }
-
     }
 
     public partial class HealthDTO
@@ -181,67 +78,12 @@ namespace Torrador.CaldaVex.Elveria.Lib.API.v9
         public HealthDTOResponseStatus? ResponseStatus { get; set; }
     }
 
-       public class KeyValueDTO 
+       public class KeyValueDTO : Torrador.CaldaVex.Elveria.Lib.API.v6.KeyValueDTO
        {
-           [Newtonsoft.Json.JsonProperty("id", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-           public string Id { get; set; }
-
-           [Newtonsoft.Json.JsonProperty("key", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-           public string Key { get; set; }
-
-           [Newtonsoft.Json.JsonProperty("value", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-           public string Value { get; set; }
-
        }
 
-    public class LicenseUploadResponseDTOV9 
+    public class LicenseUploadResponseDTOV9 : Torrador.CaldaVex.Elveria.Lib.API.v7.LicenseUploadResponseDTOV5
     {
-        [Newtonsoft.Json.JsonProperty("ablaufdatum", Required=Newtonsoft.Json.Required.Always)]
-        [System.ComponentModel.DataAnnotations.Required(AllowEmptyStrings=true)]
-        public System.DateTimeOffset Ablaufdatum { get; set; }
-
-        [Newtonsoft.Json.JsonProperty("adminEMailAdresse", Required=Newtonsoft.Json.Required.Always)]
-        [System.ComponentModel.DataAnnotations.Required]
-        [System.ComponentModel.DataAnnotations.StringLength(2147483647, MinimumLength=1)]
-        public string AdminEMailAdresse { get; set; }
-
-        [Newtonsoft.Json.JsonProperty("apiClientId", Required=Newtonsoft.Json.Required.Always)]
-        [System.ComponentModel.DataAnnotations.Required(AllowEmptyStrings=true)]
-        public string ApiClientId { get; set; }
-
-        [Newtonsoft.Json.JsonProperty("apiClientSecret", Required=Newtonsoft.Json.Required.Always)]
-        [System.ComponentModel.DataAnnotations.Required(AllowEmptyStrings=true)]
-        public string ApiClientSecret { get; set; }
-
-        [Newtonsoft.Json.JsonProperty("erneuerungsFrist", Required=Newtonsoft.Json.Required.Always)]
-        [System.ComponentModel.DataAnnotations.Required(AllowEmptyStrings=true)]
-        public System.DateTimeOffset ErneuerungsFrist { get; set; }
-
-        [Newtonsoft.Json.JsonProperty("erstelltAm", Required=Newtonsoft.Json.Required.Always)]
-        [System.ComponentModel.DataAnnotations.Required(AllowEmptyStrings=true)]
-        public System.DateTimeOffset ErstelltAm { get; set; }
-
-        [Newtonsoft.Json.JsonProperty("hauptAttributWert", Required=Newtonsoft.Json.Required.Always)]
-        [System.ComponentModel.DataAnnotations.Required(AllowEmptyStrings=true)]
-        public string HauptAttributWert { get; set; }
-
-        [Newtonsoft.Json.JsonProperty("id", Required=Newtonsoft.Json.Required.Default, NullValueHandling=Newtonsoft.Json.NullValueHandling.Ignore)]
-        public string Id { get; set; }
-
-        [Newtonsoft.Json.JsonProperty("licenseData", Required=Newtonsoft.Json.Required.Always)]
-        [System.ComponentModel.DataAnnotations.Required(AllowEmptyStrings=true)]
-        public string LicenseData { get; set; }
-
-        [Newtonsoft.Json.JsonProperty("lizenzGegenstand", Required=Newtonsoft.Json.Required.Always)]
-        [System.ComponentModel.DataAnnotations.Required(AllowEmptyStrings=true)]
-        public string LizenzGegenstand { get; set; }
-
-        [Newtonsoft.Json.JsonProperty("lizenzNehmer", Required=Newtonsoft.Json.Required.Default, NullValueHandling=Newtonsoft.Json.NullValueHandling.Ignore)]
-        public string LizenzNehmer { get; set; }
-
-        [Newtonsoft.Json.JsonProperty("md5Checksumme", Required=Newtonsoft.Json.Required.Always)]
-        [System.ComponentModel.DataAnnotations.Required(AllowEmptyStrings=true)]
-        public string Md5Checksumme { get; set; }
     }
 
     public class OrganisationSearchResponseV9
@@ -256,69 +98,12 @@ namespace Torrador.CaldaVex.Elveria.Lib.API.v9
         public PagingDTO PageInformation { get; set; }
     }
 
-    public class PagingDTO
+    public class PagingDTO : Torrador.CaldaVex.Elveria.Lib.API.v7.PagingDTO
     {
-        /// <summary>
-        /// Offset im gesamten Datensatz
-        /// </summary>
-        [JsonProperty("currentOffset", Required = Required.Default, NullValueHandling = NullValueHandling.Ignore)]
-        public int? CurrentOffset { get; set; }
-
-        /// <summary>
-        /// Vollständige Anzahl des Datensatzes
-        /// </summary>
-        [JsonProperty("dataMaxCount", Required = Required.Default, NullValueHandling = NullValueHandling.Ignore)]
-        public long? DataMaxCount { get; set; }
-
-        /// <summary>
-        /// Gefilterter Datensatz
-        /// </summary>
-        [JsonProperty("filteredDataMaxCount", Required = Required.Default, NullValueHandling = NullValueHandling.Ignore)]
-        public long? FilteredDataMaxCount { get; set; }
-
-        /// <summary>
-        /// Id des EVRARA-Aufrufs
-        /// </summary>
-        [JsonProperty("id", Required = Required.Default, NullValueHandling = NullValueHandling.Ignore)]
-        public string Id { get; set; }
-
     }
 
-    public class StandortContextDataDTOV9
+    public class StandortContextDataDTOV9 : Torrador.CaldaVex.Elveria.Lib.API.v9.StandortContextDataDTOV7
     {
-        [Newtonsoft.Json.JsonProperty("attributeValue", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public string AttributeValue { get; set; }
-
-        [System.ComponentModel.DataAnnotations.Required(AllowEmptyStrings = true)]
-        [Newtonsoft.Json.JsonProperty("context", Required = Newtonsoft.Json.Required.Always)]
-        public string Context { get; set; }
-
-        [System.ComponentModel.DataAnnotations.Required(AllowEmptyStrings = true)]
-        [Newtonsoft.Json.JsonProperty("group", Required = Newtonsoft.Json.Required.Always)]
-        public string Group { get; set; }
-
-        [Newtonsoft.Json.JsonProperty("hausnummer", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public string Hausnummer { get; set; }
-
-        [Newtonsoft.Json.JsonProperty("id", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public string Id { get; set; }
-
-        [Newtonsoft.Json.JsonProperty("land", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public string Land { get; set; }
-
-        [System.ComponentModel.DataAnnotations.Required(AllowEmptyStrings = true)]
-        [Newtonsoft.Json.JsonProperty("name", Required = Newtonsoft.Json.Required.Always)]
-        public string Name { get; set; }
-
-        [Newtonsoft.Json.JsonProperty("ort", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public string Ort { get; set; }
-
-        [Newtonsoft.Json.JsonProperty("plz", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public string Plz { get; set; }
-
-        [Newtonsoft.Json.JsonProperty("strasse", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public string Strasse { get; set; }
-
     }
 
     public class StrpruefungProcessCreateRequestV9
@@ -386,25 +171,8 @@ namespace Torrador.CaldaVex.Elveria.Lib.API.v9
         public BegehungsfallResponseV9 BegehungsfaelleData { get; set; } = new BegehungsfallResponseV9();
     }
 
-    public class UserMetaDataDTOV9
+    public class UserMetaDataDTOV9 : Torrador.CaldaVex.Elveria.Lib.API.v7.UserMetaDataDTOV5
     {
-        [Newtonsoft.Json.JsonProperty("alias", Required = Newtonsoft.Json.Required.AllowNull, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public string? Alias { get; set; }
-
-        [Newtonsoft.Json.JsonProperty("fullName", Required = Newtonsoft.Json.Required.AllowNull, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public string? FullName { get; set; }
-
-        [Newtonsoft.Json.JsonProperty("id", Required = Newtonsoft.Json.Required.AllowNull, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public string? Id { get; set; }
-
-        [Newtonsoft.Json.JsonProperty("loginname", Required = Newtonsoft.Json.Required.AllowNull, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public string? Loginname { get; set; }
-
-        [Newtonsoft.Json.JsonProperty("name", Required = Newtonsoft.Json.Required.AllowNull, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public string? Name { get; set; }
-
-        [Newtonsoft.Json.JsonProperty("vorname", Required = Newtonsoft.Json.Required.AllowNull, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public string? Vorname { get; set; }
     }
 
     public class VbtProcessGetResponseV9
@@ -431,29 +199,8 @@ namespace Torrador.CaldaVex.Elveria.Lib.API.v9
         public BegehungsfallResponseV9 BegehungsfaelleData { get; set; } = new BegehungsfallResponseV9();
     }
 
-    public class VdpDTOV9
+    public class VdpDTOV9 : Torrador.CaldaVex.Elveria.Lib.API.v7.VdpDTOV7
     {
-        [Newtonsoft.Json.JsonProperty("datumBeauftragung", Required = Newtonsoft.Json.Required.AllowNull, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public System.DateTimeOffset? DatumBeauftragung { get; set; }
-
-        [Newtonsoft.Json.JsonProperty("id", Required = Newtonsoft.Json.Required.AllowNull, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public string? Id { get; set; }
-
-        [Newtonsoft.Json.JsonProperty("mandantOrganisationId", Required = Newtonsoft.Json.Required.AllowNull, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public string? MandantOrganisationId { get; set; }
-
-        [Newtonsoft.Json.JsonProperty("pruefgegenstaende", Required = Newtonsoft.Json.Required.AllowNull, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public System.Collections.Generic.ICollection<string>? Pruefgegenstaende { get; set; }
-
-        [Newtonsoft.Json.JsonProperty("pruefungOrt", Required = Newtonsoft.Json.Required.AllowNull, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public string? PruefungOrt { get; set; }
-
-        [Newtonsoft.Json.JsonProperty("teilnehmerOrganisationId", Required = Newtonsoft.Json.Required.AllowNull, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public string? TeilnehmerOrganisationId { get; set; }
-
-        [Newtonsoft.Json.JsonProperty("vorgangsId", Required = Newtonsoft.Json.Required.Always)]
-        [System.ComponentModel.DataAnnotations.Required(AllowEmptyStrings = true)]
-        public string VorgangsId { get; set; } = null!;
     }
 
     public class VdpListResponseV9
