@@ -9,7 +9,7 @@ namespace Torrador.FileTransfer.Service.Backend
     public class CommandLineOptions
     {
         [Option('w', "appSettingsPathWorker", Required = false,
-            HelpText = "Path to the appSettings.production.json file of the worker.")]
+            HelpText = "Path to the appsettings.Production.json file of the worker.")]
         public string AppSettingsPathWorker { get; set; }
 
         [Option('a', "appSettingsPath", Required = false,

@@ -80,7 +80,7 @@ namespace Torrador.FileTransfer.Service.Backend
                         // developer mode picks appSettings.json over appSettings.Production.json
                         // for both.
                         appSettingsPathWorker = Path.Combine(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), ".."),
-                                                      options.DeveloperMode ? "appSettings.json" : "appSettings.Production.json");
+                                                      options.DeveloperMode ? "appSettings.json" : "appsettings.Production.json");
                     }
 
                     string appSettingsPathBackend = null;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Newtonsoft.Json.Linq;
 
 namespace Torrador.FileTransfer.Service.Configuration;
 
@@ -10,11 +11,25 @@ public class WorkerConfiguration
 {
     public WorkerConfigurationVersion Version { get; set; } = WorkerConfigurationVersion.ThreeHundredAndTen;
 
+    public JObject Serilog { get; set; }
+
     public string Urls { get; set; }
 
     public string IXROVOAppPath { get; set; }
 
     public string TempDirectory { get; set; }
+
+    /// <summary>
+    /// The Worker's HTTPS certificate (pfx); empty: PELDERIO.FileTransfer.Worker.pfx in the current directory.
+    /// </summary>
+    public string SslCertificate { get; set; }
+
+    /// <summary>
+    /// Null (not set) starts the Backend as true does.
+    /// </summary>
+    public bool? UseBackendProcessWatchDog { get; set; }
+
+    public bool? UseBackendSqlTracing { get; set; }
 
     public TimeSpan PollingInterval { get; set; }
 

@@ -27,7 +27,7 @@ public class WorkerConfigurationConverter : IDisposable
     private readonly string _ftsRootPath;
 
     /// <summary>
-    /// Chooses appSettings.Production.json by default, or appSettings.json when useProduction is
+    /// Chooses appsettings.Production.json by default, or appSettings.json when useProduction is
     /// false. The file is opened and its layout is detected before the Serilog settings are loaded
     /// from the path.
     /// </summary>
@@ -42,7 +42,7 @@ public class WorkerConfigurationConverter : IDisposable
         _ftsRootPath = ftsRootPath;
 
         var fileSettingsPath = useProduction
-            ? Path.Combine(ftsRootPath, "appSettings.Production.json")
+            ? Path.Combine(ftsRootPath, "appsettings.Production.json")
             : Path.Combine(ftsRootPath, "appSettings.json");
         if (!File.Exists(fileSettingsPath))
         {
@@ -202,7 +202,7 @@ public class WorkerConfigurationConverter : IDisposable
                         return workerConfiguration as TConfig;
                     case WorkerConfigurationV3 workerConfiguration:
                         // Serilog settings are loaded again from the V1 file before the V3 and V4
-                        // mappings, which do not copy Serilog themselves.
+                        // mappings (the V3 mapping does not copy Serilog itself).
                         ReadOnlyConfiguration.LoadSerilogSetting(_fileStream);
                         MapToV3(workerConfiguration, workerConfigV1);
                         return workerConfiguration as TConfig;
@@ -268,9 +268,11 @@ public class WorkerConfigurationConverter : IDisposable
     /// Copies the general settings from V1 to V4. PollingIntervalProcessInformation and the error
     /// documents flags have no V4 target and are dropped.
     /// </summary>
-    private void MapToV4(WorkerConfiguration configV4, WorkerConfigurationV1 fileObjV1)
+    private void MapToV4(WorkerConfiguration configV4, WorkerConfigurationV1SeriLog fileObjV1)
     {
         ArgumentNullException.ThrowIfNull(fileObjV1);
+
+        configV4.Serilog = fileObjV1.Serilog;
 
         configV4.TempDirectory = fileObjV1.TempDirectory;
         configV4.ProxyUrl = fileObjV1.ProxyUrl;
@@ -299,6 +301,7 @@ public class WorkerConfigurationConverter : IDisposable
     /// </summary>
     private void MapToV4(WorkerConfiguration configV4, WorkerConfigurationV2 fileObjV2)
     {
+        configV4.Serilog = fileObjV2.Serilog;
         configV4.TempDirectory = fileObjV2.TempDirectory;
         configV4.ProxyUrl = fileObjV2.ProxyUrl;
         configV4.Urls = fileObjV2.Urls;
@@ -320,6 +323,7 @@ public class WorkerConfigurationConverter : IDisposable
 
     private void MapToV4(WorkerConfiguration configV4, WorkerConfigurationV3 fileObjV3)
     {
+        configV4.Serilog = fileObjV3.Serilog;
         configV4.TempDirectory = fileObjV3.TempDirectory;
         configV4.ProxyUrl = fileObjV3.ProxyUrl;
         configV4.Urls = fileObjV3.Urls;

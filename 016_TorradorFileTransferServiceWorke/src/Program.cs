@@ -68,7 +68,7 @@ namespace Torrador.FileTransfer.Service.Worker
             // Looks next to the executing assembly, not in the working directory, so starting from
             // another folder still finds the settings.
             var appSettingsPath = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location)
-                                               ?? throw new InvalidOperationException(), "appSettings.Production.json");
+                                               ?? throw new InvalidOperationException(), "appsettings.Production.json");
 
             // Only the exact value "Development" switches to appSettings.json; every other value
             // uses the production file.
@@ -105,9 +105,7 @@ namespace Torrador.FileTransfer.Service.Worker
             bool isService,
             bool isUiTestMode)
         {
-            // Lower-case name: on case-sensitive file systems this does not match
-            // "appSettings.Production.json" used in GetAppSettingsPath.
-            const string appSettingsName = "appsettings.production.json";
+            const string appSettingsName = "appsettings.Production.json";
 
             var path = Path.GetDirectoryName(typeof(Program).Assembly.Location) ??
                        throw new InvalidOperationException();

@@ -18,6 +18,7 @@ using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Options;
 using Microsoft.Net.Http.Headers;
 using Microsoft.OpenApi.Models;
+using Newtonsoft.Json.Linq;
 using Serilog;
 using Serilog.AspNetCore;
 using Serilog.Ui.MsSqlServerProvider;
@@ -103,7 +104,9 @@ namespace Torrador.FileTransfer.Service.Worker
             services.AddMvc(options => { options.EnableEndpointRouting = false; options.SuppressImplicitRequiredAttributeForNonNullableReferenceTypes = true; });
 
             services
-                .Configure<WorkerConfiguration>(Configuration);
+                .Configure<WorkerConfiguration>(Configuration)
+                // The binder leaves a JObject empty: the Serilog section is taken as it stands, so Save keeps it.
+                .PostConfigure<WorkerConfiguration>(config => config.Serilog = ToJson(Configuration.GetSection("Serilog")) as JObject);
 
             services.AddScoped(sp =>
             {
@@ -471,6 +474,22 @@ namespace Torrador.FileTransfer.Service.Worker
                 }
             }
 
+        }
+
+        /// <summary>
+        /// A configuration section as JSON: its value, an array where its keys are 0, 1, ..., else an object.
+        /// </summary>
+        private static JToken ToJson(IConfigurationSection section)
+        {
+            var children = section.GetChildren().ToList();
+            if (children.Count == 0)
+            {
+                return section.Value;
+            }
+
+            return children.Select((child, index) => child.Key == index.ToString()).All(isIndex => isIndex)
+                ? new JArray(children.Select(ToJson))
+                : new JObject(children.Select(child => new JProperty(child.Key, ToJson(child))));
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Newtonsoft.Json.Linq;
 
 namespace Torrador.FileTransfer.Service.Configuration.V3;
 
@@ -9,6 +10,8 @@ namespace Torrador.FileTransfer.Service.Configuration.V3;
 public class WorkerConfigurationV3
 {
     public WorkerConfigurationVersion Version { get; set; } = WorkerConfigurationVersion.V3;
+
+    public JObject Serilog { get; set; }
 
     public string Urls { get; set; }
 

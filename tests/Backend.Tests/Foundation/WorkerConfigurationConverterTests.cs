@@ -32,7 +32,7 @@ public class WorkerConfigurationConverterTests
     public void ConvertsAV3SettingsFileToTheCurrentLayout()
     {
         using var folder = new TempFolder();
-        File.WriteAllText(folder.Combine("appSettings.Production.json"), V3Settings);
+        File.WriteAllText(folder.Combine("appsettings.Production.json"), V3Settings);
 
         WorkerConfiguration config;
         using (var converter = new WorkerConfigurationConverter(folder.Path))

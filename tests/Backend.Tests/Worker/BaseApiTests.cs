@@ -1,3 +1,6 @@
+using System.Text.Json;
+using Newtonsoft.Json.Linq;
+
 namespace Backend.Tests.Worker;
 
 /// <summary>
@@ -12,7 +15,7 @@ public class BaseApiTests(WorkerHost worker)
         using var client = worker.NewClient();
 
         Assert.Equal("PONG", (await client.GetStringAsync("api/LePortal/Ping")).Trim('"'));
-        Assert.False(string.IsNullOrEmpty(await client.GetStringAsync("api/Fibu/Version")));
+        Assert.Matches(@"^Version 20\d\d\.\d{1,2}\.\d{1,2} \(Build: \d+\)$", await client.GetStringAsync("api/Fibu/Version"));
         (await client.GetAsync("api/File/Initialize?tentant=" + WorkerHost.Tenant)).EnsureSuccessStatusCode();
         // The session now names the tenant, so the FiBu switch reads its settings.
         Assert.Equal("true", await (await client.PostAsync("api/Fibu/IsActive", null)).Content.ReadAsStringAsync());
@@ -20,24 +23,40 @@ public class BaseApiTests(WorkerHost worker)
 }
 
 /// <summary>
-/// W1: settings of another layout version stop the start with exit code 4 (the Worker asks for
-/// the conversion).
+/// W1: settings of an older layout stop the start with exit code 4; --convert converts them in
+/// place, exits with 5, and the Worker then starts from the result.
 /// </summary>
 public class StartCheckTests
 {
     [Fact]
-    public async Task Settings_of_another_version_end_the_start_with_exit_code_4()
+    public async Task Settings_of_an_older_layout_end_the_start_with_4_until_converted()
     {
         var worker = new WorkerHost();
         try
         {
             await worker.PrepareAsync();
-            worker.WriteSettings(4);
+            File.Copy(worker.Certificate, Path.Combine(worker.App, "PELDERIO.FileTransfer.Worker.pfx"));
+            File.WriteAllText(worker.Settings, JsonSerializer.Serialize(new
+            {
+                Version = "V3", Urls = worker.Url.TrimEnd('/'), IXROVOAppPath = Path.Combine(worker.Folder, "IXROVO"),
+                Serilog = new { MinimumLevel = "Information", WriteTo = new[] { new { Name = "Console" } } },
+                Tenants = new[] { new { Name = WorkerHost.Tenant, Tenants = Array.Empty<object>() } },
+            }));
 
-            using var process = worker.Start();
+            foreach (var (arguments, exitCode) in new[] { (Array.Empty<string>(), 4), (["--convert"], 5) })
+            {
+                using var process = worker.Start(arguments);
+                Assert.True(process.WaitForExit(TimeSpan.FromSeconds(60)), worker.Output);
+                Assert.Equal(exitCode, process.ExitCode);
+            }
 
-            Assert.True(process.WaitForExit(TimeSpan.FromSeconds(60)), worker.Output);
-            Assert.Equal(4, process.ExitCode);
+            var converted = JObject.Parse(File.ReadAllText(worker.Settings));
+            Assert.Equal(310, (int)converted["Version"]!);
+            Assert.Equal("Console", (string)converted["Serilog"]!["WriteTo"]![0]!["Name"]!);
+            // No Backend of its own: another test's Worker holds the Backend's port.
+            converted["UseBackendProcessWatchDog"] = false;
+            File.WriteAllText(worker.Settings, converted.ToString());
+            await worker.WaitForAnswer(worker.Start());
         }
         finally
         {

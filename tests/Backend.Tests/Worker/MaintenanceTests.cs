@@ -14,13 +14,16 @@ public class MaintenanceTests(MaintenanceTests.Host worker) : IClassFixture<Main
     [Fact]
     public async Task Start_up_maintenance_fixes_links_moves_blobs_and_creates_the_sap_config()
     {
-        var settings = Path.Combine(worker.App, "appsettings.Production.json");
-        for (var wait = Stopwatch.StartNew(); !File.ReadAllText(settings).Contains("InkaEndpointUrl"); await Task.Delay(500))
+        for (var wait = Stopwatch.StartNew(); !File.ReadAllText(worker.Settings).Contains("InkaEndpointUrl"); await Task.Delay(500))
         {
             Assert.True(wait.Elapsed < TimeSpan.FromSeconds(60), "No SapConfig written:\n" + worker.Output);
         }
 
-        Assert.Equal(3, (int)JObject.Parse(File.ReadAllText(settings))["Tenants"]![0]!["SapConfig"]!["Mode"]!);
+        var settings = JObject.Parse(File.ReadAllText(worker.Settings));
+        Assert.Equal(3, (int)settings["Tenants"]![0]!["SapConfig"]!["Mode"]!);
+        // The save keeps the settings it does not change.
+        Assert.Equal((false, worker.Certificate, "Console"),
+            ((bool)settings["UseBackendProcessWatchDog"]!, (string)settings["SslCertificate"]!, (string)settings["Serilog"]!["WriteTo"]![0]!["Name"]!));
         using var db = worker.NewContext();
         var link = await db.tEvraraDocument.SingleAsync(d => d.DocumentPath == "/scans/Scan.pdf");
         Assert.Equal("Scan.pdf", link.Name);
