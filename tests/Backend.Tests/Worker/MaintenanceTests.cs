@@ -1,4 +1,6 @@
 using System.Diagnostics;
+using System.Reflection;
+using System.Runtime.Serialization.Formatters.Binary;
 using Microsoft.EntityFrameworkCore;
 using Newtonsoft.Json.Linq;
 using Torrador.IXROVO.Database.Tables;
@@ -7,12 +9,13 @@ namespace Backend.Tests.Worker;
 
 /// <summary>
 /// W9: at its start the Worker fixes the tenant's LINK documents, backs up the document blobs and
-/// moves them compressed to the tenant storage, and takes the SAP settings from the tenant's options.
+/// moves them compressed to the tenant storage, converts phone notes to JSON, and takes the SAP
+/// settings from the tenant's options.
 /// </summary>
 public class MaintenanceTests(MaintenanceTests.Host worker) : IClassFixture<MaintenanceTests.Host>
 {
     [Fact]
-    public async Task Start_up_maintenance_fixes_links_moves_blobs_and_creates_the_sap_config()
+    public async Task Start_up_maintenance_fixes_links_moves_blobs_converts_phone_notes_and_creates_the_sap_config()
     {
         for (var wait = Stopwatch.StartNew(); !File.ReadAllText(worker.Settings).Contains("InkaEndpointUrl"); await Task.Delay(500))
         {
@@ -33,6 +36,9 @@ public class MaintenanceTests(MaintenanceTests.Host worker) : IClassFixture<Main
         Assert.Single(Directory.GetFiles(worker.Storage, "tEvraraDocumentData_bak_*.dat"));
         using var client = await worker.NewTenantClient();
         Assert.Equal("Hallo", await (await client.PostAsync("api/File/Content?documentId=" + moved.DocumentID, null)).Content.ReadAsStringAsync());
+        var note = await db.tEvraraDocument.SingleAsync(d => d.Name == "Notiz");
+        Assert.True(note.IsCompressed);
+        Assert.Equal("Rückruf erbeten", (string)JObject.Parse(await (await client.PostAsync("api/File/Content?documentId=" + note.DocumentID, null)).Content.ReadAsStringAsync())["MemoText"]!);
     }
 
     /// <summary>
@@ -54,6 +60,17 @@ public class MaintenanceTests(MaintenanceTests.Host worker) : IClassFixture<Main
             {
                 Name = "Alt.txt", AttachedBy = 1, ComplaintID = 1, tEvraraDocumentData = new tEvraraDocumentData { SeqNum = 1, Data = "Hallo"u8.ToArray() },
             });
+            // A phone note of the old format: the Worker's own type written with BinaryFormatter.
+            var noteType = Assembly.LoadFrom(Path.Combine(App, "Torrador.FileTransfer.Service.Worker.dll")).GetType("Torrador.His.EvraraMgmt.Gui.Dms.PhoneNote")!;
+            var note = Activator.CreateInstance(noteType)!;
+            noteType.GetProperty("MemoText")!.SetValue(note, "Rückruf erbeten");
+            var notePath = Path.Combine(Storage, "Notiz.note");
+            using (var file = File.Create(notePath))
+            {
+                new BinaryFormatter().Serialize(file, note);
+            }
+
+            db.tEvraraDocument.Add(new tEvraraDocument { Name = "Notiz", DocumentPath = notePath, IsPhoneNotice = true, AttachedBy = 1, ComplaintID = 1 });
             db.tEvraraOptionen.AddRange(new tEvraraOptionen { OptionsKey = "INKA_TRANSFER_OPTION", Value = "3" }, new tEvraraOptionen { OptionsKey = "RZV_URL", Value = "rzv-inka" });
             await db.SaveChangesAsync();
         }

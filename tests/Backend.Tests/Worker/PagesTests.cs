@@ -1,4 +1,5 @@
 using System.Net;
+using Newtonsoft.Json.Linq;
 
 namespace Backend.Tests.Worker;
 
@@ -9,7 +10,7 @@ namespace Backend.Tests.Worker;
 public class PagesTests(WorkerHost worker)
 {
     [Fact]
-    public async Task Login_with_the_tenant_user_opens_the_admin_pages()
+    public async Task Login_with_the_tenant_user_opens_the_admin_pages_until_logout()
     {
         using var client = worker.NewClient();
         Assert.Contains("Tenant1", await client.GetStringAsync("Account/Login"));
@@ -28,8 +29,13 @@ public class PagesTests(WorkerHost worker)
         Assert.Contains("Konfiguration", await configuration.Content.ReadAsStringAsync());
         Assert.Contains("Tools", await client.GetStringAsync("Tools/Index"));
         Assert.Contains("Vorgangstyp", await client.GetStringAsync("LePortal/Index"));
-        // The LE-portal page lists the portal's processes of the tenant's IK.
-        Assert.Contains("VG-1001", await client.GetStringAsync("LePortal/Processes?vorgangsTyp=LepEmit"));
+        // The LE-portal page lists the portal's processes of the tenant's IK, with their count.
+        var processes = JObject.Parse(await client.GetStringAsync("LePortal/Processes?vorgangsTyp=LepEmit"))["processes"]!;
+        Assert.Contains("VG-1001", processes.ToString());
+        Assert.Equal(processes["vorgangsListe"]!.Count(), (int)processes["pageInformation"]!["filteredDataMaxCount"]!);
+
+        await client.GetAsync("Account/Logout");
+        Assert.Contains("/Account/Login", (await client.GetAsync("Configuration/Index")).RequestMessage!.RequestUri!.ToString());
     }
 
     [Fact]

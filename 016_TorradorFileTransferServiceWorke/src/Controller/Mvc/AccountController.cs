@@ -79,7 +79,7 @@ namespace Torrador.FileTransfer.Service.Worker.Controller.Mvc {
             try {
                 // An anonymous user is sent to the login page without signing out or touching the
                 // session.
-                if (User.Identity?.IsAuthenticated == false) {
+                if ((await HttpContext.AuthenticateAsync(Microsoft.AspNetCore.Identity.IdentityConstants.ApplicationScheme)).Succeeded == false) {
                     return RedirectToAction("Login");
                 }
                 await HttpContext.SignOutAsync(Microsoft.AspNetCore.Identity.IdentityConstants.ApplicationScheme);

@@ -201,7 +201,7 @@ public class LePortalController : MvcBaseController
         model.Processes = new ProcessSearchResponse
         {
             VorgangsListe = new List<ProcessResponse>(),
-            PageInformation = new PagingDto()
+            PageInformation = new PagingDto { FilteredDataMaxCount = 0 }
         };
 
         foreach (var tenantObj in tenants)
