@@ -246,9 +246,9 @@ public partial class MessageHelper301
     {
         await Initialize(logger).ConfigureAwait(false);
 
-        // Encoding detection may return null; Encoding.Default is then used, which on .NET 7 is
-        // UTF-8.
-        var encoding = FileHelper.GetEncoding(file) ?? Encoding.Default;
+        // Without a byte order mark the encoding is detected from the content (Latin-1 for a
+        // UNOC file).
+        var encoding = FileHelper.GetEncoding(file) ?? DetectEncoding(file);
 
         await using var stream = File.OpenRead(file).AsAsyncDisposable(out var fileStream).ConfigureAwait(false);
         await foreach (var ediItem in ParseMessage(fileStream, logger, encoding).ConfigureAwait(false))
@@ -264,7 +264,7 @@ public partial class MessageHelper301
     {
         await Initialize(logger).ConfigureAwait(false);
 
-        var encoding = FileHelper.GetEncoding(file) ?? Encoding.Default;
+        var encoding = FileHelper.GetEncoding(file) ?? DetectEncoding(file);
 
         await using var stream = File.OpenRead(file).AsAsyncDisposable(out var fileStream).ConfigureAwait(false);
         Type? typeToCheckFor = null;
@@ -320,8 +320,8 @@ public partial class MessageHelper301
         ArgumentNullException.ThrowIfNull(stream);
 
         // Falls back to ISO-8859-1 only when the caller passes no encoding. The file-based
-        // overloads pass Encoding.Default when detection returns nothing, so this fallback applies
-        // to stream callers only.
+        // overloads always pass the detected encoding, so this fallback applies to stream callers
+        // only.
         encoding ??= Encoding.GetEncoding("ISO-8859-1");
 
         // ContinueOnError lets the reader go on after a bad segment and return the error as an

@@ -1,3 +1,4 @@
+using System.Text;
 using Backend.Tests.Database;
 using Backend.Tests.Edifact;
 using EdiFabric;
@@ -81,6 +82,21 @@ public sealed class Import301ProcessorTests : IDisposable
         Assert.Equal(new[] { ("ANFM.edi", 2), ("AUFN.edi", 2) }, logs.Select(l => (l.Filename, l.Status)));
         Assert.All(logs, l => Assert.True(File.Exists(Path.Combine(_import.Target, "[Archiv]", l.FilenameAfter))));
         Assert.Equal(2, File.ReadAllLines(Path.Combine(_import.PathExe, "IMPORT301.log")).Count(l => l.Contains("Tenant1_AUFN_")));
+    }
+
+    [Fact]
+    public async Task With_a_token_a_Latin1_file_keeps_its_umlauts()
+    {
+        _jobs.Configuration.UseOwnEdifactActivation = true;
+        SerialKey.SetToken("token-from-the-licence-server");
+        var aufn = Path.Combine(_import.SourceKH, "AUFN.edi");
+        File.WriteAllText(aufn, File.ReadAllText(aufn).Replace("Muster+Erika", "Müller+Gülay"), Encoding.Latin1);
+
+        await _jobs.Job<Import301Processor>().Execute(null!, TestTenant.Name, CancellationToken.None);
+
+        using var db = _jobs.Tenant.NewContext();
+        var nad = (await db.tEvrara301AUFN.SingleAsync()).NAD;
+        Assert.Equal(("Müller", "Gülay"), (nad.Name_01, nad.Vorname_02));
     }
 
     public void Dispose() => _jobs.Dispose();

@@ -68,9 +68,26 @@ public class Import301MappingTests
         var zahl = await db.tEvrara301ZAHL.SingleAsync();
         Assert.Equal(("01", "109000004"), (zahl.ZPR.Pruefungsvermerk_02, zahl.FKT.IkAbsender_03));
 
-        // The PVV groups of KAIN are left out of the mapping (DtoToEntityProjection), so only the message is stored.
         var kain = await db.tEvrara301KAIN.SingleAsync();
         Assert.Equal("75", kain.FKT.Verarbeitungskennzeichen_01);
-        Assert.Empty(db.tEvrara301SegmentPVV);
+    }
+
+    [Fact]
+    public async Task TheEtlAndPvvGroupsAreStoredWithTheirNdgAndPvtRows()
+    {
+        using var tenant = new TestTenant();
+        var mapper = new Import301DtoMapper<IXROVOAppDbContext>();
+        await Import(mapper, tenant, "ENTL.edi");
+        await Import(mapper, tenant, "KAIN.edi");
+
+        using var db = tenant.NewContext();
+        var etl = Assert.Single((await db.tEvrara301ENTL.SingleAsync()).ETLs);
+        Assert.Equal(("20240110", "019", "I10.00"), (etl.TagDerEntlassungVerlegung_01, etl.EntlassungVerlegungGrund_03, etl.Hauptdiagnose_05.Diagnoseschluessel_01));
+        Assert.Equal(new[] { "E11.90", "E78.0" }, etl.NDGs.Select(n => n.Nebendiagnose_01.Diagnoseschluessel_01).Order());
+
+        var pvvs = (await db.tEvrara301KAIN.SingleAsync()).PVVs.OrderBy(p => p.Information_01).ToList();
+        Assert.Equal(new[] { ("01", "R2024-001", 2), ("02", "R2024-002", 0) }, pvvs.Select(p => (p.Information_01, p.Rechnungsnummer_02, p.PVTs.Count)));
+        var pvt = pvvs[0].PVTs.Single(t => t.Hauptdiagnose_02 != null);
+        Assert.Equal(("Hauptdiagnose strittig: I10.00 statt I11.00", "I10.00"), (pvt.PrüfvVText_01, pvt.Hauptdiagnose_02!.Diagnoseschluessel_01));
     }
 }

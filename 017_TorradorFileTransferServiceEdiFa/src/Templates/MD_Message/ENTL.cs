@@ -10,6 +10,7 @@ using Microsoft.EntityFrameworkCore;
 using Torrador.IXROVO.Database.Tables._301.Segments;
 using System.Xml.Serialization;
 using System.Runtime.Serialization;
+using Torrador.FileTransfer.Service.EdiFact.Interfaces;
 
 namespace Torrador.FileTransfer.Service.EdiFact.Templates.MD_Message
 {
@@ -77,12 +78,21 @@ namespace Torrador.FileTransfer.Service.EdiFact.Templates.MD_Message
 
         /// <summary>
         /// This replaces the base projection, so the Id-ignore rule from BaseMessage does not apply
-        /// here. ETLs is left for separate handling instead of automatic mapping.
+        /// here. ETLs is left out of the automatic mapping; SetupRestOfEntity stores the groups.
         /// </summary>
         protected internal override Action<IMappingExpression<ENTL, tEvrara301ENTL>> DtoToEntityProjection => opts =>
         {
             opts
                 .ForMember(dest => dest.ETLs, opt => opt.Ignore());
         };
+
+        /// <summary>
+        /// Each ETL group becomes an ETL row with its NDG rows under it.
+        /// </summary>
+        public override tEvrara301ENTL SetupRestOfEntity(IXROVOAppDbContext context, tEvrara301ENTL entity, IRuntimeMapper mapper, ResolutionContext ctx, ISuccessOrErrors status)
+        {
+            entity.ETLs = ETLs?.Select(group => group.MapToEntity(mapper)).ToList();
+            return base.SetupRestOfEntity(context, entity, mapper, ctx, status);
+        }
     }
 }

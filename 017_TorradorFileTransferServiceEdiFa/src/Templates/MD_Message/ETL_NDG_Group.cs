@@ -7,6 +7,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
+using AutoMapper;
+using Torrador.IXROVO.Database.Tables._301.Segments;
 
 namespace Torrador.FileTransfer.Service.EdiFact.Templates.MD_Message
 {
@@ -30,6 +32,16 @@ namespace Torrador.FileTransfer.Service.EdiFact.Templates.MD_Message
         [ListCountAttribute(49)]
         [DataMember]
         public List<NDG> NDG { get; set; }
+
+        /// <summary>
+        /// The ETL row through the ETL segment map, with each NDG row under it through the NDG map.
+        /// </summary>
+        public tEvrara301SegmentETL MapToEntity(IRuntimeMapper mapper)
+        {
+            var etl = mapper.Map<ETL, tEvrara301SegmentETL>(ETL);
+            etl.NDGs = NDG?.Select(ndg => mapper.Map<NDG, tEvrara301SegmentNDG>(ndg)).ToList();
+            return etl;
+        }
 
         #region IEquatable
 

@@ -43,12 +43,21 @@ namespace Torrador.FileTransfer.Service.EdiFact.Templates.MD_Message
 
         /// <summary>
         /// This replaces the base projection, so the Id-ignore rule from BaseMessage does not apply
-        /// here. PVVs is left for separate handling instead of automatic mapping.
+        /// here. PVVs is left out of the automatic mapping; SetupRestOfEntity stores the groups.
         /// </summary>
         protected internal override Action<IMappingExpression<INKA, tEvrara301INKA>> DtoToEntityProjection => opts =>
         {
             opts
                 .ForMember(dest => dest.PVVs, opt => opt.Ignore());
         };
+
+        /// <summary>
+        /// Each PVV group becomes a PVV row with its PVT rows under it.
+        /// </summary>
+        public override tEvrara301INKA SetupRestOfEntity(IXROVOAppDbContext context, tEvrara301INKA entity, IRuntimeMapper mapper, ResolutionContext ctx, ISuccessOrErrors status)
+        {
+            entity.PVVs = PVVs?.Select(group => group.MapToEntity(mapper)).ToList();
+            return base.SetupRestOfEntity(context, entity, mapper, ctx, status);
+        }
     }
 }

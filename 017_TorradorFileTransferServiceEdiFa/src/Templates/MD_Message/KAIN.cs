@@ -5,6 +5,8 @@ using EdiFabric.Core.Model.Edi.Edifact;
 using Torrador.FileTransfer.Service.EdiFact.Templates.MD_Segment;
 using Torrador.IXROVO.Database;
 using Torrador.IXROVO.Database.Tables._301.Messages;
+using Torrador.IXROVO.Database.Tables._301.Segments;
+using Torrador.FileTransfer.Service.EdiFact.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -54,11 +56,20 @@ namespace Torrador.FileTransfer.Service.EdiFact.Templates.MD_Message
         /// </summary>
         protected internal override Action<IMappingExpression<KAIN, tEvrara301KAIN>> DtoToEntityProjection => opts =>
         {
-            // The PVV groups are not copied onto the entity. Whatever stores them must do so
-            // separately, or they are lost when the message is saved.
+            // The PVV groups are not copied onto the entity by name; SetupRestOfEntity stores
+            // them.
             opts.ForMember(dest => dest.PVVs,
                 opt => opt.Ignore());
         };
+
+        /// <summary>
+        /// Each PVV group becomes a PVV row with its PVT rows under it.
+        /// </summary>
+        public override tEvrara301KAIN SetupRestOfEntity(IXROVOAppDbContext context, tEvrara301KAIN entity, IRuntimeMapper mapper, ResolutionContext ctx, ISuccessOrErrors status)
+        {
+            entity.PVVs = PVVs?.Select(group => group.MapToEntity(mapper)).ToList();
+            return base.SetupRestOfEntity(context, entity, mapper, ctx, status);
+        }
     }
 
     /// <summary>
@@ -116,6 +127,16 @@ namespace Torrador.FileTransfer.Service.EdiFact.Templates.MD_Message
         /// Returns true if the objects are equal
         /// </summary>
         public override bool Equals(object obj) => Equals(obj as PVV_PVT_Group);
+
+        /// <summary>
+        /// The PVV row through the PVV segment map, with each PVT row under it through the PVT map.
+        /// </summary>
+        public tEvrara301SegmentPVV MapToEntity(IRuntimeMapper mapper)
+        {
+            var pvv = mapper.Map<PVV, tEvrara301SegmentPVV>(PVV);
+            pvv.PVTs = PVT?.Select(pvt => mapper.Map<PVT, tEvrara301SegmentPVT>(pvt)).ToList();
+            return pvv;
+        }
 
         /// <summary>
         /// The PVT query runs once, here, and its results are copied into a list, so later changes
