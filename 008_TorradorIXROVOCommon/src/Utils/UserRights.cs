@@ -16,12 +16,9 @@ namespace Torrador.IXROVO.Common.Utils
         {
             get
             {
-                // The enumerator runs lazily, so the try only catches exceptions thrown while the
-                // first element is produced. Exceptions thrown later while enumerating escape this
-                // handler.
                 try
                 {
-                    return UserRights.GetExecutionLevel();
+                    return UserRights.GetExecutionLevel().ToList();
                 }
                 catch (Exception ex)
                 {

@@ -142,6 +142,7 @@ public sealed class QuameraService : IQuameraService
 									Description = docData.DOKBEZLANG,
 									FolderID = 16,
 									AttachedBy = 6,
+									IsQUAMERA = true,
 									tEvraraComplaint = complaint
 								}
 							};

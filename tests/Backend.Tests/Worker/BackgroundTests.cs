@@ -11,7 +11,7 @@ namespace Backend.Tests.Worker;
 public class QuameraSyncTests(QuameraWorkerHost worker)
 {
     [Fact]
-    public async Task Quamera_sync_uploads_the_queued_and_downloads_the_offered_document()
+    public async Task Quamera_sync_uploads_the_queued_and_downloads_the_offered_document_which_api_File_Content_gives()
     {
         for (var wait = Stopwatch.StartNew(); wait.Elapsed < TimeSpan.FromSeconds(90); await Task.Delay(500))
         {
@@ -20,7 +20,9 @@ public class QuameraSyncTests(QuameraWorkerHost worker)
             if (transfers.Count(t => t.Status == "done") == 2)
             {
                 Assert.Contains(transfers, t => t.Direction == "upload" && t.AUFN_NR == "24000999");
-                Assert.Contains(transfers, t => t.Direction == "download" && t.NLFD == "1" && t.tEvraraDocument.Name == "Arztbrief.pdf");
+                var downloaded = Assert.Single(transfers, t => t.Direction == "download" && t.NLFD == "7" && t.tEvraraDocument.Name == "Arztbrief.pdf");
+                using var client = await worker.NewTenantClient();
+                Assert.Equal("%PDF-1.4 Arztbrief", await (await client.PostAsync("api/File/Content?documentId=" + downloaded.DocumentID, null)).Content.ReadAsStringAsync());
                 return;
             }
         }
