@@ -263,9 +263,11 @@ public partial class LePortalController
     }
 
     /// <summary>
-    /// Stores a document for a process: the file under the tenant's storage path, a data row that
-    /// UploadService sends to the portal (held back as LOCKED until UnlockDocuments when lockFile
-    /// is set) and its description row.
+    /// Stores a document for a process: the file under the tenant's storage path, named as the
+    /// LE side names its documents (FileHelper.GetEncryptedHlicFileName, under the client's
+    /// document id), a data row that UploadService sends to the portal (held back as LOCKED until
+    /// UnlockDocuments when lockFile is set) and its description row, with the client's mime type
+    /// (UploadService takes the extension from it when the file name has none).
     /// </summary>
     [HttpPost("UploadFile")]
     [DisableRequestSizeLimit]
@@ -284,8 +286,8 @@ public partial class LePortalController
         var folder = Directory.CreateDirectory(Path.Combine(storagePath, "LePortal")).FullName;
         foreach (var file in Request.Form.Files)
         {
-            var documentId = Guid.NewGuid().ToString("N");
-            var path = Path.Combine(folder, documentId + Path.GetExtension(file.FileName));
+            var documentId = string.IsNullOrEmpty(document.DocumentId) ? Guid.NewGuid().ToString("N") : document.DocumentId;
+            var path = Path.Combine(folder, Common.Helper.FileHelper.GetEncryptedHlicFileName(documentId, document.VorgangsId ?? string.Empty));
             await using (var target = System.IO.File.Create(path))
             {
                 await file.CopyToAsync(target).ConfigureAwait(false);
@@ -307,7 +309,7 @@ public partial class LePortalController
                 FolderID = document.FolderId,
                 OriginalFileName = file.FileName,
                 OriginalFileExtension = Path.GetExtension(file.FileName),
-                MimeType = string.IsNullOrEmpty(file.ContentType) ? IxrovoFileHelper.GetMimeType(file.FileName) : file.ContentType,
+                MimeType = document.MimeType ?? (string.IsNullOrEmpty(file.ContentType) ? IxrovoFileHelper.GetMimeType(file.FileName) : file.ContentType),
                 Filelocation = path,
                 UploadBy = document.UploadedBy,
                 Ursprung = document.AttachedBy.ToString(),
@@ -334,6 +336,54 @@ public partial class LePortalController
 
         response.Success = response.UpdatedFiles.Count > 0;
         return response;
+    }
+
+    /// <summary>
+    /// Updates a stored document's description row from the client's document, replaces its stored
+    /// file when one comes, and answers the stored document as getLeDocuments lists it.
+    /// </summary>
+    [HttpPost("UpdateDocument")]
+    [DisableRequestSizeLimit]
+    [RequestFormLimits(ValueLengthLimit = int.MaxValue, MultipartBodyLengthLimit = long.MaxValue)]
+    public async Task<LeDocument> UpdateDocument()
+    {
+        using var _ = LogContext.PushProperty("Instance", $"{GetType().Name}_{DbTenant}");
+        var document = JsonConvert.DeserializeObject<LeDocument>(Request.Form["document"].ToString());
+        if (document == null || !InitializeDatabaseConnection())
+        {
+            return null;
+        }
+
+        var description = await Database.tEvraraLEDocumentDescription.FirstOrDefaultAsync(d => d.documentId == document.DocumentId).ConfigureAwait(false);
+        if (description == null)
+        {
+            return null;
+        }
+
+        description.DocumentName = document.Name;
+        description.DocumentDescription = document.Description;
+        description.DocumentType = document.DocumentType;
+        description.DocumentKind = document.DocumentKindID;
+        description.FolderID = document.FolderId;
+        description.IsScan = document.IsScan;
+        description.KdlTypeId = document.KdlTypeId;
+        description.KdlTypeExtId = document.KdlTypeExtId;
+        description.Document_Title_extension = document.Document_Title_extension;
+        description.ModifiedBy = document.ModifiedBy;
+        var data = await Database.tEvraraLEDocumentData.FirstOrDefaultAsync(d => d.DocumentId == document.DocumentId).ConfigureAwait(false);
+        if (Request.Form.Files.FirstOrDefault() is { } file && !string.IsNullOrEmpty(data?.DocumentPath))
+        {
+            await using (var target = System.IO.File.Create(data.DocumentPath))
+            {
+                await file.CopyToAsync(target).ConfigureAwait(false);
+            }
+
+            description.DocumentSize = (int)file.Length;
+        }
+
+        await Database.SaveChangesAsync().ConfigureAwait(false);
+        var caseIdHospital = await Database.tEvraraLEProcess.Where(p => p.VorgangsId == description.VorgangsId).Select(p => p.KhFallNr).FirstOrDefaultAsync().ConfigureAwait(false);
+        return await GetLeDocuments(new DocumentsRequest { CaseIdHospital = caseIdHospital }).FirstOrDefaultAsync(d => d.DocumentId == description.documentId).ConfigureAwait(false);
     }
 
     /// <summary>

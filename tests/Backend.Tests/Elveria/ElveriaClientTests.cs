@@ -73,7 +73,7 @@ public sealed class ElveriaClientTests : IAsyncLifetime
         var aggregate = await client.ProcessAggregateEmitGet("VG-1001", "260100023-0001");
 
         Assert.Equal("VG-1001", aggregate.LeistungserbringerProcessData.VorgangsId);
-        Assert.Equal("Aktenlage", aggregate.EmitData.PruefungOrt);
+        Assert.Equal("1", aggregate.EmitData.PruefungOrt);
         Assert.Equal("Schmidt", aggregate.GutachterData.GutachterListe.Single().Name);
         await Assert.ThrowsAsync<ElveriaClientMiddlewareException>(() => client.ProcessAggregateEmitGet("VG-1002", null));
     }

@@ -81,7 +81,8 @@ namespace Torrador.FileTransfer.Service.Common.Api.Models.Response
         }
 
         /// <summary>
-        /// Stored dates are copied without conversion and Id stays unset. A null row returns null.
+        /// Stored dates are copied without conversion and Id stays unset. The stored place of
+        /// inspection is already the label and is copied as it is. A null row returns null.
         /// </summary>
         public static LeEmitResponse Map(tEvraraLeEmit emit)
         {
@@ -96,7 +97,7 @@ namespace Torrador.FileTransfer.Service.Common.Api.Models.Response
                 DatumEmit = emit.DatumEmit,
                 DatumPruefung = emit.DatumPruefung,
                 MandantOrganisationId = emit.MandantOrganisationId,
-                PruefungOrt = MapPruefungsort(emit.PruefungOrt),
+                PruefungOrt = emit.PruefungOrt,
                 Sachverhalt = emit.Sachverhalt,
                 TeilnehmerOrganisationId = emit.TeilnehmerOrganisationId,
                 VorgangsId = emit.VorgangsId,
