@@ -73,12 +73,13 @@ public class Import301MappingTests
     }
 
     [Fact]
-    public async Task TheEtlAndPvvGroupsAreStoredWithTheirNdgAndPvtRows()
+    public async Task TheEtlPvvAndIfaGroupsAreStoredWithTheirNdgPvtAndIftRows()
     {
         using var tenant = new TestTenant();
         var mapper = new Import301DtoMapper<IXROVOAppDbContext>();
         await Import(mapper, tenant, "ENTL.edi");
         await Import(mapper, tenant, "KAIN.edi");
+        await Import(mapper, tenant, "KANT.edi");
 
         using var db = tenant.NewContext();
         var etl = Assert.Single((await db.tEvrara301ENTL.SingleAsync()).ETLs);
@@ -89,5 +90,9 @@ public class Import301MappingTests
         Assert.Equal(new[] { ("01", "R2024-001", 2), ("02", "R2024-002", 0) }, pvvs.Select(p => (p.Information_01, p.Rechnungsnummer_02, p.PVTs.Count)));
         var pvt = pvvs[0].PVTs.Single(t => t.Hauptdiagnose_02 != null);
         Assert.Equal(("Hauptdiagnose strittig: I10.00 statt I11.00", "I10.00"), (pvt.PrüfvVText_01, pvt.Hauptdiagnose_02!.Diagnoseschluessel_01));
+
+        var ifas = (await db.tEvrara301KANT.SingleAsync()).IFAs.OrderBy(i => i.ArtDerInformation_02).ToList();
+        Assert.Equal(new[] { ("101-1", "20240112", "Aufnahmetag fehlt|Bitte neu senden"), ("102-2", null, "Fachabteilung unbekannt") },
+            ifas.Select(i => (i.ArtDerInformation_02, i.DatumErklaerung_03, string.Join("|", i.IFTs!.Select(t => t.Informationstext_01).Order()))));
     }
 }

@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System.Text.Json;
 using Newtonsoft.Json.Linq;
 
@@ -32,6 +33,7 @@ public class StartCheckTests
     public async Task Settings_of_an_older_layout_end_the_start_with_4_until_converted()
     {
         var worker = new WorkerHost();
+        Process? startedWorker = null;
         try
         {
             await worker.PrepareAsync();
@@ -56,10 +58,18 @@ public class StartCheckTests
             // No Backend of its own: another test's Worker holds the Backend's port.
             converted["UseBackendProcessWatchDog"] = false;
             File.WriteAllText(worker.Settings, converted.ToString());
-            await worker.WaitForAnswer(worker.Start());
+            startedWorker = worker.Start();
+            await worker.WaitForAnswer(startedWorker);
         }
         finally
         {
+            // DisposeAsync ends only the host's own Process.
+            if (startedWorker is { HasExited: false })
+            {
+                startedWorker.Kill(true);
+                await startedWorker.WaitForExitAsync();
+            }
+
             await worker.DisposeAsync();
         }
     }

@@ -5,6 +5,7 @@ using EdiFabric.Core.Model.Edi.Edifact;
 using Torrador.FileTransfer.Service.EdiFact.Templates.MD_Segment;
 using Torrador.IXROVO.Database;
 using Torrador.IXROVO.Database.Tables._301.Messages;
+using Torrador.FileTransfer.Service.EdiFact.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -51,8 +52,8 @@ namespace Torrador.FileTransfer.Service.EdiFact.Templates.MD_Message
         [DataMember]
         public override UNT UNT { get; set; }
         /// <summary>
-        /// Only IFAs is excluded from the AutoMapper map to the database entity. The error list
-        /// groups have to be stored by other means, or they are dropped when the message is saved.
+        /// Only IFAs is excluded from the AutoMapper map to the database entity; SetupRestOfEntity
+        /// stores the error list groups.
         /// </summary>
         protected internal override Action<IMappingExpression<KANT, tEvrara301KANT>> DtoToEntityProjection => opts =>
         {
@@ -60,5 +61,14 @@ namespace Torrador.FileTransfer.Service.EdiFact.Templates.MD_Message
             opts.ForMember(dest => dest.IFAs,
                 opt => opt.Ignore());
         };
+
+        /// <summary>
+        /// Each IFA group becomes an IFA row with its IFT rows under it.
+        /// </summary>
+        public override tEvrara301KANT SetupRestOfEntity(IXROVOAppDbContext context, tEvrara301KANT entity, IRuntimeMapper mapper, ResolutionContext ctx, ISuccessOrErrors status)
+        {
+            entity.IFAs = IFAs?.Select(group => group.MapToEntity(mapper)).ToList();
+            return base.SetupRestOfEntity(context, entity, mapper, ctx, status);
+        }
     }
 }

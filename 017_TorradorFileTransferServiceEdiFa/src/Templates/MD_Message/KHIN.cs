@@ -5,6 +5,8 @@ using EdiFabric.Core.Model.Edi.Edifact;
 using Torrador.FileTransfer.Service.EdiFact.Templates.MD_Segment;
 using Torrador.IXROVO.Database;
 using Torrador.IXROVO.Database.Tables._301.Messages;
+using Torrador.IXROVO.Database.Tables._301.Segments;
+using Torrador.FileTransfer.Service.EdiFact.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -62,14 +64,23 @@ namespace Torrador.FileTransfer.Service.EdiFact.Templates.MD_Message
         [DataMember]
         public override UNT UNT { get; set; }
         /// <summary>
-        /// As in KANT, the IFA groups are left out of the entity map. Any other list added to this
-        /// message maps by name unless a rule is added here.
+        /// As in KANT, the IFA groups are left out of the entity map; SetupRestOfEntity stores them.
+        /// Any other list added to this message maps by name unless a rule is added here.
         /// </summary>
         protected internal override Action<IMappingExpression<KHIN, tEvrara301KHIN>> DtoToEntityProjection => opts =>
         {
             opts.ForMember(dest => dest.IFAs,
                 opt => opt.Ignore());
         };
+
+        /// <summary>
+        /// Each IFA group becomes an IFA row with its IFT rows under it.
+        /// </summary>
+        public override tEvrara301KHIN SetupRestOfEntity(IXROVOAppDbContext context, tEvrara301KHIN entity, IRuntimeMapper mapper, ResolutionContext ctx, ISuccessOrErrors status)
+        {
+            entity.IFAs = IFAs?.Select(group => group.MapToEntity(mapper)).ToList();
+            return base.SetupRestOfEntity(context, entity, mapper, ctx, status);
+        }
     }
 
     /// <summary>
@@ -126,6 +137,16 @@ namespace Torrador.FileTransfer.Service.EdiFact.Templates.MD_Message
                   IFT.SequenceEqual(other.IFT)));
         }
         public override bool Equals(object obj) => Equals(obj as Group_IFA_IFT);
+
+        /// <summary>
+        /// The IFA row through the IFA segment map, with each IFT row under it through the IFT map.
+        /// </summary>
+        public tEvrara301SegmentIFA MapToEntity(IRuntimeMapper mapper)
+        {
+            var ifa = mapper.Map<IFA, tEvrara301SegmentIFA>(IFA);
+            ifa.IFTs = IFT?.Select(ift => mapper.Map<IFT, tEvrara301SegmentIFT>(ift)).ToList();
+            return ifa;
+        }
         /// <summary>
         /// The list adds its reference hash, not a hash of its items. Two equal groups holding
         /// different but identical IFT lists can therefore hash differently, which breaks lookups
