@@ -77,13 +77,28 @@ public sealed class BackendRun : IDisposable
         return process;
     }
 
+    private static int _lastPort = 20000 + (Environment.ProcessId % 10000);
+
+    /// <summary>
+    /// A free loopback port below the ephemeral range (32768 and up), so that no server bound to
+    /// port 0 and no outgoing connection takes it before it is used; none is handed out twice in a run.
+    /// </summary>
     public static int FreePort()
     {
-        var listener = new TcpListener(System.Net.IPAddress.Loopback, 0);
-        listener.Start();
-        var port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
-        listener.Stop();
-        return port;
+        while (true)
+        {
+            var port = Interlocked.Increment(ref _lastPort);
+            try
+            {
+                var listener = new TcpListener(System.Net.IPAddress.Loopback, port);
+                listener.Start();
+                listener.Stop();
+                return port;
+            }
+            catch (SocketException)
+            {
+            }
+        }
     }
 
     public void Dispose()
