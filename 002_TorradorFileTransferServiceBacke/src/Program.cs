@@ -224,7 +224,7 @@ namespace Torrador.FileTransfer.Service.Backend
                 .Build();
 
             IConfigurationRoot configBackend = new ConfigurationBuilder()
-                .SetBasePath(Path.GetDirectoryName(appSettingsPathBackend))
+                .SetBasePath(Path.GetDirectoryName(Path.GetFullPath(appSettingsPathBackend)))
                 .AddJsonFile(Path.GetFileName(appSettingsPathBackend), optional: false, reloadOnChange: true)
                 .Build();
 
