@@ -167,7 +167,7 @@ namespace Torrador.CaldaVex.Elveria
                     elveriaVersion)
                 {
                     Retry = retry,
-                    WaitForRetry = waitForRetry
+                    WaitForRetry = waitForRetry == default ? TimeSpan.FromSeconds(10) : waitForRetry
                 };
                 // This runs after the constructor, so the middleware built in Initialize was given
                 // a null context, not this one.
@@ -840,7 +840,7 @@ namespace Torrador.CaldaVex.Elveria
                 // alone. Without a caller token, the source cancels itself after RequestTimeout.
                 // The source is handed to the retry policy, which cancels it on a
                 // TaskCanceledException or a 401, and that ends any remaining waits.
-                var cts = cancellationToken != CancellationToken.None
+                using var cts = cancellationToken != CancellationToken.None
                     ? CancellationTokenSource.CreateLinkedTokenSource(cancellationToken)
                     : new CancellationTokenSource(RequestTimeout);
 
