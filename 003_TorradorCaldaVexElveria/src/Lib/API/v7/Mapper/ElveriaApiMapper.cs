@@ -281,7 +281,7 @@ namespace Torrador.CaldaVex.Elveria.Lib.API.v7.Mapper
                         Name = updateRequest.Name,
                         Ort = updateRequest.Ort,
                         Plz = updateRequest.Plz,
-                        VariableDaten = updateRequest.VariableDaten.Select(Map).Where(d => d != null).ToList(),
+                        VariableDaten = updateRequest.VariableDaten?.Select(Map).Where(d => d != null).ToList(),
                         VorgangsArt = updateRequest.VorgangsArt,
                         VorgangsArtTyp = updateRequest.VorgangsArtTyp,
                         VorgangsFristEnde = updateRequest.VorgangsFristEnde,
