@@ -289,7 +289,7 @@ public static class ElveriaApiMapper
       Kvnr = updateRequest.Kvnr,
       Name = updateRequest.Name,
       Ort = updateRequest.Ort,
-      Plz = updateRequest.Ort,
+      Plz = updateRequest.Plz,
       VariableDaten = updateRequest.VariableDaten.Select(Map).Where(d => d != null).ToList()!,
       VorgangsArt = updateRequest.VorgangsArt,
       VorgangsArtTyp = updateRequest.VorgangsArtTyp,
