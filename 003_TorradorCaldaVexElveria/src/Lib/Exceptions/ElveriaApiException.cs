@@ -109,12 +109,18 @@ namespace Torrador.CaldaVex.Elveria.Lib.Exceptions
                     sb.AppendLine("If the issue persists, please contact the support team.");
                     sb.AppendLine("===========================================================================================");
 
-                    // This only parses a non-empty body. A body that is not valid JSON makes
-                    // DeserializeObject throw here, so ToString itself fails instead of returning
-                    // a report.
+                    // This only parses a non-empty body. A body that is not valid JSON leaves
+                    // response400 null, so it falls through to the full report.
                     if (!string.IsNullOrEmpty(Response))
                     {
-                        var response400 = JsonConvert.DeserializeObject<ElveriaDownloadDocument400Error>(Response);
+                        ElveriaDownloadDocument400Error response400 = null;
+                        try
+                        {
+                            response400 = JsonConvert.DeserializeObject<ElveriaDownloadDocument400Error>(Response);
+                        }
+                        catch (JsonException)
+                        {
+                        }
                         // A null result from deserialization fails this pattern, so a JSON "null"
                         // body falls through to the full report.
                         if (response400 is { ErrorCode: 60001 })
