@@ -468,6 +468,7 @@ public class LePortalProcessor : BaseBackgroundProcessor<LePortalProcessor>
                     return;
                 }
 
+                var runStartTime = DateTime.Now;
                 foreach (var searchRequest in searchRequests)
                 {
                     // Set IkNummer if it is not set
@@ -542,7 +543,7 @@ public class LePortalProcessor : BaseBackgroundProcessor<LePortalProcessor>
                         var lastUpdateTime = new tEvraraLeProcessUpdateState
                         {
                             VorgangsType = pipeLine.DataType,
-                            UpdateTime = DateTime.Now,
+                            UpdateTime = runStartTime,
                             DataCount = pipeLine.GetCounter(),
                             Queries = requestPl.RunDetail,
                             Responses = pipeLine.RunDetail
@@ -564,10 +565,11 @@ public class LePortalProcessor : BaseBackgroundProcessor<LePortalProcessor>
             }
             catch (Exception e)
             {
-                // A failure while posting or waiting is logged and not rethrown. The finally block
-                // still drains the pipelines and cleans up, and Execute goes on as if the run had
+                // A failure while posting or waiting is logged and rethrown. The finally block
+                // still drains the pipelines and cleans up, and Execute does not treat the run as
                 // finished.
                 Logger.LogError(context?.BackgroundJob.Id, e, $"{nameof(LePortalProcessor)}::{nameof(CompletionPipelines)}() aborted with exception.");
+                throw;
             }
         }
         finally
