@@ -55,6 +55,7 @@ namespace Torrador.FileTransfer.Service.Common.Api.Models.Response
                 ClassCodeText = dto.ClassCodeText,
                 EventCodeList = dto.EventCodeList,
                 EventCodeListText = dto.EventCodeListText,
+                TypeCodeText = dto.TypeCodeText,
                 TypeCode = dto.TypeCode,
             };
         }
