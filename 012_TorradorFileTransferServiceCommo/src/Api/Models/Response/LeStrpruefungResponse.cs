@@ -33,6 +33,7 @@ public class LeStrpruefungResponse{
             returnValue.LocationListe = LeLokationDTO.Map(response?.LokationData?.LokationListe).ToList();
             returnValue.Ansprechpartner = LeAnsprechpartnerResponse.Map(response?.AnsprechpartnerData);
             returnValue.LeistungbringerData = LeProcessResponse.Map(response?.LeistungserbringerProcessData);
+            returnValue.Success = response != null;
         }
         catch (Exception exception)
         {
