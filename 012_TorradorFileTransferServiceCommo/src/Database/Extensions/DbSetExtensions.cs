@@ -309,6 +309,16 @@ public static class DbSetExtensions
                     // for an unknown table makes the cast throw.
                     nextKey = Convert.ToInt32((decimal)cmdNewId.ExecuteScalar() + 1);
 
+                    // Rows already added on this context but not yet saved have not advanced the
+                    // identity, so the next key must also be above their values.
+                    foreach (var pending in context.ChangeTracker.Entries<T>().Where(e => e.State == EntityState.Added && !ReferenceEquals(e.Entity, data)))
+                    {
+                        if (keyToIncreaseObject.GetValue(pending.Entity) is int pendingKey && pendingKey >= nextKey)
+                        {
+                            nextKey = pendingKey + 1;
+                        }
+                    }
+
                     keyToIncreaseObject.SetValue(data, nextKey);
 
                     context.Entry(data).CurrentValues.SetValues(data);
