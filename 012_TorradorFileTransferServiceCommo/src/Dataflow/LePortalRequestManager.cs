@@ -153,7 +153,7 @@ public class LePortalRequestManager : DataflowManager<ProcessSearchQuery, Proces
 
             Logger.LogInformation(_context?.BackgroundJob.Id, "{LePortalRequestManagerName} is setting new offset to {Offset} for {ProcessType} in Run({OutputRunId})!", nameof(LePortalRequestManager), request.Offset, request.VorgangsTyp, runId);
 
-            if (rest <= 0 || cancellationTokenSource.IsCancellationRequested)
+            if (rest <= 0 || count == 0 || cancellationTokenSource.IsCancellationRequested)
             {
                 break;
             }
