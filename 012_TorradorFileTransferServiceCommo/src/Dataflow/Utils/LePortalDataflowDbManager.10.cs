@@ -174,7 +174,7 @@ namespace Torrador.FileTransfer.Service.Common.Dataflow.Utils
                     cancelSource?.Cancel();
                 });
 
-            return policyResult;
+            return policyResult.WrapAsync(Policy.NoOpAsync<TResponse>());
         }
 #endif
 
