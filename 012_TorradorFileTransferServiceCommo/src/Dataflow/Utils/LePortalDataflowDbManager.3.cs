@@ -57,9 +57,9 @@ namespace Torrador.FileTransfer.Service.Common.Dataflow.Utils {
                 }, cts.Token)
                 .ConfigureAwait(false);
 
-            // A successful outcome only means no exception escaped the policy; the bool returned
-            // by the inner action is ignored.
-            return result.Outcome == OutcomeType.Successful;
+            // A successful outcome requires that no exception escaped the policy and that the
+            // inner action returned true.
+            return result.Outcome == OutcomeType.Successful && result.Result;
         }
 
         private async Task<bool> ExecuteRetryActionAsync<T>(
@@ -86,9 +86,9 @@ namespace Torrador.FileTransfer.Service.Common.Dataflow.Utils {
                 .ExecuteAndCaptureAsync(async (c, ct) => {
                     return await ExecuteSaveProcessDetailsAnforderungAsync(r, database).ConfigureAwait(false);
                 }).ConfigureAwait(false);
-            // As above, the inner result is discarded and only the absence of an exception counts
-            // as success.
-            return result.Outcome == OutcomeType.Successful;
+            // As above, success requires both the absence of an exception and a true inner
+            // result.
+            return result.Outcome == OutcomeType.Successful && result.Result;
         }
 
         private async Task<bool> ExecuteSaveProcessDetailsAnforderungAsync(AnforderungProcessGetResponse r, IXROVOAppDbContext database) {
@@ -177,13 +177,13 @@ namespace Torrador.FileTransfer.Service.Common.Dataflow.Utils {
                         },
                         CancellationTokenSource.CreateLinkedTokenSource(ct)
                     ).ConfigureAwait(false);
-                    // The inner success flag is returned but the outer outcome, not this value,
+                    // The inner success flag is returned and, together with the outer outcome,
                     // decides the method result.
                     return success;
                 }, cts.Token)
                 .ConfigureAwait(false);
 
-            return result.Outcome == OutcomeType.Successful;
+            return result.Outcome == OutcomeType.Successful && result.Result;
         }
 
         /// <summary>
@@ -215,7 +215,7 @@ namespace Torrador.FileTransfer.Service.Common.Dataflow.Utils {
                         }
                     ).ConfigureAwait(false);
                 }).ConfigureAwait(false);
-            return result.Outcome == OutcomeType.Successful;
+            return result.Outcome == OutcomeType.Successful && result.Result;
         }
     }
 }
