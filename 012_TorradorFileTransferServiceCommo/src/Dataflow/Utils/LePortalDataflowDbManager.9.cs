@@ -109,6 +109,10 @@ public partial class LePortalDataflowDbManager
 
             await UpdateComplaints(database, process, _logger).ConfigureAwait(false);
 
+            await addDetails(response, process, database, cts).ConfigureAwait(false);
+
+            await database.SaveChangesAsync().ConfigureAwait(false);
+
             return (true, process);
         }
 
