@@ -44,7 +44,7 @@ public class OutstandingAmountConverter : DataConverter<decimal?>
     {
         try
         {
-            value = Convert.ToDecimal(s);
+            value = Convert.ToDecimal(s, CultureInfo.GetCultureInfo("de-DE"));
             return true;
         }
         catch (Exception)
