@@ -57,15 +57,15 @@ namespace Torrador.FileTransfer.Service.Common.Helper
                     }
 
                     // Grouping on case, date, invoice number and amount collapses identical rows
-                    // into one group, but SelectMany expands each group back, so duplicate import
-                    // rows are still each counted in the sum.
+                    // into one group, and one row of each group is kept, so duplicate import
+                    // rows count only once in the sum.
                     var invoices = (await dbContext.tEvraraMilezoImport
                         .Where(i => i.CaseIdHospital == cleanCaseIDsHospital)
                         .GroupBy(i => new
                         { i.CaseIdHospital, i.CreationDate, i.InvoiceNumber, i.OutstandingAmount })
                         .ToListAsync().ConfigureAwait(false))
                         .OrderByDescending(i => i.Key.CreationDate)
-                        .SelectMany(i => i).ToList();
+                        .Select(i => i.First()).ToList();
 
                     var youngestCreationDate = invoices.FirstOrDefault()?.CreationDate;
 
