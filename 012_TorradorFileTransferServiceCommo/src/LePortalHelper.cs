@@ -1329,6 +1329,12 @@ public static class LePortalHelper
 
                         if (!test.HasValue)
                         {
+                            Torrador.IXROVO.Common.Extensions.Pollyfills.ArgumentNullException.ThrowIfNull(database.tEvraraComplaint);
+
+                            database.tEvraraComplaint.Update(complaint);
+
+                            await database.SaveChangesAsync().ConfigureAwait(false);
+
                             return;
                         }
 
