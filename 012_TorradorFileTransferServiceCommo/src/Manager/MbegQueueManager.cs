@@ -278,10 +278,9 @@ public class MbegQueueManager : IMbegQueueManager
         do
         {
             await Task.Delay(1000, cancelTokenSource.Token).ConfigureAwait(false);
-            // ConnectedClients is a static, process-wide list, so this wait ends as soon as any
-            // proxy is connected, even one this call did not start. The right client is picked
-            // below by process id.
-            connected = Torrador.Wcf.Proxy.Hub.WcfProxyHub.ConnectedClients.Any();
+            // ConnectedClients is a static, process-wide list, so this wait ends only when the
+            // proxy started by this call is connected, matched by process id.
+            connected = Torrador.Wcf.Proxy.Hub.WcfProxyHub.ConnectedClients.Any(p => p.Value == WcfProxyManager.CurrentProcessId);
             if (!connected)
             {
                 retryCount++;
