@@ -124,13 +124,20 @@ public sealed class QuameraService : IQuameraService
 						{
 							LogVerbose("Downloading NLFD: {NLFD}", docData.NLFD);
 
-							// DateTime.Parse uses the current culture and sits outside the try
-							// below, so a date it rejects ends the run for all tenants.
+							// A date the current culture cannot parse is logged, and the document
+							// is checked again on the next run.
+							if (!DateTime.TryParse(docData.DOKERDATUM, out var creationDate))
+							{
+								LogError("Unable to parse document date for NLFD: {NLFD}", docData.NLFD);
+
+								continue;
+							}
+
 							var transfer = new tEvraraQUAMERATransfer
 							{
 								NLFD = docData.NLFD,
 								PAT_NR = docData.PAT_NR,
-								DOCUMENTCREATIONDATE = DateTime.Parse(docData.DOKERDATUM),
+								DOCUMENTCREATIONDATE = creationDate,
 								DOCUMENTCREATOR = "6",
 								ABT = docData.DOKABT,
 								DNUMMER = docData.DOKID,
@@ -255,6 +262,8 @@ public sealed class QuameraService : IQuameraService
 
 						continue;
 					}
+
+					await using var decompressedStream = fileStream;
 
 					LogVerbose("Uploading file: {name}", transfer.tEvraraDocument.Name);
 
