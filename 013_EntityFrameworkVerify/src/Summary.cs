@@ -182,9 +182,9 @@ namespace EntityFramework.Verify
             {
                 return false;
             }
-            // Types with a fixed mapping use it directly. Enums, and any type with no mapping,
-            // fall back to a type built from the annotations.
-            if (!_dataTypeMappings.TryGetValue(p.Type, out string sqlType))
+            // Types with a fixed mapping use it directly unless a column annotation names a type.
+            // Those, enums, and any type with no mapping, fall back to a type built from the annotations.
+            if (p.CustomAttributes.Any(a => a is ColumnAttribute c && !string.IsNullOrEmpty(c.TypeName)) || !_dataTypeMappings.TryGetValue(p.Type, out string sqlType))
             {
                 sqlType = GetSqlColumnType(p);
             }
@@ -211,7 +211,7 @@ namespace EntityFramework.Verify
             {
                 return GetPropertySqlDataType(property) + " " + GetColumnNullability(property);
             }
-            if (property.Type.IsEnum)
+            if ((Nullable.GetUnderlyingType(property.Type) ?? property.Type).IsEnum)
             {
                 return GetPropertySqlDataType(property) + " " + GetColumnNullability(property);
             }
@@ -268,7 +268,7 @@ namespace EntityFramework.Verify
                 {
                     return columnAttribute?.TypeName ?? "DECIMAL(18,2)";
                 }
-                if (propertyInfo.Type.IsEnum)
+                if ((Nullable.GetUnderlyingType(propertyInfo.Type) ?? propertyInfo.Type).IsEnum)
                 {
                     return columnAttribute?.TypeName ?? "INT";
                 }
@@ -285,7 +285,7 @@ namespace EntityFramework.Verify
             {
                 return "DECIMAL(18,2)";
             }
-            if (propertyInfo.Type.IsEnum)
+            if ((Nullable.GetUnderlyingType(propertyInfo.Type) ?? propertyInfo.Type).IsEnum)
             {
                 return "INT";
             }
