@@ -459,7 +459,7 @@ namespace Torrador.FileTransfer.Service.Client.File
 
             if (!await WaitForInitializeTask().ConfigureAwait(false))
             {
-                return true;
+                return false;
             }
 
             var success = await ClientManager.Remove(documentId, currentUserId).ConfigureAwait(false);
