@@ -121,7 +121,7 @@ namespace Torrador.FileTransfer.Service.Client.LE_Portal
             bool initialized = await WaitForInitializeTask().ConfigureAwait(false);
             if (!initialized)
             {
-                return true;
+                return false;
             }
 
             // The cache is touched only after the server confirms the removal.
