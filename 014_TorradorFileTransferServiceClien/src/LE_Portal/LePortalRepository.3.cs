@@ -39,6 +39,7 @@ namespace Torrador.FileTransfer.Service.Client.LE_Portal
             {
                 response = new LeDateOfCommissioningResponse() { Success = false };
                 yield return response;
+                yield break;
             }
 
             if (await WaitForInitializeTask().ConfigureAwait(false))
