@@ -57,7 +57,7 @@ public static partial class ComplaintHelper
                          //MDKF_ID
                          CaseID = i.dwhFall.auto_fallId,
                          //MDKF_LFD_NR
-                         SeqNum = (int)i.dwhEntgeltAgb.key_LfdNr,
+                         SeqNum = (int?)i.dwhEntgeltAgb.key_LfdNr ?? 0,
                          //MDKF_INVOICE_ID_HOSPITAL
                          InvoiceIDHospital = null,
                          //MDKF_ENT_ART
