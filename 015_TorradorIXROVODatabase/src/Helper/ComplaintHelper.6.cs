@@ -36,9 +36,10 @@ public static partial class ComplaintHelper
       var dwhJoinAbteilung = fall.
           GroupJoin(dbContext.tDwhAbteilung, f => new {f.key_Ik, f.key_EntlJahr, f.key_EntlStandort, f.key_FallNr}, a => new {a.key_Ik, a.key_EntlJahr, a.key_EntlStandort, a.key_FallNr}, (dwhFall, dwhAbteilung) => new { dwhFall, dwhAbteilung })
           .SelectMany(i => i.dwhAbteilung.DefaultIfEmpty(), (dwhFall, dwhAbteilung) => new
-          { dwhFall = dwhFall.dwhFall, dwhAbteilung });
+          { dwhFall = dwhFall.dwhFall, dwhAbteilung })
+          .Where(i => i.dwhAbteilung != null);
       
-      // If the imported case has no matching warehouse rows, the calculated LOS comes from the
+      // If the imported case has no matching department rows, the calculated LOS comes from the
       // case itself.
       if (!dwhJoinAbteilung.Any())
       {
