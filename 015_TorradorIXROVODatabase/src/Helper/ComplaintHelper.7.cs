@@ -153,9 +153,9 @@ public static partial class ComplaintHelper
             return Task.CompletedTask;
         }
 
-        // HealthInsuranceRefNo must be non-null here, because Trim is called on it directly. It is
+        // HealthInsuranceRefNo may be null here and then counts as blank. It is
         // only filled when blank, from the first archived case.
-        if (string.IsNullOrEmpty(complaint.HealthInsuranceRefNo.Trim()))
+        if (string.IsNullOrEmpty(complaint.HealthInsuranceRefNo?.Trim()))
         {
             if (complaint.SimulationVariantArchiveOriginal.Cases?.Any() == true)
             {
