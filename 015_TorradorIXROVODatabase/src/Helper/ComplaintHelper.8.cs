@@ -85,7 +85,7 @@ public static partial class ComplaintHelper
 				BestufungAmPflegegrad = (await dbContext.AufnahmeDiagnosen!.FirstOrDefaultAsync(f => f.AufNBA == case301.EntGrNBA && f.AufDiagNr == 0)) == null
                                 ? null : (await dbContext.AufnahmeDiagnosen!.FirstOrDefaultAsync(f => f.AufNBA == case301.AufNBA && f.AufDiagNr == 0 ))?.AufDiag,
 
-				LastMandantImport = currentCase.LastMandantImport == 0 ? DateTime.Now : currentCase.LastMandantImport,
+				LastMandantImport = currentCase.LastMandantImport ?? DateTime.Now,
 				TsUser = currentUserId,
             };
 
@@ -172,10 +172,10 @@ public static partial class ComplaintHelper
 					e.Fallnr == currentCase.CaseIDImport
 					&& !e.RechnungsNr.Contains("st")
 					&& !invoiceNumbers.Contains(e.RechnungsNr)))?.ID;
-			// Both lookups read the row by AufNBA with AufDiagNr 0, so admission and discharge
-			// diagnosis get the same value.
+			// The admission diagnosis is read by AufNBA and the discharge diagnosis by
+			// EntlassungsgrundNBA, both with AufDiagNr 0.
 			var aufnahmeDiagnose = await dbContext.AufnahmeDiagnosen!.FirstOrDefaultAsync(f => f.AufNBA == caseP21.AufNBA && f.AufDiagNr == 0);
-			var entlassungsDiagnose = await dbContext.AufnahmeDiagnosen!.FirstOrDefaultAsync(f => f.AufNBA == caseP21.AufNBA && f.AufDiagNr == 0);
+			var entlassungsDiagnose = await dbContext.AufnahmeDiagnosen!.FirstOrDefaultAsync(f => f.AufNBA == caseP21.EntlassungsgrundNBA && f.AufDiagNr == 0);
 
 			// A case with no tDwhFaelle row leaves admission type, stay days, discharge reason and
 			// department null.
@@ -208,7 +208,7 @@ public static partial class ComplaintHelper
                 Entlassungsdiagnose = entlassungsDiagnose?.AufDiag,
                 Beatmungszeit = caseP21.Beatmungszeit,
 
-				LastMandantImport = currentCase.LastMandantImport == 0 ? DateTime.Now : currentCase.LastMandantImport,
+				LastMandantImport = currentCase.LastMandantImport ?? DateTime.Now,
 				TsUser = currentUserId,
             };
 
@@ -265,6 +265,8 @@ public static partial class ComplaintHelper
 					&& !invoiceNumbers.Contains(e.RechnungsNr)));
 			var aufnahmeDiagnose =
 				(await dbContext.AufnahmeDiagnosen!.FirstOrDefaultAsync(f => f.AufNBA == caseKTRAeger.AufNBA && f.AufDiagNr == 0));
+			var entlassungsDiagnose =
+				(await dbContext.AufnahmeDiagnosen!.FirstOrDefaultAsync(f => f.AufNBA == caseKTRAeger.EntlassungsgrundNBA && f.AufDiagNr == 0));
 			var alf29Yes =
 				(await dbContext.Alf!.FirstOrDefaultAsync(a => a.Fallnr == caseKTRAeger.FallNummer));
 
@@ -298,11 +300,11 @@ public static partial class ComplaintHelper
 				Fachabteilung = caseKTRAeger.FachabteilungText,
 				FachabteilungVerlegung = caseKTRAeger.FachabteilungZeitabschnittText,
 				Entlassungsdatum = caseKTRAeger.Entlassungsdatum,
-				Entlassungsdiagnose = aufnahmeDiagnose?.AufDiag,
+				Entlassungsdiagnose = entlassungsDiagnose?.AufDiag,
 				Beatmungszeit = caseKTRAeger.errDauerBeatmung50,
                 BestufungAmPflegegrad = caseKTRAeger.AmbPflegegradNummer,
 
-				LastMandantImport = currentCase.LastMandantImport == 0 ? DateTime.Now : currentCase.LastMandantImport,
+				LastMandantImport = currentCase.LastMandantImport ?? DateTime.Now,
 				TsUser = currentUserId,
             };
 
