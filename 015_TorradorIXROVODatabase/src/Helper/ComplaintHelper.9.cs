@@ -171,7 +171,7 @@ public static partial class ComplaintHelper
                     {
                         // Only the last matching warehouse row is used. When none exists, the fees
                         // keep their own DRG.
-                        var dt = await dbContext.tDwhFall.LastOrDefaultAsync(f => f.key_FallNr == newCase.CaseIDHospital);
+                        var dt = (await dbContext.tDwhFall.Where(f => f.key_FallNr == newCase.CaseIDHospital).ToListAsync()).LastOrDefault();
                         if (dt is not null)
                         {
                             var id = dt.DrgAbg.Trim();
@@ -186,7 +186,7 @@ public static partial class ComplaintHelper
                     // DRGs.
                     newCase.SplitFees(dbContext, fromInvoiceDelete: false);
                     LoadP21Departments(dbContext, case21, newCase);
-                    newCase.DRG = newCase.DRG.Trim();
+                    newCase.DRG = newCase.DRG?.Trim();
                     newCase.CreatedOn = DateTime.Now;
                     newCase.ModifiedOn = newCase.CreatedOn;
                     newCase.CreatedBy = currentUserId;
