@@ -84,9 +84,10 @@ namespace Torrador.IXROVO.Database.Helper
                 ArgumentNullException.ThrowIfNull(dbContext.tEvraraComplaint);
 
                 // Only complaints that still have no main department are visited, and their main
-                // department is not derived here.
+                // department is derived here.
                 foreach (tEvraraComplaint complaint in dbContext.tEvraraComplaint.Where(c => c.MainDepartment == null))
                 {
+                    await GetMainDepartmentFromDepartment(dbContext, complaint);
                     await AssignInternalDepartment(dbContext, complaint);
                     await InitValuesFromCases(complaint);
                     dbContext.tEvraraComplaint.Update(complaint);
