@@ -229,9 +229,8 @@ namespace Torrador.IXROVO.Database.Helper
 
 
         /// <summary>
-        /// SkipWhile only skips leading invoices with a null number, so a null after a non-null one
-        /// makes ToLower throw. The "st" text is removed before the prefix test, so the test rarely
-        /// matches and the result is mostly true.
+        /// Invoices with a null number are ignored. Returns false when the case holds a
+        /// cancellation invoice ("st" prefix) for the given invoice number, otherwise true.
         /// </summary>
         private static bool ConsiderFeeForNursingRevenue(Interfaces.IOriginalCase cse, string invoiceIdHospital)
         {
@@ -240,10 +239,10 @@ namespace Torrador.IXROVO.Database.Helper
                 return false;
             }
 
-            return cse.Invoices.SkipWhile(i => i.InvoiceIDHospital == null)
-                .Select(i => i.InvoiceIDHospital.ToLower().Replace("st", ""))
-                .All(invoiceId => !string.Equals(invoiceIdHospital, invoiceId, StringComparison.OrdinalIgnoreCase) ||
-                                  !invoiceId.StartsWith("st", StringComparison.OrdinalIgnoreCase));
+            return cse.Invoices.Where(i => i.InvoiceIDHospital != null)
+                .Select(i => i.InvoiceIDHospital.ToLower())
+                .All(invoiceId => !invoiceId.StartsWith("st", StringComparison.OrdinalIgnoreCase) ||
+                                  !string.Equals(invoiceIdHospital, invoiceId.Substring(2), StringComparison.OrdinalIgnoreCase));
         }
 
         /// <summary>
