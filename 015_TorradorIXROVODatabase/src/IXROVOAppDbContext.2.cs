@@ -144,6 +144,7 @@ public partial class IXROVOAppDbContext : DbContext
                                       .OrderByDescending(c => c.Satzlaufnummer)
                                       .ToListAsync()
                                       .ConfigureAwait(false);
+        _301segments.AddRange(fehler);
         #endregion
 
         #region Begutachtung Segments
@@ -180,6 +181,7 @@ public partial class IXROVOAppDbContext : DbContext
                                            .OrderByDescending(c => c.Satzlaufnummer)
                                            .ToListAsync()
                                            .ConfigureAwait(false);
+        _301segments.AddRange(beendingung);
         #endregion
 
         #region Empfehlung Segments
