@@ -71,12 +71,11 @@ namespace Torrador.IXROVO.Database
                                 DRG = string.Empty
                             })
                         ).ToList();
-            // SkipWhile only drops these fee codes while they lead the list; once any other fee
-            // appears, later entries with the same codes are kept.
+            // These fee codes are dropped wherever they appear in the list.
             fees = fees
-                .SkipWhile(f => f.EntgeltArt == "99999999"
+                .Where(f => !(f.EntgeltArt == "99999999"
                              || f.EntgeltArt == "47120001"
-                             || f.EntgeltArt == "47120002")
+                             || f.EntgeltArt == "47120002"))
                 .ToList();
 
             // Entry type is checked in this order: a referring IK other than the hospital's own

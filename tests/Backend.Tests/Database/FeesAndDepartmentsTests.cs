@@ -13,12 +13,13 @@ public class FeesAndDepartmentsTests
         db.Faelle.Add(new Faelle { Fallnr = CaseImportTests.CaseIdImport, IKZnr = "260100001", Aufnahmenr = "H4711", EinwIKZ = "", AufnGrund = "01", AufnAnlass = "01", AufnFachAbt = "0100", AufnahmeDat = new DateTime(2023, 3, 1), EntlassDat = new DateTime(2023, 3, 5) });
         db.tEvraraCaseInsuranceMapping.Add(new tEvraraCaseInsuranceMapping { FallNr = CaseImportTests.CaseIdImport, ZielIK = "101234567" });
         db.Pflegesaetze.Add(new Pflegesaetze { Fallnr = CaseImportTests.CaseIdImport, lfdNr = 2, RechnungsNr = "R1", EntgeltArt = "47120001", Typ = "M00", Anzahl = 1, EUROBetrag = 120m });
+        db.Pflegesaetze.Add(new Pflegesaetze { Fallnr = CaseImportTests.CaseIdImport, lfdNr = 3, RechnungsNr = "R1", EntgeltArt = "47100001", Typ = "M00", Anzahl = 1, EUROBetrag = 80m });
         await db.SaveChangesAsync();
 
         var original = await db.GetOriginal301CaseData(CaseImportTests.CaseIdImport);
 
         Assert.Equal(("F60B", "3", "101234567", "E"), (original.DRG, original.DeptType, original.IKHealthInsurance, original.Entry));
-        Assert.Equal(new[] { (1, 5000m), (1002, 120m) }, original.Fees.Select(f => (f.SeqNum.Value, f.SumFee.Value)));
+        Assert.Equal(new[] { (1, 5000m), (1003, 80m) }, original.Fees.Select(f => (f.SeqNum.Value, f.SumFee.Value)));
         var department = Assert.Single(original.Departments);
         Assert.Equal(("0100", 4), (department.DeptCode, department.LOS));
         Assert.Equal(4, original.LOS);
