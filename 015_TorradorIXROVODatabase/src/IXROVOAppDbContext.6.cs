@@ -69,7 +69,7 @@ namespace Torrador.IXROVO.Database
                             ELSE NULL
                         END AS UBCategoryofService
                     FROM [vDMS_CaseData_Eval]
-                    WHERE Case_ID = {caseId};
+                    WHERE Case_ID = {caseId}
                 """);
                 // The case view is read first, so an unknown case id returns null before any other
                 // query is sent.
@@ -160,26 +160,29 @@ namespace Torrador.IXROVO.Database
                     where line.Case_ID = {caseId}
                 """);
 
-                // Each lookup is wrapped so its duration is written to the console. Task.WhenAll
-                // rethrows the first failure, so any failing lookup aborts the whole load before
+                // Each lookup is wrapped so its duration is written to the console. The lookups
+                // run one at a time, so any failing lookup aborts the whole load before
                 // the result is built.
-                var tasks = new Task[]
+                var tasks = new Func<Task>[]
                 {
-                    LogAsTask(Cases.IdAccountHospitalByIdAsync(caseId), nameof(Cases.IdAccountHospitalByIdAsync)),
-                    LogAsTask(Cases.AccountMedicationsByIdAsync(caseId), nameof(Cases.AccountMedicationsByIdAsync)),
-                    LogAsTask(Cases.AccountProceduresByIdAsync(caseId), nameof(Cases.AccountProceduresByIdAsync)),
-                    LogAsTask(Cases.AccountDiagnosesByIdAsync(caseId), nameof(Cases.AccountDiagnosesByIdAsync)),
-                    LogAsTask(DenialReasons.ByIdAsync(3), nameof(DenialReasons.ByIdAsync)),
-                    LogAsTask(CdmMedications.GetAllAsync(), nameof(CdmMedications.GetAllAsync)),
+                    () => LogAsTask(Cases.IdAccountHospitalByIdAsync(caseId), nameof(Cases.IdAccountHospitalByIdAsync)),
+                    () => LogAsTask(Cases.AccountMedicationsByIdAsync(caseId), nameof(Cases.AccountMedicationsByIdAsync)),
+                    () => LogAsTask(Cases.AccountProceduresByIdAsync(caseId), nameof(Cases.AccountProceduresByIdAsync)),
+                    () => LogAsTask(Cases.AccountDiagnosesByIdAsync(caseId), nameof(Cases.AccountDiagnosesByIdAsync)),
+                    () => LogAsTask(DenialReasons.ByIdAsync(3), nameof(DenialReasons.ByIdAsync)),
+                    () => LogAsTask(CdmMedications.GetAllAsync(), nameof(CdmMedications.GetAllAsync)),
 
-                    LogAsTask(HospitalCharges.ByCaseIdAsync(caseId), nameof(HospitalCharges.ByCaseIdAsync)),
-                    LogAsTask(DrgPairingSequences.GetAllAsync(), nameof(DrgPairingSequences.GetAllAsync)),
-                    LogAsTask(DrgUsages.ByCaseId(new int[] { caseId }), nameof(DrgUsages.ByCaseId)),
-                    LogAsTask(DrgUsageMdcs.ByCaseId(new int[] { caseId }), nameof(DrgUsageMdcs.ByCaseId)),
-                    LogAsTask(ReviewResultOutliers.OutliersByCaseId(caseId), nameof(ReviewResultOutliers.OutliersByCaseId))
+                    () => LogAsTask(HospitalCharges.ByCaseIdAsync(caseId), nameof(HospitalCharges.ByCaseIdAsync)),
+                    () => LogAsTask(DrgPairingSequences.GetAllAsync(), nameof(DrgPairingSequences.GetAllAsync)),
+                    () => LogAsTask(DrgUsages.ByCaseId(new int[] { caseId }), nameof(DrgUsages.ByCaseId)),
+                    () => LogAsTask(DrgUsageMdcs.ByCaseId(new int[] { caseId }), nameof(DrgUsageMdcs.ByCaseId)),
+                    () => LogAsTask(ReviewResultOutliers.OutliersByCaseId(caseId), nameof(ReviewResultOutliers.OutliersByCaseId))
                 };
 
-                await Task.WhenAll(tasks);
+                foreach (var task in tasks)
+                {
+                    await task();
+                }
 
                 // EF Core requires raw SQL for an entity to return every mapped column, so the
                 // full column list is needed even though only MDC is kept. EF composes the Select
