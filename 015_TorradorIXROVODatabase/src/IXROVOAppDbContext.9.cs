@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Text.RegularExpressions;
 using Microsoft.EntityFrameworkCore;
 using Torrador.IXROVO.Common.Extensions.Pollyfills;
@@ -34,14 +35,14 @@ namespace Torrador.IXROVO.Database
 
             // When several messages match, the last one read wins, since each successful parse
             // overwrites the previous amount.
+            if (firstCase != null)
             foreach (var i in pvtPvvKopf.Select(i => new { PvvInfo = i.pvtPvv.pvv.Info, PruefvvText = i.pvtPvv.pvt.PruefvvText }))
             {
                 if (string.Equals(i.PvvInfo, "EVRARA04"))
                 {
                     var m = Regex.Match(i.PruefvvText, @"^(?<Entgeltschlüssel>\w*):(?<Aufschlag>\d*\,\d*)#A-(?<letzten8ZiffernRechnungsnummer>\d*);(?<Beschreibung>.*)");
-                    // The amount is parsed with the current culture, so a comma decimal only reads
-                    // as intended under a culture that uses a comma separator.
-                    if (m.Success && float.TryParse(m.Groups["Aufschlag"].Value, out var aufschlag1))
+                    // The amount uses a comma decimal separator, whatever the current culture.
+                    if (m.Success && double.TryParse(m.Groups["Aufschlag"].Value.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out var aufschlag1))
                     {
                         aufschlag = aufschlag1;
                     }
@@ -49,7 +50,7 @@ namespace Torrador.IXROVO.Database
                 else if (string.Equals(i.PvvInfo, "EVRARA09"))
                 {
                     var m = Regex.Match(i.PruefvvText, @"^(?<ursprünglicherAbrechnungsbetrag>\-*\d*,\d*)#(?<geminderterAbrechnungsbetrag>\-*\d*\,\d*)#(?<Aufschlagsquote>\-*\d*,\d*)#(?<Differenzbetrag>\-*\d*,\d*)#(?<Aufschlagsbetrag>\-*\d*,\d*)");
-                    if (m.Success && float.TryParse(m.Groups["Aufschlagsbetrag"].Value, out var aufschlag1))
+                    if (m.Success && double.TryParse(m.Groups["Aufschlagsbetrag"].Value.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out var aufschlag1))
                     {
                         aufschlag = aufschlag1;
                     }
