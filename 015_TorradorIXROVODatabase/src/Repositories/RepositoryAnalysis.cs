@@ -210,7 +210,7 @@ public class RepositoryAnalysis : IRepositoryAnalysis
         this._configManager = configManager;
         this._logger = logger;
         this._tenantCacheManagers = CacheFactory.Build<AnalysisEntry[]>(p =>
-            p.WithMicrosoftMemoryCacheHandle().WithExpiration(ExpirationMode.Default, TimeSpan.FromHours(8)));
+            p.WithMicrosoftMemoryCacheHandle().WithExpiration(ExpirationMode.Absolute, TimeSpan.FromHours(8)));
 
 
         // Must run before the preload below, which enumerates the connection list read from this
@@ -261,7 +261,7 @@ public class RepositoryAnalysis : IRepositoryAnalysis
             return this._tenantCacheManagers.TryGetOrAdd(dbTenant, _ =>
             {
                 var result = this.LoadAnalysis(dbTenant);
-                return new CacheItem<AnalysisEntry[]>(dbTenant, result);
+                return result == null ? null : new CacheItem<AnalysisEntry[]>(dbTenant, result);
             }, out var o)
                 ? o?.Value
                 : null;
