@@ -216,7 +216,7 @@ namespace Torrador.IXROVO.Database.Tables.Extensions
                   // Billed days minus days without billing, clamped at zero; e.g. 10 billed and 3
                   // unpaid give LOS 7. If the last matching row has no BerechneteTage, LOS stays
                   // null.
-                  cse.LOS = cse.LOS - cse.NotPaidDays;
+                  cse.LOS = cse.LOS - (cse.NotPaidDays ?? 0);
                   if (cse.LOS < 0)
                   {
                     cse.LOS = 0;
@@ -289,25 +289,21 @@ namespace Torrador.IXROVO.Database.Tables.Extensions
         return;
       }
 
-      // The query is re-run once per invoice, so each 71 row is counted as many times as the case
-      // has invoices, and no invoices gives LOS 0.
-      for (var i = 0; i < cse.tEvraraInvoices.Count; i++)
+      // Each 71 row of the case is counted once.
+      foreach (var fee in dbContext.Pflegesaetze.Where(_ => _.Fallnr == cse.CaseIDImport && _.EntgeltArt.StartsWith("71")))
       {
-        foreach (var fee in dbContext.Pflegesaetze.Where(_ => _.Fallnr == cse.CaseIDImport && _.EntgeltArt.StartsWith("71")))
+        // A storno row (number starting with lowercase "st") takes back the days of an earlier
+        // row; each row counts Anzahl + 1 days, e.g. Anzahl 4 adds 5.
+        if (fee.RechnungsNr.StartsWith("st"))
         {
-          // A storno row (number starting with lowercase "st") takes back the days of an earlier
-          // row; each row counts Anzahl + 1 days, e.g. Anzahl 4 adds 5.
-          if (fee.RechnungsNr.StartsWith("st"))
-          {
-            // storno
-            los -= (fee.Anzahl.GetValueOrDefault() + 1);
-            notPaidDays -= (fee.AnzahlOhne.GetValueOrDefault());
-          }
-          else
-          {
-            los += (fee.Anzahl.GetValueOrDefault() + 1);
-            notPaidDays += (fee.AnzahlOhne.GetValueOrDefault());
-          }
+          // storno
+          los -= (fee.Anzahl.GetValueOrDefault() + 1);
+          notPaidDays -= (fee.AnzahlOhne.GetValueOrDefault());
+        }
+        else
+        {
+          los += (fee.Anzahl.GetValueOrDefault() + 1);
+          notPaidDays += (fee.AnzahlOhne.GetValueOrDefault());
         }
       }
 
