@@ -151,15 +151,15 @@ namespace Torrador.IXROVO.Database.Tables._301.Messages
     public class tEvrara301VERL : tEvrara301AbstractMessageTable
     {
         [ForeignKey("FKT"), Required]
-        Guid FktSegmentId { get; set; }
+        public Guid FktSegmentId { get; set; }
         public virtual tEvrara301SegmentFKT FKT { get; set; }
 
         [ForeignKey("INV"), Required]
-        Guid InvSegmentId { get; set; }
+        public Guid InvSegmentId { get; set; }
         public virtual tEvrara301SegmentINV INV { get; set; }
 
         [ForeignKey("NAD"), Required]
-        Guid NadSegmentId { get; set; }
+        public Guid NadSegmentId { get; set; }
         public virtual tEvrara301SegmentNAD NAD { get; set; }
 
         /// <summary>
@@ -170,7 +170,7 @@ namespace Torrador.IXROVO.Database.Tables._301.Messages
         public virtual tEvrara301SegmentDPV? DPV { get; set; }
 
         [ForeignKey("DAU"), Required]
-        Guid DAUSegmentId { get; set; }
+        public Guid DAUSegmentId { get; set; }
         public virtual tEvrara301SegmentDAU DAU { get; set; }
 
         /// <summary>
