@@ -48,7 +48,8 @@ namespace Torrador.IXROVO.Database.Tables._301.Segments
           }
           else if (diagnose.DAU_SekundaerDiagnoseArbeitsunfaehigkeit_04 != null)
           {
-            // This branch sets only the type, so ParentId keeps whatever value it already had.
+            // This branch sets both ParentId and the type, like the other branches.
+            diagnose.ParentId = diagnose.DAU_SekundaerDiagnoseArbeitsunfaehigkeit_04.Id;
             diagnose.DiagnoseType = tEvrara301DiagnoseType.DAU_SekundaerDiagnoseArbeitsunfaehigkeit_04;
           }
           else if (diagnose.EAD_Aufnahmediagnose_01 != null)
@@ -178,7 +179,8 @@ namespace Torrador.IXROVO.Database.Tables._301.Segments
           }
           else if (diagnose.DAU_SekundaerDiagnoseArbeitsunfaehigkeit_04 != null)
           {
-            // As in the async version, ParentId is not set for this segment type.
+            // As in the async version, ParentId is set for this segment type.
+            diagnose.ParentId = diagnose.DAU_SekundaerDiagnoseArbeitsunfaehigkeit_04.Id;
             diagnose.DiagnoseType = tEvrara301DiagnoseType.DAU_SekundaerDiagnoseArbeitsunfaehigkeit_04;
           }
           else if (diagnose.EAD_Aufnahmediagnose_01 != null)
