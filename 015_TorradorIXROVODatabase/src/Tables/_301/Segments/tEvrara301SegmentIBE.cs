@@ -48,7 +48,7 @@ namespace Torrador.IXROVO.Database.Tables._301.Segments
         /// <summary>
         /// 3 Produktzuordnung Int 2 R Wird von KK angegeben, damit EVRARA wenigerProduktversionen braucht, Muss-Element
         /// </summary>
-        [StringLength(2)]
+        [Range(0, 99)]
         [Required]
         public int Produktzuordnung_03 { get; set; }
 
