@@ -501,6 +501,10 @@ namespace Torrador.FileTransfer.Service.Worker.Controller
                                 await Database.SaveChangesAsync().ConfigureAwait(false);
                                 System.IO.File.Delete(doc.DocumentPath + ".bak");
                             }
+                            else if (System.IO.File.Exists(doc.DocumentPath + ".bak"))
+                            {
+                                System.IO.File.Move(doc.DocumentPath + ".bak", doc.DocumentPath);
+                            }
                         }
                         else
                         {
