@@ -66,7 +66,10 @@ public partial class LePortalController : BaseController
                 if(document.FallArtKennung == CaseType.RepetitionReviewLe.Value())
                 {
                     // bitte die letzte Vorgangsnummer verwenden falls der WCF Webserver die aktuelle Vorgangsnummer mit WH befüllt hat
-                    var originalVorgangsnummer = await Database.tEvraraLEProcess.Where(p => p.KhFallNr == document.KhFallNr).FirstOrDefaultAsync().ConfigureAwait(false);
+                    var originalVorgangsnummer = await Database.tEvraraLEProcess.Where(p => p.KhFallNr == document.KhFallNr)
+                        .OrderByDescending(p => p.VorgangsNummer)
+                        .FirstOrDefaultAsync()
+                        .ConfigureAwait(false);
                     if(originalVorgangsnummer is not null)
                     {
                         document.evraraNummer = originalVorgangsnummer.VorgangsNummer;
