@@ -33,7 +33,7 @@ namespace Torrador.FileTransfer.Service.Worker.Controller
                     return false;
                 }
 
-                var nextStateCheckTime = DateTime.SpecifyKind(controllingState.LastTryProcessState.Value.AddSeconds(controllingState.WaiterTimeSeconds), DateTimeKind.Utc);
+                var nextStateCheckTime = controllingState.LastTryProcessState.HasValue ? DateTime.SpecifyKind(controllingState.LastTryProcessState.Value.AddSeconds(controllingState.WaiterTimeSeconds), DateTimeKind.Utc) : DateTime.MinValue;
                 if (nextStateCheckTime > DateTime.UtcNow)
                 {
                     return false;
@@ -297,7 +297,7 @@ namespace Torrador.FileTransfer.Service.Worker.Controller
                     Name = ahmdRemark.DocumentName,
                     Id = ahmdRemark.DocumentId,
                     Recipient = tEvraraLEDocumentData.SetDocumentReciever(ahmdRemark.ReceipientID),
-                    Attached = ahmdRemark.DocumentName.Contains("Anlage_2", StringComparison.InvariantCultureIgnoreCase) ? (tEvraraLEDocumentData.Attach)leProcess.Anlage2Angehaengt : (tEvraraLEDocumentData.Attach)leProcess.KvDocumentAttached,
+                    Attached = ahmdRemark.DocumentName.Contains("Anlage-2", StringComparison.InvariantCultureIgnoreCase) ? (tEvraraLEDocumentData.Attach)leProcess.Anlage2Angehaengt : (tEvraraLEDocumentData.Attach)leProcess.KvDocumentAttached,
                 };
                 return response;
             }
