@@ -356,7 +356,7 @@ namespace Torrador.FileTransfer.Service.Worker.Controller
         public static async IAsyncEnumerable<Document> GetMbegDocument(IXROVOAppDbContext db, string caseIdHospital)
         {
             ArgumentNullException.ThrowIfNull(db.Faelle);
-            var fallNumbers = await db.Faelle.Where(f => f.Aufnahmenr != null && f.Aufnahmenr.Contains(caseIdHospital))
+            var fallNumbers = await db.Faelle.Where(f => f.Aufnahmenr != null && (f.Aufnahmenr == caseIdHospital || f.Aufnahmenr == caseIdHospital + "G" || f.Aufnahmenr == caseIdHospital + "P"))
                                       .Select(f => f.Fallnr)
                                       .ToArrayAsync()
                                       .ConfigureAwait(false);
