@@ -34,6 +34,9 @@ namespace Torrador.FileTransfer.Service.Worker.Controller.Mvc {
         public async Task<IActionResult> Login(LoginViewModel model, string returnUrl) {
             try {
                 if (!ModelState.IsValid) {
+                    model.Tenants = ConfigManager.GetConnectionsLst().Select(c => {
+                        return new SelectListItem(c.Name, c.Name);
+                    }).ToList();
                     return View(model);
                 }
                 string? tenantName = HttpContext.Session.GetString("Tenant");
