@@ -62,6 +62,7 @@ public class DatabaseCleaner
             {
                 var connection = _configManager.GetConnection(tenant.Name);
                 _database.InstanceConnectionString = DatabaseConnectionHelper.BuildConnectionString(connection);
+                _database.ChangeTracker.Clear();
                 var documents = await _database.tEvraraDocument
                     .Where(d => d.IsPhoneNotice.HasValue &&
                                 d.IsPhoneNotice == true).ToListAsync()
@@ -347,9 +348,10 @@ public class DatabaseCleaner
 
                             var tempPathToSave = pathToSave + ".temp";
 
-                            var data = await db.tEvraraDocumentData.Where(d => d.DocumentID == doc).Select(x => x.Data)
-                                   .FirstOrDefaultAsync()
-                                   .ConfigureAwait(false);
+                            var data = (await db.tEvraraDocumentData.Where(d => d.DocumentID == doc).OrderBy(x => x.SeqNum).Select(x => x.Data)
+                                   .ToListAsync()
+                                   .ConfigureAwait(false))
+                                   .Where(x => x != null).SelectMany(x => x!).ToArray();
 
                             if (data == null) continue;
 
@@ -422,6 +424,7 @@ public class DatabaseCleaner
                 if (dbConnection != null)
                 {
                     _database.InstanceConnectionString = DatabaseConnectionHelper.BuildConnectionString(dbConnection);
+                    _database.ChangeTracker.Clear();
 
                     var inkaTransferOption = await _database.tEvraraOptionen.FirstOrDefaultAsync(o => o.OptionsKey.Trim() == "INKA_TRANSFER_OPTION").ConfigureAwait(false);
                     var rzvUrlOption = await _database.tEvraraOptionen.FirstOrDefaultAsync(o => o.OptionsKey.Trim() == "RZV_URL").ConfigureAwait(false);
