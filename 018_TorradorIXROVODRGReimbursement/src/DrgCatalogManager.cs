@@ -62,7 +62,8 @@ namespace Torrador.IXROVO.DRG.Reimbursement
             }
             else
             {
-                var costweightsOld = LoadCostweightSetFromResource(basicFileName);
+                var costweightsOld = new DrgSet();
+                MergeCostweights(costweightsOld, LoadCostweightSetFromResource(basicFileName));
                 try
                 {
                     // With a null extCatalog nothing is merged or cached, and the method returns
