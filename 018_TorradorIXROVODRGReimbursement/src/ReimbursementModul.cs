@@ -335,7 +335,7 @@ public abstract class ReimbursementModul : IReimbursementModul, IDrgCatalogListe
 		{
 			context.EntgStatus = "05";
 		}
-		if (context.EntgStatus == "00" && num2 > 0 && context.Vwd < 1 && context.VwdStd < num2)
+		if ((context.EntgStatus == "00" || context.EntgStatus == "05") && num2 > 0 && context.Vwd < 1 && context.VwdStd < num2)
 		{
 			context.RelGewicht = decimal.Zero;
 			context.EntgStatus = "02";
@@ -543,6 +543,7 @@ public abstract class ReimbursementModul : IReimbursementModul, IDrgCatalogListe
 		}
 		catch (Exception)
 		{
+			_costweightsDrgSet = null;
 			throw new IOException("Fehler beim Laden des externen Fallpauschalenkataloges " + ReimbursementCatalog);
 		}
 	}
