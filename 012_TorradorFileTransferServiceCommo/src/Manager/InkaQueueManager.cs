@@ -351,9 +351,9 @@ public class InkaQueueManager : IInkaQueueManager
             // returning false.
             await Task.Delay(1000, cancellationTokenSource.Token).ConfigureAwait(false);
 
-            // Any connected client counts as connected here, even though the send below targets
-            // only the client whose value matches CurrentProcessId.
-            isConnected = Torrador.Wcf.Proxy.Hub.WcfProxyHub.ConnectedClients.Any();
+            // Only the client whose value matches CurrentProcessId counts, as the send below
+            // targets it.
+            isConnected = Torrador.Wcf.Proxy.Hub.WcfProxyHub.ConnectedClients.Any(p => p.Value == WcfProxyManager.CurrentProcessId);
             if (!isConnected && ++c > 60)
             {
                 _logger.LogCritical("WcfProxy is not connected!");
