@@ -528,7 +528,8 @@ public abstract class ReimbursementModul : IReimbursementModul, IDrgCatalogListe
 	{
 		try
 		{
-			_costweightsDrgSet = DrgCatalogManager.Instance().LoadCostweightSetFromResource(GetReimbursementCatalogDefault());
+			_costweightsDrgSet = new DrgSet();
+			DrgCatalogManager.Instance().MergeCostweights(_costweightsDrgSet, DrgCatalogManager.Instance().LoadCostweightSetFromResource(GetReimbursementCatalogDefault()));
 		}
 		catch (Exception innerException)
 		{
