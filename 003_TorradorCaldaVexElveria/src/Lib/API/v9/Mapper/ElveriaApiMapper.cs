@@ -290,7 +290,7 @@ public static class ElveriaApiMapper
       Name = updateRequest.Name,
       Ort = updateRequest.Ort,
       Plz = updateRequest.Plz,
-      VariableDaten = updateRequest.VariableDaten.Select(Map).Where(d => d != null).ToList()!,
+      VariableDaten = updateRequest.VariableDaten?.Select(Map).Where(d => d != null).ToList()!,
       VorgangsArt = updateRequest.VorgangsArt,
       VorgangsArtTyp = updateRequest.VorgangsArtTyp,
       VorgangsFristEnde = updateRequest.VorgangsFristEnde,
