@@ -102,7 +102,8 @@ public static partial class ComplaintHelper
         ArgumentNullException.ThrowIfNull(dbContext.tDwhFall);
         ArgumentNullException.ThrowIfNull(dbContext.tDwhProzedur);
 
-        // This is a left join, so a case with no procedure rows still yields one row.
+        // This is a left join, so a case with no procedure rows still yields one row; that row
+        // has no procedure and is dropped.
         var procedures = dbContext.tDwhFall.GroupJoin(
                 dbContext.tDwhProzedur,
                 f => new { f.key_Ik, f.key_EntlJahr, f.key_EntlStandort, f.key_FallNr },
@@ -111,6 +112,7 @@ public static partial class ComplaintHelper
             .SelectMany(
                 x => x.dwhProzedures.DefaultIfEmpty(),
                 (x, dwhProzedur) => new { dwhFall = x.dwhFall, dwhProzedur = dwhProzedur })
+            .Where(x => x.dwhProzedur != null)
             .Select(i => new tEvraraProcedure
             {
                 CaseID = i.dwhFall.auto_fallId,
