@@ -60,4 +60,23 @@ public class CaseImportTests
             Assert.Equal("0100", Assert.Single(cse.tEvraraDepartments).DeptCode);
         }
     }
+
+    [Fact]
+    public async Task A_P21_psychiatry_case_without_fees_departments_or_drg_is_imported()
+    {
+        using var tenant = new TestTenant();
+        using var db = tenant.NewContext();
+        db.tDwhFall.Add(new tDwhFall { key_Ik = "260100001", key_EntlJahr = 2023, key_EntlStandort = "00", key_FallNr = "H4712_PSY", auto_fallId = 4712, DrgAbg = "PA02A" });
+        await db.SaveChangesAsync();
+        db.Database.ExecuteSql($"""
+            INSERT INTO vP21Case (CaseIDImport, CaseIDHospital, IKHospital, IKEntlStandort, IKHealthInsurance, Entgeltbereich, VersichNr, Entry, AdmDept, AdmMode, AdmDate, SepDate, DRG, PEPP, ImportDate)
+            VALUES ({4712}, {"H4712_PSY"}, {"260100001"}, {"00"}, {"101234567"}, {"PSY"}, {"A123456789"}, {"E"}, {"2900"}, {"01"}, {new DateTime(2023, 3, 1)}, {new DateTime(2023, 3, 9)}, {""}, {""}, {new DateTime(2023, 3, 10)})
+            """);
+
+        var cse = Assert.Single(await ComplaintHelper.GetCases(db, new[] { 4712 }, CaseImportSource.Paragraph21, 1).ToListAsync());
+
+        Assert.Equal(("H4712_PSY", null, 10, "21"), (cse.CaseIDHospital, cse.DRG, cse.CaseTypeID, cse.SourceImport));
+        Assert.Empty(cse.tEvraraFees);
+        Assert.Empty(cse.tEvraraDepartments);
+    }
 }

@@ -43,4 +43,24 @@ public class CostWeightTests
 
         Assert.Equal(expectedStatus, context.EntgStatus);
     }
+
+    [Fact]
+    public void AnExternalCatalogueOnlyReachesTheModuleThatNamesIt()
+    {
+        var catalogue = Path.GetTempFileName();
+        File.WriteAllLines(catalogue, new[] { "DRG;Partition;Text;BewRelHa", "Z98Z;A;External only;1,000" });
+        string Status(string reimbursementCatalog)
+        {
+            var modul = ReimbursementModul.CreateReimbursementModulVersion(GDRGVersionManager.GetVersionByAdmissionDate(new DateTime(2024, 3, 4)), reimbursementCatalog);
+            var context = (ReimbursementContext)modul.CreateContext();
+            context.Drg = "Z98Z";
+            context.AbtTyp = 1;
+            context.Vwd = 7;
+            modul.CalculateReimbursement(context, false);
+            return context.EntgStatus;
+        }
+
+        Assert.Equal(("00", "11"), (Status(catalogue), Status(null)));
+        File.Delete(catalogue);
+    }
 }

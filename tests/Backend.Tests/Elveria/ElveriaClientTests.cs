@@ -124,6 +124,17 @@ public sealed class ElveriaClientTests : IAsyncLifetime
     }
 
     [Fact]
+    public void Process_update_without_variable_data_keeps_postal_code_and_city()
+    {
+        var request = Torrador.CaldaVex.Elveria.Lib.API.v9.Mapper.ElveriaApiMapper.Map(new StrpruefungProcessUpdateRequest
+        {
+            LeistungserbringerProcessUpdateData = new LeistungserbringerProcessUpdateRequest { Plz = "10115", Ort = "Berlin" }
+        });
+
+        Assert.Equal(("10115", "Berlin"), (request.LeistungserbringerProcessUpdateData.Plz, request.LeistungserbringerProcessUpdateData.Ort));
+    }
+
+    [Fact]
     public async Task Token_the_portal_no_longer_knows_is_refreshed_once()
     {
         var client = Client();
