@@ -190,7 +190,7 @@ namespace Torrador.FileTransfer.Service.Common.Dataflow.Utils
             }
         }
 
-#if LE_DATAFLOW_REPEAT // left out: written against an older layout (SaveId, EvraraHashValue, FileName, DescriptionID, FilePath) that exists nowhere; IsFileExistInDatabaseFor (LePortalDataflowDbManager.2.cs) does this check
+#if LE_DATAFLOW_REPEAT // left out: written against an older layout (SaveId, EvraraHashValue, FileName, DescriptionID, FilePath) that exists nowhere; IsFileExistInDatabaseFor (LePortalDataflowDbManager.RequestWithPolly.cs) does this check
         /// <summary>
         /// Checks if an LE Document is already downloaded.
         /// </summary>
@@ -240,7 +240,7 @@ namespace Torrador.FileTransfer.Service.Common.Dataflow.Utils
 #endif
 
 
-#if LE_DATAFLOW_REPEAT // left out: written against an older layout (ProcessResponse.Anforderung, PID/IID, tEvraraAnforderung, tEvraraAnaesDroht) that exists nowhere; the Anforderung handling stands in LePortalDataflowDbManager.3.cs (SaveProcessDetailsAnforderungAsync)
+#if LE_DATAFLOW_REPEAT // left out: written against an older layout (ProcessResponse.Anforderung, PID/IID, tEvraraAnforderung, tEvraraAnaesDroht) that exists nowhere; the Anforderung handling stands in LePortalDataflowDbManager.ProcessDetails.cs (SaveProcessDetailsAnforderungAsync)
         /// <summary>
         /// Updates the database tables according to new process status for a given process of type "Anforderung".
         /// </summary>

@@ -98,7 +98,7 @@ namespace Torrador.FileTransfer.Service.Common.Dataflow.Utils
             return true;
         }
 
-#if LE_DATAFLOW_REPEAT // left out: the retry helper stands in LePortalDataflowDbManager.2.cs (RequestWithPolly), the one in use
+#if LE_DATAFLOW_REPEAT // left out: the retry helper stands in LePortalDataflowDbManager.RequestWithPolly.cs (RequestWithPolly), the one in use
         /// <summary>
         /// Executes with wait and retry.
         /// </summary>
