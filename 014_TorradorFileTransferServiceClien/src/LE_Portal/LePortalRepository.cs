@@ -24,7 +24,7 @@ public partial class LePortalRepository : BaseRepository<LePortalClientManager, 
     /// </summary>
     private long? _maxUploadSize;
 
-#if LE_PORTAL_REPEAT // left out: LePortalRepository.2.cs holds the copy that fits LePortalClientManager
+#if LE_PORTAL_REPEAT // left out: LePortalRepository.StagedDocuments.cs holds the copy that fits LePortalClientManager
     /// <summary>
     /// Static, so shared by all repository instances: hospital case id -&gt; (document id -&gt;
     /// document).
@@ -117,7 +117,7 @@ public partial class LePortalRepository : BaseRepository<LePortalClientManager, 
         return await ClientManager.CheckOut(processId, checkOutByUserId).ConfigureAwait(false);
     }
 
-#if LE_PORTAL_REPEAT // left out: LePortalRepository.2.cs holds the copy that fits LePortalClientManager
+#if LE_PORTAL_REPEAT // left out: LePortalRepository.StagedDocuments.cs holds the copy that fits LePortalClientManager
     /// <summary>
     /// Yields at most one state.
     /// </summary>
@@ -256,7 +256,7 @@ public partial class LePortalRepository : BaseRepository<LePortalClientManager, 
     }
 #endif
 
-#if LE_PORTAL_REPEAT // left out: LePortalRepository.2.cs (TryDeleteStagedDocumentsAsync) holds the copy that fits LePortalClientManager
+#if LE_PORTAL_REPEAT // left out: LePortalRepository.StagedDocuments.cs (TryDeleteStagedDocumentsAsync) holds the copy that fits LePortalClientManager
     /// <summary>
     /// Retries queued deletes for one case, one portal call per document. Failed ones stay queued
     /// for the next call. Iterates a copy of the keys because entries are removed inside the loop.
@@ -365,7 +365,7 @@ public partial class LePortalRepository : BaseRepository<LePortalClientManager, 
     }
 #endif
 
-#if LE_PORTAL_REPEAT // left out: LePortalRepository.5.cs holds the copy that fits LePortalClientManager
+#if LE_PORTAL_REPEAT // left out: LePortalRepository.ReceiptDates.cs holds the copy that fits LePortalClientManager
     /// <summary>
     /// Same polling contract as GetCheckIndicatorDate; yields only while Confirm is true.
     /// </summary>
@@ -399,7 +399,7 @@ public partial class LePortalRepository : BaseRepository<LePortalClientManager, 
     }
 #endif
 
-#if LE_PORTAL_REPEAT // left out: LePortalRepository.4.cs holds the copy that fits LePortalClientManager
+#if LE_PORTAL_REPEAT // left out: LePortalRepository.Documents.cs holds the copy that fits LePortalClientManager
     /// <summary>
     /// Same polling contract as GetCheckIndicatorDate; yields only while Confirm is true.
     /// </summary>
@@ -464,7 +464,7 @@ public partial class LePortalRepository : BaseRepository<LePortalClientManager, 
         }
     }
 
-#if LE_PORTAL_REPEAT // left out: LePortalRepository.3.cs holds the copy that fits LePortalClientManager
+#if LE_PORTAL_REPEAT // left out: LePortalRepository.CommissioningDates.cs holds the copy that fits LePortalClientManager
     /// <summary>
     /// Same polling contract as GetCheckIndicatorDate; only the first entry is reported.
     /// </summary>
@@ -499,7 +499,7 @@ public partial class LePortalRepository : BaseRepository<LePortalClientManager, 
     }
 #endif
 
-#if LE_PORTAL_REPEAT // left out: LePortalRepository.5.cs holds the copy that fits LePortalClientManager
+#if LE_PORTAL_REPEAT // left out: LePortalRepository.ReceiptDates.cs holds the copy that fits LePortalClientManager
     /// <summary>
     /// Same polling contract as GetCheckIndicatorDate; yields only while Confirm is true.
     /// </summary>
@@ -532,7 +532,7 @@ public partial class LePortalRepository : BaseRepository<LePortalClientManager, 
     }
 #endif
 
-#if LE_PORTAL_REPEAT // left out: LePortalRepository.3.cs (GetLeDateOfCommissioning) holds the copy that fits LePortalClientManager
+#if LE_PORTAL_REPEAT // left out: LePortalRepository.CommissioningDates.cs (GetLeDateOfCommissioning) holds the copy that fits LePortalClientManager
     /// <summary>
     /// Single request; yields nothing on failure or exception.
     /// </summary>
@@ -581,7 +581,7 @@ public partial class LePortalRepository : BaseRepository<LePortalClientManager, 
         return _maxUploadSize.Value;
     }
 
-#if LE_PORTAL_REPEAT // left out: LePortalRepository.4.cs holds the copy that fits LePortalClientManager
+#if LE_PORTAL_REPEAT // left out: LePortalRepository.Documents.cs holds the copy that fits LePortalClientManager
     /// <summary>
     /// Served from the static cache only when it holds at least one entry and refresh is false. An
     /// empty entry counts as a miss, so a case with no documents queries the portal on every call.
@@ -799,7 +799,7 @@ public partial class LePortalRepository : BaseRepository<LePortalClientManager, 
         return response.ProcessId;
     }
 
-#if LE_PORTAL_REPEAT // left out: LePortalRepository.5.cs holds the copy that fits LePortalClientManager
+#if LE_PORTAL_REPEAT // left out: LePortalRepository.ReceiptDates.cs holds the copy that fits LePortalClientManager
     /// <summary>
     /// F5 processes are never listed.
     /// </summary>
