@@ -5,7 +5,7 @@ using Microsoft.EntityFrameworkCore;
 namespace Backend.Tests.Worker;
 
 /// <summary>
-/// W10: the QUAMERA worker syncs the tenant with the archive by itself.
+/// The QUAMERA worker syncs the tenant with the archive by itself.
 /// </summary>
 [Collection("QuameraWorker")]
 public class QuameraSyncTests(QuameraWorkerHost worker)
@@ -32,7 +32,7 @@ public class QuameraSyncTests(QuameraWorkerHost worker)
 }
 
 /// <summary>
-/// W11: the Worker runs the Backend as its child process and starts it again when it dies.
+/// The Worker runs the Backend as its child process and starts it again when it dies.
 /// </summary>
 [Collection("Worker")]
 public class WatchDogTests(WorkerHost worker)

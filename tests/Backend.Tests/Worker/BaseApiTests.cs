@@ -5,7 +5,7 @@ using Newtonsoft.Json.Linq;
 namespace Backend.Tests.Worker;
 
 /// <summary>
-/// W1/W2: the Worker starts from its settings and answers Ping, Version and Initialize.
+/// The Worker starts from its settings and answers Ping, Version and Initialize.
 /// </summary>
 [Collection("Worker")]
 public class BaseApiTests(WorkerHost worker)
@@ -24,7 +24,7 @@ public class BaseApiTests(WorkerHost worker)
 }
 
 /// <summary>
-/// W1: settings of an older layout stop the start with exit code 4; --convert converts them in
+/// Settings of an older layout stop the start with exit code 4; --convert converts them in
 /// place, exits with 5, and the Worker then starts from the result.
 /// </summary>
 public class StartCheckTests

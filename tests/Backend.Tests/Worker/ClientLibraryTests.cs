@@ -20,7 +20,7 @@ using Torrador.IXROVO.Database.Tables;
 namespace Backend.Tests.Worker;
 
 /// <summary>
-/// L1: the hospital UI's client library (014) against the running Worker: the document
+/// The hospital UI's client library (014) against the running Worker: the document
 /// repository, the LE-portal repository, whose portal calls stay behind the licence gate, with
 /// the inspection answer its client stores and the documents it adds and updates, and the analysis
 /// repository.

@@ -1,7 +1,7 @@
 namespace Backend.Tests.Worker;
 
 /// <summary>
-/// W5: setting the dunning lock of a complaint saves it and exports the lock and the complaint
+/// Setting the dunning lock of a complaint saves it and exports the lock and the complaint
 /// state as CSV rows for Milezo.
 /// </summary>
 [Collection("Worker")]

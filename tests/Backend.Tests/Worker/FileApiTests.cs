@@ -4,7 +4,7 @@ using Newtonsoft.Json.Linq;
 namespace Backend.Tests.Worker;
 
 /// <summary>
-/// W3: a case's documents through api/File: added compressed to the tenant storage, listed,
+/// A case's documents through api/File: added compressed to the tenant storage, listed,
 /// streamed back decompressed and removed.
 /// </summary>
 [Collection("Worker")]

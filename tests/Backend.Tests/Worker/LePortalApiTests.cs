@@ -5,7 +5,7 @@ using Newtonsoft.Json.Linq;
 namespace Backend.Tests.Worker;
 
 /// <summary>
-/// W4: the LE-portal routes of the hospital UI: a document stored for a process and queued for
+/// The LE-portal routes of the hospital UI: a document stored for a process and queued for
 /// the upload, listed with the case, deleted; the process state and the order date.
 /// </summary>
 [Collection("Worker")]

@@ -8,7 +8,7 @@ using Torrador.IXROVO.Database.Tables;
 namespace Backend.Tests.Worker;
 
 /// <summary>
-/// W9: at its start the Worker fixes the tenant's LINK documents, backs up the document blobs and
+/// At its start the Worker fixes the tenant's LINK documents, backs up the document blobs and
 /// moves them compressed to the tenant storage, converts phone notes to JSON, and takes the SAP
 /// settings from the tenant's options.
 /// </summary>

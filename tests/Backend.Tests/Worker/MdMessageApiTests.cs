@@ -5,7 +5,7 @@ using Newtonsoft.Json.Linq;
 namespace Backend.Tests.Worker;
 
 /// <summary>
-/// W6: an MBEG message is refused by the licence check (no licence file here, and the campus
+/// An MBEG message is refused by the licence check (no licence file here, and the campus
 /// licence server is not reached), before anything is stored or written. The message writer
 /// behind the check is tested in Common/MessagingTests.
 /// </summary>

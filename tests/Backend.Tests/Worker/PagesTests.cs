@@ -4,7 +4,7 @@ using Newtonsoft.Json.Linq;
 namespace Backend.Tests.Worker;
 
 /// <summary>
-/// W7/W8: the admin pages behind the cookie login, and the two dashboards.
+/// The admin pages behind the cookie login, and the two dashboards.
 /// </summary>
 [Collection("Worker")]
 public class PagesTests(WorkerHost worker)
