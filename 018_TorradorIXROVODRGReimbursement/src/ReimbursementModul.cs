@@ -77,21 +77,21 @@ public abstract class ReimbursementModul : IReimbursementModul, IDrgCatalogListe
 		{
 			context.Vwd = 0;
 		}
-		// num is the working department type. Values outside 1..8 become 1, and this and every
+		// deptType is the working department type. Values outside 1..8 become 1, and this and every
 		// later substitution is recorded in AbtTypMod.
-		int num = context.AbtTyp;
-		bool flag = false;
-		if (num <= 0 || num > 8)
+		int deptType = context.AbtTyp;
+		bool isDayRate = false;
+		if (deptType <= 0 || deptType > 8)
 		{
-			num = 1;
-			context.AbtTypMod = num;
+			deptType = 1;
+			context.AbtTypMod = deptType;
 		}
 		// Types 3 to 6 cascade downward: 6 goes to 4, 5 or 3; 5 goes to 4 (only for DRGs starting
 		// with "O") or 3; 4 goes to 3; 3 goes to 1 or 7. These are sequential ifs, not else-ifs,
 		// so one call can fall through several levels.
-		if (num >= 3 && num <= 6)
+		if (deptType >= 3 && deptType <= 6)
 		{
-			if (num == 6)
+			if (deptType == 6)
 			{
 				if (drg.BewRelBaOpAnHb.HasValue)
 				{
@@ -99,21 +99,21 @@ public abstract class ReimbursementModul : IReimbursementModul, IDrgCatalogListe
 				}
 				else if (drg.BewRelBaOpAn.HasValue)
 				{
-					num = 4;
-					context.AbtTypMod = num;
+					deptType = 4;
+					context.AbtTypMod = deptType;
 				}
 				else if (drg.BewRelBaOpHb.HasValue)
 				{
-					num = 5;
-					context.AbtTypMod = num;
+					deptType = 5;
+					context.AbtTypMod = deptType;
 				}
 				else
 				{
-					num = 3;
-					context.AbtTypMod = num;
+					deptType = 3;
+					context.AbtTypMod = deptType;
 				}
 			}
-			if (num == 5)
+			if (deptType == 5)
 			{
 				if (drg.BewRelBaOpHb.HasValue)
 				{
@@ -121,16 +121,16 @@ public abstract class ReimbursementModul : IReimbursementModul, IDrgCatalogListe
 				}
 				else if (context.Drg.StartsWith("O"))
 				{
-					num = 4;
-					context.AbtTypMod = num;
+					deptType = 4;
+					context.AbtTypMod = deptType;
 				}
 				else
 				{
-					num = 3;
-					context.AbtTypMod = num;
+					deptType = 3;
+					context.AbtTypMod = deptType;
 				}
 			}
-			if (num == 4)
+			if (deptType == 4)
 			{
 				if (drg.BewRelBaOpAn.HasValue)
 				{
@@ -138,11 +138,11 @@ public abstract class ReimbursementModul : IReimbursementModul, IDrgCatalogListe
 				}
 				else
 				{
-					num = 3;
-					context.AbtTypMod = num;
+					deptType = 3;
+					context.AbtTypMod = deptType;
 				}
 			}
-			if (num == 3)
+			if (deptType == 3)
 			{
 				if (drg.BewRelBaOp.HasValue)
 				{
@@ -150,47 +150,47 @@ public abstract class ReimbursementModul : IReimbursementModul, IDrgCatalogListe
 				}
 				else if (drg.BewRelHa.HasValue)
 				{
-					num = 1;
-					context.AbtTypMod = num;
+					deptType = 1;
+					context.AbtTypMod = deptType;
 					context.RelGewicht = drg.BewRelHa.Value;
 				}
 				else if (drg.BewRelTs.HasValue && context.AufnahmeGrund == "03")
 				{
-					num = 7;
-					context.AbtTypMod = num;
+					deptType = 7;
+					context.AbtTypMod = deptType;
 					context.RelGewicht = drg.BewRelTs.Value;
-					flag = true;
+					isDayRate = true;
 				}
 				else
 				{
-					num = 1;
-					context.AbtTypMod = num;
+					deptType = 1;
+					context.AbtTypMod = deptType;
 				}
 			}
 		}
-		else if (num == 7)
+		else if (deptType == 7)
 		{
 			// If there is no type-7 weight, the case falls back to type 1 only when a main weight
 			// exists. Otherwise it keeps day-rate handling and no weight is set here.
 			if (drg.BewRelTs.HasValue)
 			{
 				context.RelGewicht = drg.BewRelTs.Value;
-				flag = true;
+				isDayRate = true;
 			}
 			else if (drg.BewRelHa.HasValue)
 			{
-				num = 1;
-				context.AbtTypMod = num;
+				deptType = 1;
+				context.AbtTypMod = deptType;
 				context.RelGewicht = drg.BewRelHa.Value;
 			}
 			else
 			{
-				flag = true;
+				isDayRate = true;
 			}
 		}
 		else
 		{
-			if (num == 2)
+			if (deptType == 2)
 			{
 				if (drg.BewRelHaHb.HasValue)
 				{
@@ -198,40 +198,39 @@ public abstract class ReimbursementModul : IReimbursementModul, IDrgCatalogListe
 				}
 				else
 				{
-					num = 1;
-					context.AbtTypMod = num;
+					deptType = 1;
+					context.AbtTypMod = deptType;
 				}
 			}
-			if (num != 2)
+			if (deptType != 2)
 			{
 				if (drg.BewRelHa.HasValue)
 				{
 					// Type 8 takes 80% of the weight, rounded to three places: 1.234 * 0.8 =
 					// 0.9872, giving 0.987.
-					context.RelGewicht = ((num == 8) ? Round3(drg.BewRelHa.Value * 0.8m) : drg.BewRelHa.Value);
+					context.RelGewicht = ((deptType == 8) ? Round3(drg.BewRelHa.Value * 0.8m) : drg.BewRelHa.Value);
 				}
 				else if (drg.BewRelTs.HasValue && context.AufnahmeGrund == "03")
 				{
-					// Type 8 keeps its number but still gets day-rate handling through flag.
-					flag = true;
-					if (num != 8)
+					// Type 8 keeps its number but still gets day-rate handling through isDayRate.
+					isDayRate = true;
+					if (deptType != 8)
 					{
-						num = 7;
-						context.AbtTypMod = num;
+						deptType = 7;
+						context.AbtTypMod = deptType;
 					}
-					context.RelGewicht = ((num == 8) ? Round3(drg.BewRelTs.Value * 0.8m) : drg.BewRelTs.Value);
+					context.RelGewicht = ((deptType == 8) ? Round3(drg.BewRelTs.Value * 0.8m) : drg.BewRelTs.Value);
 				}
 			}
 		}
-		// value, value2 and value3 are the per-day rates for the surcharge, the short-stay
-		// deduction and the transfer deduction. num2 is the minimum stay compared with VwdStd.
+		// The three rates are per day. minimumStayHours is the minimum stay compared with VwdStd.
 		// Each stays zero when the catalogue has no entry, which makes the matching amount zero.
-		decimal value = default(decimal);
-		decimal value2 = default(decimal);
-		decimal value3 = default(decimal);
-		int num2 = 0;
+		decimal surchargeRate = default(decimal);
+		decimal shortStayDeductionRate = default(decimal);
+		decimal transferDeductionRate = default(decimal);
+		int minimumStayHours = 0;
 		// Day-rate cases take only the mean stay. Their surcharge and deduction rates stay zero.
-		if (num == 7 || flag)
+		if (deptType == 7 || isDayRate)
 		{
 			if (drg.DVwdTs.HasValue)
 			{
@@ -241,7 +240,7 @@ public abstract class ReimbursementModul : IReimbursementModul, IDrgCatalogListe
 		else
 		{
 			// Types 3 to 6 read the Ba columns; types 1, 2 and 8 read the Ha columns.
-			if (num == 3 || num == 4 || num == 5 || num == 6)
+			if (deptType == 3 || deptType == 4 || deptType == 5 || deptType == 6)
 			{
 				if (drg.TagZuschlagBa.HasValue)
 				{
@@ -253,15 +252,15 @@ public abstract class ReimbursementModul : IReimbursementModul, IDrgCatalogListe
 				}
 				if (drg.BewRelZuschlagBa.HasValue)
 				{
-					value = drg.BewRelZuschlagBa.Value;
+					surchargeRate = drg.BewRelZuschlagBa.Value;
 				}
 				if (drg.BewRelAbschlagBa.HasValue)
 				{
-					value2 = drg.BewRelAbschlagBa.Value;
+					shortStayDeductionRate = drg.BewRelAbschlagBa.Value;
 				}
 				if (drg.BewRelAbVerlBa.HasValue)
 				{
-					value3 = drg.BewRelAbVerlBa.Value;
+					transferDeductionRate = drg.BewRelAbVerlBa.Value;
 				}
 				if (drg.DVwdBa.HasValue)
 				{
@@ -269,7 +268,7 @@ public abstract class ReimbursementModul : IReimbursementModul, IDrgCatalogListe
 				}
 				if (drg.MindVwdStdBa.HasValue)
 				{
-					num2 = drg.MindVwdStdBa.Value;
+					minimumStayHours = drg.MindVwdStdBa.Value;
 				}
 				if (drg.IsVerlegungsDrgBa.HasValue)
 				{
@@ -292,15 +291,15 @@ public abstract class ReimbursementModul : IReimbursementModul, IDrgCatalogListe
 				}
 				if (drg.BewRelZuschlagHa.HasValue)
 				{
-					value = drg.BewRelZuschlagHa.Value;
+					surchargeRate = drg.BewRelZuschlagHa.Value;
 				}
 				if (drg.BewRelAbschlagHa.HasValue)
 				{
-					value2 = drg.BewRelAbschlagHa.Value;
+					shortStayDeductionRate = drg.BewRelAbschlagHa.Value;
 				}
 				if (drg.BewRelAbVerlHa.HasValue)
 				{
-					value3 = drg.BewRelAbVerlHa.Value;
+					transferDeductionRate = drg.BewRelAbVerlHa.Value;
 				}
 				if (drg.DVwdHa.HasValue)
 				{
@@ -308,7 +307,7 @@ public abstract class ReimbursementModul : IReimbursementModul, IDrgCatalogListe
 				}
 				if (drg.MindVwdStdHa.HasValue)
 				{
-					num2 = drg.MindVwdStdHa.Value;
+					minimumStayHours = drg.MindVwdStdHa.Value;
 				}
 				if (drg.IsVerlegungsDrgHa.HasValue)
 				{
@@ -318,12 +317,12 @@ public abstract class ReimbursementModul : IReimbursementModul, IDrgCatalogListe
 				{
 					context.IsWiederaufnahmeDrg = drg.IsWiederaufnahmeDrgHa.Value;
 				}
-				if (num == 8)
+				if (deptType == 8)
 				{
 					// Type 8 scales all three per-day rates by 0.8, matching its base weight.
-					value = Round3(value * 0.8m);
-					value2 = Round3(value2 * 0.8m);
-					value3 = Round3(value3 * 0.8m);
+					surchargeRate = Round3(surchargeRate * 0.8m);
+					shortStayDeductionRate = Round3(shortStayDeductionRate * 0.8m);
+					transferDeductionRate = Round3(transferDeductionRate * 0.8m);
 				}
 			}
 		}
@@ -335,12 +334,12 @@ public abstract class ReimbursementModul : IReimbursementModul, IDrgCatalogListe
 		{
 			context.EntgStatus = "05";
 		}
-		if ((context.EntgStatus == "00" || context.EntgStatus == "05") && num2 > 0 && context.Vwd < 1 && context.VwdStd < num2)
+		if ((context.EntgStatus == "00" || context.EntgStatus == "05") && minimumStayHours > 0 && context.Vwd < 1 && context.VwdStd < minimumStayHours)
 		{
 			context.RelGewicht = decimal.Zero;
 			context.EntgStatus = "02";
 		}
-		if (num != 7 && !flag)
+		if (deptType != 7 && !isDayRate)
 		{
 			if (context.EntgStatus == "00")
 			{
@@ -357,7 +356,7 @@ public abstract class ReimbursementModul : IReimbursementModul, IDrgCatalogListe
 					else if (!context.VerlegungsDrg && context.Vwd < CommercialRound(context.MittlereVwd))
 					{
 						context.TageAbschlagVerl = CommercialRound(context.MittlereVwd) - context.Vwd;
-						context.BewRelAbschlagVerl = Round3((decimal)context.TageAbschlagVerl * value3);
+						context.BewRelAbschlagVerl = Round3((decimal)context.TageAbschlagVerl * transferDeductionRate);
 						context.EntgStatus = "03";
 						context.PatStatus = (context.IsVerlegungAufnahme ? 5 : 4);
 					}
@@ -370,7 +369,7 @@ public abstract class ReimbursementModul : IReimbursementModul, IDrgCatalogListe
 					// The first deduction day counts: with a limit of 3 and a stay of 2, 3 - 2 + 1
 					// = 2 days.
 					context.TageAbschlag = context.ErsterTagAbschlag - context.Vwd + 1;
-					context.BewRelAbschlag = Round3((decimal)context.TageAbschlag * value2);
+					context.BewRelAbschlag = Round3((decimal)context.TageAbschlag * shortStayDeductionRate);
 					context.PatStatus = 2;
 				}
 				if (context.ErsterTagZuschlag > 0 && context.Vwd >= context.ErsterTagZuschlag)
@@ -378,7 +377,7 @@ public abstract class ReimbursementModul : IReimbursementModul, IDrgCatalogListe
 					// The first surcharge day counts: with a first day of 10 and a stay of 12, 3
 					// days. If both apply, PatStatus ends as 3.
 					context.TageZuschlag = context.Vwd - context.ErsterTagZuschlag + 1;
-					context.BewRelZuschlag = Round3((decimal)context.TageZuschlag * value);
+					context.BewRelZuschlag = Round3((decimal)context.TageZuschlag * surchargeRate);
 					context.PatStatus = 3;
 				}
 			}
@@ -389,7 +388,7 @@ public abstract class ReimbursementModul : IReimbursementModul, IDrgCatalogListe
 		{
 			context.EntgStatus = "01";
 		}
-		if (num != 7 && !flag)
+		if (deptType != 7 && !isDayRate)
 		{
 			// Base minus short-stay deduction plus surcharge minus transfer deduction, floored at
 			// zero below.
@@ -404,24 +403,24 @@ public abstract class ReimbursementModul : IReimbursementModul, IDrgCatalogListe
 		{
 			context.EffGewicht = decimal.Zero;
 		}
-		decimal num3 = Round2(CommercialRoundCurr(context.RelGewicht * context.Basisrate));
-		context.RelErloes = num3;
-		if (num != 7 && !flag)
+		decimal relativeRevenue = Round2(CommercialRoundCurr(context.RelGewicht * context.Basisrate));
+		context.RelErloes = relativeRevenue;
+		if (deptType != 7 && !isDayRate)
 		{
 			// Each rate times the base rate is rounded to cents before multiplying by days. The
 			// result can therefore differ by cents from effective weight times base rate.
-			decimal d = Round2(CommercialRoundCurr(value2 * context.Basisrate) * (decimal)context.TageAbschlag);
-			decimal d2 = Round2(CommercialRoundCurr(value * context.Basisrate) * (decimal)context.TageZuschlag);
-			decimal d3 = Round2(CommercialRoundCurr(value3 * context.Basisrate) * (decimal)context.TageAbschlagVerl);
-			decimal prelResult = Round2(num3 - d - d3 + d2);
+			decimal shortStayDeduction = Round2(CommercialRoundCurr(shortStayDeductionRate * context.Basisrate) * (decimal)context.TageAbschlag);
+			decimal surcharge = Round2(CommercialRoundCurr(surchargeRate * context.Basisrate) * (decimal)context.TageZuschlag);
+			decimal transferDeduction = Round2(CommercialRoundCurr(transferDeductionRate * context.Basisrate) * (decimal)context.TageAbschlagVerl);
+			decimal prelResult = Round2(relativeRevenue - shortStayDeduction - transferDeduction + surcharge);
 			context.EffErloes = prelResult;
-			context.EntgAbschlag = d;
-			context.EntgAbschlagVerl = d3;
-			context.EntgZuschlag = d2;
+			context.EntgAbschlag = shortStayDeduction;
+			context.EntgAbschlagVerl = transferDeduction;
+			context.EntgZuschlag = surcharge;
 		}
 		else
 		{
-			decimal prelResult = (optionReimbursementTs ? Round2(CommercialRoundCurr(num3 * (decimal)context.Vwd)) : num3);
+			decimal prelResult = (optionReimbursementTs ? Round2(CommercialRoundCurr(relativeRevenue * (decimal)context.Vwd)) : relativeRevenue);
 			context.EffErloes = prelResult;
 		}
 	}

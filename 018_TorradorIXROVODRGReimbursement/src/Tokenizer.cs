@@ -9,11 +9,11 @@ namespace Torrador.IXROVO.DRG.Reimbursement
         /// Outer double quotes around the whole line are removed only when no other double quote
         /// sits inside it, so "a;b" becomes a;b.
         /// </summary>
-        public Tokenizer(string str0, char delim)
+        public Tokenizer(string line, char delim)
         {
             _quote = '"';
             _currentPosition = 0;
-            _string = CheckQuotes(str0);
+            _string = CheckQuotes(line);
             _maxPosition = _string.Length;
             _delimiter = delim;
         }
@@ -88,18 +88,18 @@ namespace Torrador.IXROVO.DRG.Reimbursement
             return sb.ToString();
         }
 
-    private string CheckQuotes(string string1)
+    private string CheckQuotes(string token)
     {
-      if (string1.Length >= 2 && string1[0] == _quote && string1[string1.Length - 1] == _quote)
+      if (token.Length >= 2 && token[0] == _quote && token[token.Length - 1] == _quote)
       {
-        string text = string1.Substring(1, string1.Length - 1 - 1);
-        if (text.IndexOf(_quote) < 0)
+        string unquoted = token.Substring(1, token.Length - 1 - 1);
+        if (unquoted.IndexOf(_quote) < 0)
         {
-          return text;
+          return unquoted;
         }
-        return string1;
+        return token;
       }
-      return string1;
+      return token;
     }
 
     /// <summary>
@@ -109,30 +109,30 @@ namespace Torrador.IXROVO.DRG.Reimbursement
     /// </summary>
     private int ScanToken(int startPos)
     {
-      int num = startPos;
-      bool flag = false;
-      bool flag2 = false;
-      while (num < _maxPosition)
+      int position = startPos;
+      bool quoteOpened = false;
+      bool quoteClosed = false;
+      while (position < _maxPosition)
       {
-        char c = _string[num];
+        char c = _string[position];
         if (c == _quote)
         {
-          if (!flag)
+          if (!quoteOpened)
           {
-            flag = true;
+            quoteOpened = true;
           }
           else
           {
-            flag2 = true;
+            quoteClosed = true;
           }
         }
-        if (c == _delimiter && (!flag || flag2))
+        if (c == _delimiter && (!quoteOpened || quoteClosed))
         {
           break;
         }
-        num++;
+        position++;
       }
-      return num;
+      return position;
         }
 
           private readonly char _delimiter;
