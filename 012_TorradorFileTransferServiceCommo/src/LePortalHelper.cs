@@ -1323,11 +1323,11 @@ public static class LePortalHelper
 
                         // Only DatumBeauftragung of the first matching VDP row is read. Which row
                         // comes first is up to the database.
-                        var test = await database.tEvraraLeVdp
+                        var datumBeauftragung = await database.tEvraraLeVdp
                             .Where(v => v.VorgangsId == process.VorgangsId)
                             .Select(v => v.DatumBeauftragung).FirstOrDefaultAsync().ConfigureAwait(false);
 
-                        if (!test.HasValue)
+                        if (!datumBeauftragung.HasValue)
                         {
                             Torrador.IXROVO.Common.Extensions.Pollyfills.ArgumentNullException.ThrowIfNull(database.tEvraraComplaint);
 
@@ -1339,9 +1339,9 @@ public static class LePortalHelper
                         }
 
                         if (complaint.AppointmentDateMedicalService == null ||
-                            !complaint.AppointmentDateMedicalService.Value.Equals(test.Value))
+                            !complaint.AppointmentDateMedicalService.Value.Equals(datumBeauftragung.Value))
                         {
-                            complaint.AppointmentDateMedicalService = test;
+                            complaint.AppointmentDateMedicalService = datumBeauftragung;
 
                             await ComplaintLogger.LogSystemEntry(
                                 database, userId ?? systemUserId, complaint.ComplaintID,
