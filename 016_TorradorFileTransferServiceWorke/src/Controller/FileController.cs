@@ -98,12 +98,12 @@ namespace Torrador.FileTransfer.Service.Worker.Controller
                         {
                             document.Description = "Eingang einer PrüfvV-Nachricht von der Krankenkasse (KAIN)";
                             document.IsKAIN = true;
-                            document.FolderId = 8;
+                            document.FolderId = (int)FolderIdTypes.KAIN;
                         }
                         else if (isInka)
                         {
                             document.IsINKA = true;
-                            document.FolderId = 9;
+                            document.FolderId = (int)FolderIdTypes.INKA;
 
                             switch (message.MsgState)
                             {

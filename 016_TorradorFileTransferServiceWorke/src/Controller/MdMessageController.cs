@@ -3,6 +3,7 @@ using System.Runtime.CompilerServices;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
 using Torrador.FileTransfer.Service.Client.Common.DTOs;
+using Torrador.FileTransfer.Service.Common.Api.Models.Request;
 using Torrador.FileTransfer.Service.Common.Api.Models.Request.MdMessage;
 using Torrador.FileTransfer.Service.Common.Api.Models.Response;
 using Torrador.FileTransfer.Service.Common.Api.Models.Response.MdMessage;
@@ -403,7 +404,7 @@ namespace Torrador.FileTransfer.Service.Worker.Controller
                     DocumentId = msg.NachrNr.ToString(),
                     AttachedBy = msg.Bearbeiter ?? 0,
                     MBEGComment = msg.Begruedung,
-                    FolderId = isMbeg ? 5 : 6,
+                    FolderId = (int)(isMbeg ? FolderIdTypes.MBEG : FolderIdTypes.ANFM),
                     AttachedByUserName = msg.Bearbeiter == 0
                         ? "System"
                         : editors.FirstOrDefault(u => u.UserId == msg.Bearbeiter)?.Name ?? string.Empty,
