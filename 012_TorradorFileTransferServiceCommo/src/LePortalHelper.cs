@@ -1327,19 +1327,9 @@ public static class LePortalHelper
                             .Where(v => v.VorgangsId == process.VorgangsId)
                             .Select(v => v.DatumBeauftragung).FirstOrDefaultAsync().ConfigureAwait(false);
 
-                        if (!datumBeauftragung.HasValue)
-                        {
-                            Torrador.IXROVO.Common.Extensions.Pollyfills.ArgumentNullException.ThrowIfNull(database.tEvraraComplaint);
-
-                            database.tEvraraComplaint.Update(complaint);
-
-                            await database.SaveChangesAsync().ConfigureAwait(false);
-
-                            return;
-                        }
-
-                        if (complaint.AppointmentDateMedicalService == null ||
-                            !complaint.AppointmentDateMedicalService.Value.Equals(datumBeauftragung.Value))
+                        // Without a date nothing changes here, and the complaint is still saved below.
+                        if (datumBeauftragung.HasValue && (complaint.AppointmentDateMedicalService == null ||
+                            !complaint.AppointmentDateMedicalService.Value.Equals(datumBeauftragung.Value)))
                         {
                             complaint.AppointmentDateMedicalService = datumBeauftragung;
 
