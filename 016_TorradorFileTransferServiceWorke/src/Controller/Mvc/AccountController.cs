@@ -24,9 +24,7 @@ namespace Torrador.FileTransfer.Service.Worker.Controller.Mvc {
         public IActionResult Login(string returnUrl) {
             ViewBag.ReturnUrl = returnUrl;
             return View(new LoginViewModel() {
-                Tenants = ConfigManager.GetConnectionsLst().Select(c => {
-                    return new SelectListItem(c.Name, c.Name);
-                }).ToList()
+                Tenants = TenantList()
             });
         }
 
@@ -34,9 +32,7 @@ namespace Torrador.FileTransfer.Service.Worker.Controller.Mvc {
         public async Task<IActionResult> Login(LoginViewModel model, string returnUrl) {
             try {
                 if (!ModelState.IsValid) {
-                    model.Tenants = ConfigManager.GetConnectionsLst().Select(c => {
-                        return new SelectListItem(c.Name, c.Name);
-                    }).ToList();
+                    model.Tenants = TenantList();
                     return View(model);
                 }
                 string? tenantName = HttpContext.Session.GetString("Tenant");
@@ -72,11 +68,12 @@ namespace Torrador.FileTransfer.Service.Worker.Controller.Mvc {
             }
             // The tenant list is not posted back with the form, so it is rebuilt before the view
             // is shown again.
-            model.Tenants = ConfigManager.GetConnectionsLst().Select(c => {
-                return new SelectListItem(c.Name, c.Name);
-            }).ToList();
+            model.Tenants = TenantList();
             return View(model);
         }
+
+        private List<SelectListItem> TenantList() =>
+            ConfigManager.GetConnectionsLst().Select(c => new SelectListItem(c.Name, c.Name)).ToList();
 
         public async Task<IActionResult> Logout() {
             try {
