@@ -19,6 +19,8 @@ public class PagesTests(WorkerHost worker)
 
         var wrong = await client.PostAsync("Account/Login", Form(WorkerHost.Password + "x"));
         Assert.Contains("<form", await wrong.Content.ReadAsStringAsync());
+        // The failed login left the tenant in the session; the dashboard still asks for the login.
+        Assert.Contains("/Account/Login", (await client.GetAsync("Home/Index")).RequestMessage!.RequestUri!.ToString());
         var signedIn = await client.PostAsync("Account/Login", Form(WorkerHost.Password));
 
         var dashboard = await signedIn.Content.ReadAsStringAsync();

@@ -9,11 +9,7 @@ using Torrador.IXROVO.Database;
 
 namespace Torrador.FileTransfer.Service.Worker.Controller.Mvc
 {
-    /// <summary>
-    /// Anonymous access applies to every action unless the action sets its own [Authorize].
-    /// </summary>
     [Controller]
-    [AllowAnonymous]
     public class HomeController : MvcBaseController
     {
         public HomeController(
@@ -25,10 +21,10 @@ namespace Torrador.FileTransfer.Service.Worker.Controller.Mvc
         }
 
         /// <summary>
-        /// Method-level [Authorize] overrides the class-level [AllowAnonymous] only for this
-        /// action, so signed-in users alone reach the dashboard.
+        /// Only users signed in with the login cookie reach the dashboard, as on the other admin
+        /// pages.
         /// </summary>
-        [Authorize]
+        [Authorize("AdminApi")]
         public IActionResult Index()
         {
             // A signed-in user without a tenant in the session is logged out, because the
