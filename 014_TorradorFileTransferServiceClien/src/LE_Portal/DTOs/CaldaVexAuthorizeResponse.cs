@@ -23,6 +23,6 @@ namespace Torrador.FileTransfer.Service.Client.LE_Portal.DTOs
 
         public string ToJson() => JsonConvert.SerializeObject(this, new JsonSerializerSettings());
 
-        public static LeVdpResponse FromJson(string data) => JsonConvert.DeserializeObject<LeVdpResponse>(data, new JsonSerializerSettings());
+        public static CaldaVexAuthorizeResponse FromJson(string data) => JsonConvert.DeserializeObject<CaldaVexAuthorizeResponse>(data, new JsonSerializerSettings());
     }
 }
