@@ -220,10 +220,8 @@ public static partial class ComplaintHelper
     }
 
     /// <summary>
-    /// This method does not overwrite an existing MainDepartment. If MainDepartment is already set,
-    /// or the department list is empty, it falls through to the case's admitting department. That
-    /// fallback does overwrite MainDepartment and InternalDepartmentID whenever AdmDept is
-    /// non-empty.
+    /// This method does not overwrite an existing MainDepartment. If the department list is empty,
+    /// it falls back to the case's admitting department, again only while MainDepartment is empty.
     /// </summary>
     private static async Task GetMainDepartmentFromDepartment(IXROVOAppDbContext dbContext, Complaint complaint)
     {
@@ -244,7 +242,7 @@ public static partial class ComplaintHelper
                 }
             }
         }
-        else if (complaint.SimulationVariantArchiveOriginal != null && complaint.SimulationVariantArchiveOriginal.Cases.Any())
+        else if (string.IsNullOrEmpty(complaint.MainDepartment) && complaint.SimulationVariantArchiveOriginal != null && complaint.SimulationVariantArchiveOriginal.Cases.Any())
         {
             var @case = complaint.SimulationVariantArchiveOriginal.Cases.FirstOrDefault();
             if (!string.IsNullOrEmpty(@case?.AdmDept))

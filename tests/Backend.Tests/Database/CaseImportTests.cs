@@ -62,6 +62,33 @@ public class CaseImportTests
     }
 
     [Fact]
+    public async Task Updating_the_complaints_keeps_the_main_department_that_is_set()
+    {
+        using var tenant = new TestTenant();
+        using (var db = tenant.NewContext())
+        {
+            Seed301Case(db);
+            var complaint = new tEvraraComplaint { CaseIDsHospital = "H4711", MainDepartment = "0100", CreatedBy = 1, ModifiedBy = 1, CreatedOn = DateTime.Now, ModifiedOn = DateTime.Now };
+            db.tEvraraComplaint.Add(complaint);
+            await db.SaveChangesAsync();
+            // The archived case was admitted to another department and has no department rows.
+            db.tEvraraCase.Add(new tEvraraCase
+            {
+                CaseIDHospital = "H4711", CaseIDImport = CaseIdImport, AdmDept = "0200", Complaint = complaint, CreatedBy = 1, ModifiedBy = 1, CaseTypeID = 1,
+                SimulationVariant = new tEvraraSimulationVariant { SeqNum = 1, SimulationTypeID = 0, ComplaintID = complaint.ComplaintID },
+            });
+            await db.SaveChangesAsync();
+        }
+
+        await ComplaintHelper.UpdateComplaints(tenant.Connection);
+
+        using (var db = tenant.NewContext())
+        {
+            Assert.Equal("0100", (await db.tEvraraComplaint.SingleAsync()).MainDepartment);
+        }
+    }
+
+    [Fact]
     public async Task A_P21_psychiatry_case_without_fees_departments_or_drg_is_imported()
     {
         using var tenant = new TestTenant();
