@@ -49,7 +49,7 @@ namespace Torrador.FileTransfer.Service.Worker.Controller
                 await this.Database.SaveChangesAsync();
 
                 var cases = await this.Database.tEvraraLEProcess.Where(
-                    p => string.IsNullOrEmpty(p.KhFallNr) &&
+                    p => !string.IsNullOrEmpty(p.KhFallNr) &&
                     p.KhFallNr != request.CaseIdHospital &&
                     p.VorgangsTyp == request.ProcessTyp.Value()).ToListAsync();
 

@@ -1,6 +1,7 @@
 using System.Net.Http.Json;
 using Microsoft.EntityFrameworkCore;
 using Newtonsoft.Json.Linq;
+using Torrador.IXROVO.Database.Tables;
 
 namespace Backend.Tests.Worker;
 
@@ -45,6 +46,31 @@ public class LePortalApiTests(WorkerHost worker)
 
         var dates = JArray.Parse(await client.GetStringAsync("api/LePortal/Hospital/LeDates/" + WorkerHost.CaseIdHospital));
         Assert.Equal(new DateTime(2024, 3, 2), (DateTime)Assert.Single(dates)["dateOfCommissioning"]!);
+    }
+
+    [Fact]
+    public async Task Queues_a_state_check_for_the_open_processes_of_the_other_cases()
+    {
+        using (var db = worker.NewContext())
+        {
+            db.tEvraraLEProcessController.Add(new tEvraraLEProcessController { BackgroundActive = true, TryRestartAfterHours = 1 });
+            db.tEvraraLEProcess.Add(new tEvraraLEProcess
+            {
+                VorgangsId = "VG-UBL", KhFallNr = "24000555", ObjectId = "O-2", VorgangsStatus = "ACTIV", VorgangsTyp = "LEP_UBL",
+                BearbeitungsStatus = "AHMD_INCOMPLETE", DataGuid = "guid-ubl",
+            });
+            await db.SaveChangesAsync();
+        }
+
+        using var client = await worker.NewTenantClient();
+        // ProcessTyp 5 is LEP_UBL.
+        var response = await client.PostAsJsonAsync("api/LePortal/CheckNotYetProcessedCases", new { CaseIdHospital = WorkerHost.CaseIdHospital, ProcessTyp = 5 });
+
+        Assert.Equal("true", await response.Content.ReadAsStringAsync());
+        using (var db = worker.NewContext())
+        {
+            Assert.Equal("CheckState", (await db.tEvraraLEProcessUpdateQueue.SingleAsync(q => q.DataGuid == "guid-ubl")).UpdateType);
+        }
     }
 
     private static async Task<JArray> Documents(HttpClient client)
