@@ -68,7 +68,7 @@ namespace Torrador.IXROVO.Database.Helper
           else
           {
             // A same-day stay with a positive length is remembered; if no full-length stay
-            // follows, it adds one day at the next PseudoDeptCode3 row.
+            // follows, it adds one day at the next PseudoDeptCode3 row, or else at the last row.
             if (d.EntryDate != null && d.SepDate != null && d.EntryDate.Value.Date == d.SepDate.Value.Date)
             {
               if ((d.LOS ?? 0) > 0)
@@ -102,7 +102,7 @@ namespace Torrador.IXROVO.Database.Helper
           deptPrev = d.DeptCode;
           if (d.SepDate != null) sepPrev = d.SepDate.Value;
 
-          if (komplementaerWaehrendKH && !pflegeWaehrendKH) { los ++; }
+          if (komplementaerWaehrendKH && !pflegeWaehrendKH && d == cse.Departments[^1]) { los ++; }
           // This block sits inside the loop, so the billing-record query and the writes to the
           // case run once per ward stay; the case ends up holding the values from the last pass.
           if (isCase301)

@@ -24,4 +24,23 @@ public class FeesAndDepartmentsTests
         Assert.Equal(("0100", 4), (department.DeptCode, department.LOS));
         Assert.Equal(4, original.LOS);
     }
+
+    [Fact]
+    public async Task A_same_day_ward_stay_between_two_leaves_adds_one_day()
+    {
+        using var tenant = new TestTenant();
+        using var db = tenant.NewContext();
+        CaseImportTests.Seed301Case(db);
+        db.Faelle.Add(new Faelle { Fallnr = CaseImportTests.CaseIdImport, IKZnr = "260100001", Aufnahmenr = "H4711", EinwIKZ = "", AufnGrund = "01", AufnAnlass = "01", AufnFachAbt = "0100", AufnahmeDat = new DateTime(2023, 3, 1), EntlassDat = new DateTime(2023, 3, 10) });
+        db.tEvraraCaseInsuranceMapping.Add(new tEvraraCaseInsuranceMapping { FallNr = CaseImportTests.CaseIdImport, ZielIK = "101234567" });
+        foreach (var (nr, dept, from, to, days) in new[] { (2, "0003", 5, 8, 3), (3, "0100", 8, 8, 1), (4, "0003", 8, 10, 2) })
+        {
+            db.Pflegesaetze.Add(new Pflegesaetze { Fallnr = CaseImportTests.CaseIdImport, lfdNr = nr, RechnungsNr = "Aufenthalt", AbtID = dept, vonDatum = new DateTime(2023, 3, from), bisDatum = new DateTime(2023, 3, to), Anzahl = (short)days });
+        }
+        await db.SaveChangesAsync();
+
+        var original = await db.GetOriginal301CaseData(CaseImportTests.CaseIdImport);
+
+        Assert.Equal((5, 5), (original.LOS, original.LeaveDays));
+    }
 }
