@@ -86,7 +86,7 @@ public class InkaQueueManager : IInkaQueueManager
             // Enqueue message
             var unb = UNB_MD.Build(inka.FKT.IkAbsender_03, inka.FKT.IkEmpfaenger_04, DateTime.Now);
             var conf = WorkerConfiguration.GetGlobalTenantConfig(dbTenant, _logger);
-            string? tenantValue = null;
+            string? tenantValue = tenant;
             if (conf?.SapConfig is not null)
             {
                 tenantValue = conf.SapConfig.Tenant;

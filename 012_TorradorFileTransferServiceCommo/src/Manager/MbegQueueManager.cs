@@ -74,9 +74,9 @@ public class MbegQueueManager : IMbegQueueManager
             var unb = UNB_MD.Build(mbeg.FKT.IkAbsender_03, mbeg.FKT.IkEmpfaenger_04, DateTime.Now);
 
             var globalTenantConfig = WorkerConfiguration.GetGlobalTenantConfig(dbTenant, _logger);
-            // The stored tenant comes from the global SAP config, not from the tenant parameter.
-            // It is null when no such config exists.
-            var tenantName = globalTenantConfig?.SapConfig != null ? globalTenantConfig.SapConfig.Tenant : null;
+            // The stored tenant comes from the global SAP config, or from the tenant parameter
+            // when no such config exists.
+            var tenantName = globalTenantConfig?.SapConfig != null ? globalTenantConfig.SapConfig.Tenant : tenant;
             mbegQueue = new tEvraraMbegQueue()
             {
                 Tenant = tenantName,
